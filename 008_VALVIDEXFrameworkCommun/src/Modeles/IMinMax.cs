@@ -1,0 +1,11 @@
+using System;
+
+namespace VALVIDEX.Framework.Commun.Modeles
+{
+    public interface IMinMax
+    {
+        object Min { get; }
+        object Max { get; }
+        TypeCode TypeCode { get; }
+    }
+}

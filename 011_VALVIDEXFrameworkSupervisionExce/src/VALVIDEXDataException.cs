@@ -1,0 +1,57 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace VALVIDEX.Framework.Supervision.Exceptions
+{
+    /// <summary>
+    /// Defini l'exception pour la couche data.
+    /// </summary>
+    [Serializable()]
+    public class VALVIDEXDataException : VALVIDEXException
+    {
+        /// <summary>
+        /// Initialise une nouvelle instance de la classe VALVIDEXDataException.
+        /// </summary>
+        public VALVIDEXDataException()
+        {
+        }
+
+        /// <summary>
+        /// Initialise une nouvelle instance de la classe VALVIDEXDataException avec_le message d'erreur spécifié.
+        /// </summary>
+        /// <param name="message">Le message d'erreur qui explique la raison de l'exception.</param>
+        public VALVIDEXDataException(string message)
+            : base(message)
+        {
+        }
+
+        /// <summary>
+        /// Initialise une nouvelle instance de la classe VALVIDEXDataException avec la spécification de l'exception à l'origine de l'exception dans cette dernière.
+        /// </summary>
+        /// <param name="innerException">Exception</param>
+        public VALVIDEXDataException(Exception innerException)
+            : base(innerException.Message, innerException)
+        {
+        }
+
+        /// <summary>
+        /// Initialise une nouvelle instance de la classe VALVIDEXDataException avec_le message d'erreur spécifié et la référence de l'exception interne à l'origine de cette exception.
+        /// </summary>
+        /// <param name="message">Le message d'erreur qui explique la raison de l'exception.</param>
+        /// <param name="innerException">L'exception à l'origine de l'exception en cours. Si le paramètre innerException n'a pas la valeur null, l'exception en cours est déclarée dans le bloc catch où l'exception interne a été interceptée.</param>
+        public VALVIDEXDataException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+
+        /// <summary>
+        /// Initialise une nouvelle instance de la classe VALVIDEXDataException avec des données sérialisées.
+        /// </summary>
+        /// <param name="info">L'objet SerializationInfo qui contient les données sérialisées de l'objet concernant l'exception levée.</param>
+        /// <param name="context">Le flux de contexte contenant les informations de contexte sur l'origine ou la destination.</param>
+        public VALVIDEXDataException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+}

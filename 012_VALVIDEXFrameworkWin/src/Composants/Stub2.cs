@@ -1,0 +1,3 @@
+namespace VALVIDEX.Framework.Win.Composants
+{
+}

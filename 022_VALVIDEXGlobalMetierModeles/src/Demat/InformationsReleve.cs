@@ -1,0 +1,7 @@
+#region Usings
+
+#endregion
+
+namespace VALVIDEX.Global.Metier.Modeles.Demat
+{
+}
