@@ -1,6 +1,5 @@
 using System;
 using VALVIDEX.Framework.Commun.Contrats;
-using VALVIDEX.Framework.Commun.Outils.Serialisation;
 
 namespace VALVIDEX.Framework.Commun.Modeles
 {
