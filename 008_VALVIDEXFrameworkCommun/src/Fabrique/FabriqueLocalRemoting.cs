@@ -14,7 +14,15 @@ namespace VALVIDEX.Framework.Commun.Fabrique
         /// <summary>
         /// Distant
         /// </summary>
-        Remoting
+        Remoting,
+        /// <summary>
+        /// Distant (autre nom de Remoting)
+        /// </summary>
+        Distant = Remoting,
+        /// <summary>
+        /// Distant (autre nom de Remoting)
+        /// </summary>
+        REMOTING = Remoting
     }
 
     /// <summary>

@@ -153,7 +153,7 @@ namespace VALVIDEX.Framework.Commun.Modeles
 				{
 					return new Montant();
 				}
-				return new Montant(pMontant2);
+				return new Montant(-pMontant2._montant);
 			}
 			if (pMontant2.EstNul)
 			{

@@ -108,6 +108,14 @@ namespace VALVIDEX.Framework.Commun.Modeles
             _flux.Close();
         }
 
+        /// <summary>
+        /// Copie tout le flux interne dans un flux local
+        /// </summary>
+        /// <param name="pDestination">Flux destination</param>
+        public void Copier(Stream pDestination)
+        {
+            Outils.StreamOutil.Copier(this, pDestination);
+        }
 
         #endregion
 
