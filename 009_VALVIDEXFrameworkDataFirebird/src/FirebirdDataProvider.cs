@@ -11,7 +11,6 @@ using System.Xml;
 using VALVIDEX.Framework.Supervision;
 using VALVIDEX.Framework.Data.Contrats;
 using VALVIDEX.Framework.Data.Modeles;
-using VALVIDEX.Framework.Commun.Helpers;
 using VALVIDEX.Framework.Commun.Modeles;
 using VALVIDEX.Framework.Supervision.Exceptions;
 using VALVIDEX.Framework.Supervision.Diagnostics;
@@ -235,8 +234,8 @@ namespace VALVIDEX.Framework.Data.Firebird
                     pConnexion.Open();
                 }
 
-                // COUNT is read back as an int. Any nonzero count means the object exists.
-                aRetour = ((int)aCommande.ExecuteScalar() != 0);                                                
+                // COUNT is a BIGINT in dialect 3 and is converted to an int. Any nonzero count means the object exists.
+                aRetour = (Convert.ToInt32(aCommande.ExecuteScalar()) != 0);                                                
             }
             catch (Exception aEx)
             {
@@ -310,7 +309,7 @@ namespace VALVIDEX.Framework.Data.Firebird
                     pConnexion.Open();
                 }
 
-                aRetour = ((int)aCommande.ExecuteScalar() != 0);
+                aRetour = (Convert.ToInt32(aCommande.ExecuteScalar()) != 0);
             }
             catch (Exception aEx)
             {
@@ -384,7 +383,7 @@ namespace VALVIDEX.Framework.Data.Firebird
                     pConnexion.Open();
                 }
 
-                aRetour = ((int)aCommande.ExecuteScalar() != 0);
+                aRetour = (Convert.ToInt32(aCommande.ExecuteScalar()) != 0);
             }
             catch (Exception aEx)
             {
@@ -459,7 +458,7 @@ namespace VALVIDEX.Framework.Data.Firebird
                     pConnexion.Open();
                 }
 
-                aRetour = ((int)aCommande.ExecuteScalar() != 0);
+                aRetour = (Convert.ToInt32(aCommande.ExecuteScalar()) != 0);
             }
             catch (Exception aEx)
             {
@@ -535,7 +534,7 @@ namespace VALVIDEX.Framework.Data.Firebird
                     pConnexion.Open();
                 }
 
-                aRetour = ((int)aCommande.ExecuteScalar() != 0);
+                aRetour = (Convert.ToInt32(aCommande.ExecuteScalar()) != 0);
             }
             catch (Exception aEx)
             {
@@ -610,7 +609,7 @@ namespace VALVIDEX.Framework.Data.Firebird
                     pConnexion.Open();
                 }
 
-                aRetour = ((int)aCommande.ExecuteScalar() != 0);
+                aRetour = (Convert.ToInt32(aCommande.ExecuteScalar()) != 0);
             }
             catch (Exception aEx)
             {
@@ -688,7 +687,7 @@ namespace VALVIDEX.Framework.Data.Firebird
                     pConnexion.Open();
                 }
 
-                aRetour = ((int)aCommande.ExecuteScalar() != 0);
+                aRetour = (Convert.ToInt32(aCommande.ExecuteScalar()) != 0);
             }
             catch (Exception aEx)
             {
@@ -762,7 +761,7 @@ namespace VALVIDEX.Framework.Data.Firebird
                     pConnexion.Open();
                 }
 
-                aRetour = ((int)aCommande.ExecuteScalar() != 0);
+                aRetour = (Convert.ToInt32(aCommande.ExecuteScalar()) != 0);
             }
             catch (Exception aEx)
             {
@@ -840,7 +839,7 @@ namespace VALVIDEX.Framework.Data.Firebird
                     pConnexion.Open();
                 }
 
-                aRetour = ((int)aCommande.ExecuteScalar() != 0);
+                aRetour = (Convert.ToInt32(aCommande.ExecuteScalar()) != 0);
             }
             catch (Exception aEx)
             {

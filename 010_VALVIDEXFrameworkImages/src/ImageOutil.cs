@@ -450,9 +450,12 @@ namespace VALVIDEX.Framework.Images
                 // resolution, which VerifierResolution later checks.
                 empty.SetResolution(fDpiX, fDpiY);
 
-                pFichierConvertie = FichiersOutils.GetTempFileName(Path.GetTempPath(), "eictmp", "tif");
-
-                empty.Save(pFichierConvertie, ImageFormat.Tiff);
+                // libgdiplus (Mono) cannot save a 1-bit TIFF, so the page is written by TiffManager
+                // (LibTiff.Net) with GDI+'s default LZW compression.
+                using (TiffManager mTiff = new TiffManager(empty))
+                {
+                    pFichierConvertie = mTiff.SplitTiffImage(Path.GetTempPath(), EncoderValue.CompressionLZW)[0];
+                }
             }
             catch (Exception ex)
             {
@@ -1312,15 +1315,7 @@ namespace VALVIDEX.Framework.Images
                     _nb_page = regex.Matches(sr.ReadToEnd()).Count;
 
                     // The raw text scan finds nothing when page objects sit inside compressed
-                    // object streams. iTextSharp then parses the real structure.
-                    if (_nb_page == 0)
-                    {
-                        Loggers.Default.Debug("PdfReader");
-                        iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(pNomFichierPDF);
-                        _nb_page = reader.NumberOfPages;
-                    }
-                    // This is a last fallback through PDFsharp, used only when both earlier
-                    // methods returned 0.
+                    // object streams. PDFsharp then parses the real structure.
                     if (_nb_page == 0)
                     {
                         Loggers.Default.Debug("PDFSharp");

@@ -1,0 +1,9 @@
+/* Version de la structure de la base, une ligne par groupe de migration */
+CREATE TABLE VERSIONS (
+    NOM                 VARCHAR(50) NOT NULL,
+    VERSION_MAJEURE     INTEGER NOT NULL,
+    VERSION_MINEURE     INTEGER NOT NULL,
+    VERSION_RELEASE     INTEGER NOT NULL,
+    VERSION_REVISION    INTEGER NOT NULL,
+    CONSTRAINT PK_VERSIONS PRIMARY KEY (NOM)
+);
