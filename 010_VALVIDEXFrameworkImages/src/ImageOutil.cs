@@ -1315,7 +1315,15 @@ namespace VALVIDEX.Framework.Images
                     _nb_page = regex.Matches(sr.ReadToEnd()).Count;
 
                     // The raw text scan finds nothing when page objects sit inside compressed
-                    // object streams. PDFsharp then parses the real structure.
+                    // object streams. iTextSharp then parses the real structure.
+                    if (_nb_page == 0)
+                    {
+                        Loggers.Default.Debug("PdfReader");
+                        iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(pNomFichierPDF);
+                        _nb_page = reader.NumberOfPages;
+                    }
+                    // This is a last fallback through PDFsharp, used only when both earlier
+                    // methods returned 0.
                     if (_nb_page == 0)
                     {
                         Loggers.Default.Debug("PDFSharp");
