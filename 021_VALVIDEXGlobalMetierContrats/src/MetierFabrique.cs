@@ -97,7 +97,7 @@ namespace VALVIDEX.Global.Metier.Contrats
                         // entry.
                         pPointConnexion = VALVIDEXConfiguration.Instance.TypesContrat.Metier[typeof(T).Name].Local;
                         break;
-                    case (LocalRemotingValeur.Distant):
+                    case (LocalRemotingValeur.Remoting):
                         pPointConnexion = VALVIDEXConfiguration.Instance.TypesContrat.Metier[typeof(T).Name].Distant;
                         break;
                     default:

@@ -49,7 +49,7 @@ namespace VALVIDEX.Global.Metier.Contrats.Demat
 		/// <summary>
 		/// Recupere le résultat au niveau du serveur si ce dernier existe
 		/// </summary>
-		bool Recuperer_ResultatMultiTaux(ReferenceTechnique pReference, string pIdDocument, out List<Modeles.Demat.MultiTaux.ResultatsFacture> pListeResultatMultiTaux);
+		bool Recuperer_ResultatMultiTaux(ReferenceTechnique pReference, string pIdDocument, out List<global::VALVIDEX.Global.Metier.Modeles.Demat.MultiTaux.ResultatsFacture> pListeResultatMultiTaux);
 		#endregion
 
 	}   

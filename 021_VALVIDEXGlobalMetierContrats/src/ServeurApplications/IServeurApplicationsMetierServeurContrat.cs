@@ -19,7 +19,8 @@ namespace VALVIDEX.Global.Metier.Contrats.ServeurApplications
 		Inconnu,
 		AJour,
 		PasAJour,
-		TropAJour
+		TropAJour,
+		ModuleGedMetierPresent
 	}
 
 	/// <summary>

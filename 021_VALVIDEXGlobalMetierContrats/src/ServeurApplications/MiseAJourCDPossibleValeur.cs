@@ -1,5 +1,4 @@
 using VALVIDEX.Framework.Metier;
-using VALVIDEX.Global.Metier.Modeles.ServeurApplications;
 
 namespace VALVIDEX.Global.Metier.Contrats.ServeurApplications
 {

@@ -12,7 +12,11 @@ namespace VALVIDEX.Global.Metier.Modeles.Demat
 
         Interne = 1,
 
-        Externe = 2
+        Externe = 2,
+        /// <summary>
+        /// Document destiné à la GED (vérification GED plutôt qu'OCR)
+        /// </summary>
+        pourGed = 3
     }
 
     /// <summary>

@@ -90,7 +90,7 @@ namespace VALVIDEX.Global.Metier.Modeles.Ebics
                 throw new ApplicationException("Un OrderID chaine doit obligatoirement comporter 4 caractères.");
             }
             // This is base-36 with the first digit in base 26. Example: "TA04" gives
-            // ((9*36+10)*36+0)*36+4 = 432868.
+            // ((19*36+10)*36+0)*36+4 = 899428.
             return Convertir(pChaine[3], false) + ((Convertir(pChaine[2], false) + ((Convertir(pChaine[1], false) + (Convertir(pChaine[0], true) * 36)) * 36)) * 36);
         }
 

@@ -530,9 +530,8 @@ namespace VALVIDEX.Global.Metier.Modeles.Ged
         public override bool Equals(object obj)
         {
             DocumentGedBase that = obj as DocumentGedBase;
-            // Identity is the technical reference name plus IdDocument. The two comparison results
-            // are summed, so opposite non-zero results would also add up to zero.
-            return that != null && (String.Compare(ReferenceTechnique.Nom, that.ReferenceTechnique.Nom) + String.Compare(IdDocument, that.IdDocument) == 0);
+            // Identity is the technical reference name plus IdDocument.
+            return that != null && String.Compare(ReferenceTechnique.Nom, that.ReferenceTechnique.Nom) == 0 && String.Compare(IdDocument, that.IdDocument) == 0;
         }
 
         public override int GetHashCode()
@@ -551,7 +550,7 @@ namespace VALVIDEX.Global.Metier.Modeles.Ged
         public Boolean Equals(DocumentGedBase x, DocumentGedBase y)
         {
             // Two nulls are not considered equal here.
-            return x != null && y != null && (String.Compare(x.ReferenceTechnique.Nom, y.ReferenceTechnique.Nom) + String.Compare(x.IdDocument, y.IdDocument) == 0);
+            return x != null && y != null && String.Compare(x.ReferenceTechnique.Nom, y.ReferenceTechnique.Nom) == 0 && String.Compare(x.IdDocument, y.IdDocument) == 0;
         }
 
         public int GetHashCode(DocumentGedBase obj)

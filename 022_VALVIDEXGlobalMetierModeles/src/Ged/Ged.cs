@@ -99,7 +99,20 @@ namespace VALVIDEX.Global.Metier.Modeles.Ged
         EnCoursDeModification = 25,
         Annotation = 26,
         ReferenceMetier = 27,
-        DateExercice = 28
+        DateExercice = 28,
+        DateDeValidite = 29,
+        DateEnvoiValidation = 30,
+        DateExpedition = 31,
+        Debit = 32,
+        Credit = 33,
+        Interets = 34,
+        PropositionListeNatures = 35,
+        RecordActif = 36,
+        Realise = 37,
+        /// <summary>
+        /// Index non défini.
+        /// </summary>
+        NONDEFINI = -1
     }
 
     /// <summary>

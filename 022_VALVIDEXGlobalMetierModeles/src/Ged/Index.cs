@@ -39,7 +39,36 @@ namespace VALVIDEX.Global.Metier.Modeles.Ged
         /// ReleveBancaire
         /// </summary>
         [ChaineEnum("Relevé bancaire"), XmlEnum(Name = "ReleveBancaire")]
-        ReleveBancaire = 4
+        ReleveBancaire = 4,
+
+        /// <summary>
+        /// Toutes natures (sélection de documents de natures diverses)
+        /// </summary>
+        TousDocument = 5,
+
+        /// <summary>
+        /// Documents annuels
+        /// </summary>
+        [ChaineEnum("Annuel")]
+        Annuel = 6,
+
+        /// <summary>
+        /// Lettre de mission
+        /// </summary>
+        [ChaineEnum("Lettre de mission")]
+        LettreMission = 7,
+
+        /// <summary>
+        /// Kit bilan
+        /// </summary>
+        [ChaineEnum("Kit bilan")]
+        KitBilan = 8,
+
+        /// <summary>
+        /// Numérisation
+        /// </summary>
+        [ChaineEnum("Numérisation")]
+        Numerisation = 9
     }
 
     /// <summary>

@@ -13,6 +13,13 @@ namespace VALVIDEX.Global.Metier.Modeles.GestionLicences
 
         DematFact = 1,
 
-        DematOcr = 2
+        DematOcr = 2,
+        DematExpertProFacture = 3,
+        COMPTABILITE = 4,
+        SOCIAL = 5,
+        FISCAL = 6,
+        Fabric = 7,
+        Divalicenceoffice = 8,
+        eProduitAchapp = 9
     }
 }

@@ -118,6 +118,34 @@ namespace VALVIDEX.Global.Metier.Modeles.OCR
         DEVISE = 21,
 
         [ChaineEnum("Multi-taux"), FiltreEnum("Fournisseur/Client")]
-        MULTI_TAUX = 22,        
+        MULTI_TAUX = 22,
+        [ChaineEnum("Nom de l'émetteur")]
+        ShortIndexEmetteur = 23,
+        [ChaineEnum("Nom de la société")]
+        NomSociete = 24,
+        [ChaineEnum("Date et heure du document")]
+        DateHeureDocument = 25,
+        [ChaineEnum("N° de commande")]
+        NumeroCommande = 26,
+        [ChaineEnum("N° de tiers")]
+        NumeroTiers = 27,
+        [ChaineEnum("RIB")]
+        RIB = 28,
+        [ChaineEnum("RIB interbancaire")]
+        RIBInterBancaire = 29,
+        [ChaineEnum("BIC")]
+        BIC = 30,
+        [ChaineEnum("Vos références")]
+        VosRef = 31,
+        [ChaineEnum("Nos références")]
+        NosRef = 32,
+        [ChaineEnum("Adresse de l'employeur")]
+        AdresseEmployeur = 33,
+        [ChaineEnum("TVA")]
+        Tva = 34,
+        [ChaineEnum("Email du destinataire")]
+        EmailDest = 35,
+        [ChaineEnum("N° SIRET de l'employeur")]
+        SiretEmployeur = 36,
     }
 }

@@ -31,6 +31,41 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
             EnAttenteComptabilisationInterneSansRetourOCR,
             EnAttenteComptabilisationExterneSansRetourOCR,
             Absent,
+            // Statuts du traitement OCR (reconnaissance, classement, intégration).
+            AReconnaitre,
+            AReconnaitreModifier,
+            AClasserMensuel,
+            AClasserMensuelModifier,
+            AClasserAnnuel,
+            AClasserAnnuelModifier,
+            AIntegrer,
+            AIntegrerModifier,
+            PourVerifierGed,
+            PourVerifierOCR,
+            Numerisation,
+            Transfert,
+            Index,
+            NonRelu,
+            Identification,
+            SaisieManuelle,
+            Cumul,
+            EnAttenteValidation,
+            Fondre,
+            MauvaiseQualite,
+            Valide,
+            Corbeille,
+            TraiteModifieDArretOCR,
+            // Issue des documents attachés.
+            ATraiter,
+            AvecFichierAcheve,
+            // Statuts initiaux rendus par le paramétrage Demat d'un dossier.
+            eWfsComptaAlimenter,
+            eWfsIntegrer,
+            eWfsIntegrerAlimenter,
+            eWfsControler,
+            eWfsControlerOK,
+            eWfsAnnule,
+            eWfsClasse,
         }
 
         public enum TraiteValeur
@@ -59,6 +94,14 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
             /// Document en cours d'ocr
             /// </summary>
             EnCoursOCR,
+            /// <summary>
+            /// Document numérisé
+            /// </summary>
+            Numerise,
+            /// <summary>
+            /// Document renumérisé pour l'OCR
+            /// </summary>
+            RenumerisationOCR,
         }
 
         #region Champs

@@ -53,7 +53,42 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
             /// <summary>
             /// Le document est absent
             /// </summary>
-            Absent = 5
+            Absent = 5,
+            /// <summary>
+            /// Choix de modification : le document n'est pas encore envoyé à l'OCR
+            /// </summary>
+            [VALVIDEX.Framework.Metier.ChaineEnumAttribute("Pas encore envoyé à l'OCR")]
+            PasEncoreEnvoye = 6,
+            /// <summary>
+            /// Choix de modification : le document est à relire
+            /// </summary>
+            [VALVIDEX.Framework.Metier.ChaineEnumAttribute("Relire")]
+            Relire = 7,
+            /// <summary>
+            /// Choix de modification : le document est validé
+            /// </summary>
+            [VALVIDEX.Framework.Metier.ChaineEnumAttribute("Valide")]
+            Valide = 8,
+            /// <summary>
+            /// Choix de modification : le document reste à relire
+            /// </summary>
+            [VALVIDEX.Framework.Metier.ChaineEnumAttribute("A relire")]
+            ARelire = 9,
+            /// <summary>
+            /// Choix de modification : le statut n'est pas modifié
+            /// </summary>
+            [VALVIDEX.Framework.Metier.ChaineEnumAttribute("Pas modifié")]
+            PasModifie = 10,
+            /// <summary>
+            /// Le document attend sa validation
+            /// </summary>
+            [VALVIDEX.Framework.Metier.ChaineEnumAttribute("En attente de validation")]
+            DocumentEnAttenteValidation = 11,
+            /// <summary>
+            /// Le document est rejeté
+            /// </summary>
+            [VALVIDEX.Framework.Metier.ChaineEnumAttribute("Rejeté")]
+            DocumentRejete = 12
         }
         #endregion
 

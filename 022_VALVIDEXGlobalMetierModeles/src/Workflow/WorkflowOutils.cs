@@ -6,7 +6,7 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
     /// <summary>
     /// Actions liées au statut aux différents types de traite
     /// </summary>
-    public class WorkflowOutils
+    public static class WorkflowOutils
     {
         /// <summary>
         /// Fonction qui transforme un status simple en status complet
@@ -209,7 +209,7 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
         /// </summary>
         /// <param name="pLotBase"></param>
         /// <returns></returns>
-        public static WFDocumentSimple.StatutSimplifieValeur TransformeWFdocumentStatut(LotDeBase pLotBase)
+        public static WFDocumentSimple.StatutSimplifieValeur TransformeWFdocumentStatut(this LotDeBase pLotBase)
         {
             // This has the same mapping as the WFDocument overload, and Absent throws here too.
             switch (pLotBase.Statut)
