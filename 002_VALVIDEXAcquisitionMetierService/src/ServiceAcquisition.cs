@@ -16,18 +16,14 @@ using VALVIDEX.Global.Metier.Contrats.Alnorio;
 using VALVIDEX.Global.Metier.Contrats.Droits;
 using VALVIDEX.Global.Metier.Contrats.Ged;
 using VALVIDEX.Global.Metier.Contrats.Demat;
-using VALVIDEX.Global.Metier.Contrats.Courrier;
 using VALVIDEX.Global.Metier.Contrats.ServeurApplications;
 
 using VALVIDEX.Global.Metier.Modeles.Demat;
 using VALVIDEX.Global.Metier.Modeles.Workflow;
 using VALVIDEX.Global.Metier.Modeles.Droits;
-using VALVIDEX.Global.Metier.Modeles.Courrier;
 using VALVIDEX.Global.Metier.Modeles.Reference;
-using VALVIDEX.Global.Metier.Modeles.Demat.CompteurPartage;
 
 using VALVIDEX.Framework.Commun.Modeles;
-using VALVIDEX.Framework.Commun.Exceptions;
 using VALVIDEX.Framework.Commun.Outils;
 using VALVIDEX.Framework.Supervision.Exceptions;
 using VALVIDEX.Framework.Supervision.Diagnostics;
@@ -522,8 +518,8 @@ namespace VALVIDEX.Acquisition.Metier.Services
                                             documentAEnvoyer.Lot.Date = documentAEnvoyer.Lot.Date.AddMinutes(1);
                                         }
 
-                                        //true si EtatTestServeurDematValeur = Reussi et si version serveur = version client
-                                        VersionSuccess = (versionReussie == EtatTestServeurDematValeur.Reussi);
+                                        //true si EtatTestServeurDematValeur = AJour et si version serveur = version client
+                                        VersionSuccess = (versionReussie == EtatTestServeurDematValeur.AJour);
 
                                         // On test si les versions sont correctes et si la connexion est ok
                                         if (VersionSuccess)
@@ -714,26 +710,26 @@ namespace VALVIDEX.Acquisition.Metier.Services
                                         valeur = valeurs[1];
                                         switch (champ)
                                         {
-                                            case TypeChampsExport.Dossier:
+                                            case TypeChampsExport.DESTINATION:
                                                 if (String.Compare(valeur, dossier, true) != 0)
                                                 {
                                                     dossier = valeur.Trim(invalideChar);
                                                 }
                                                 break;
-                                            case TypeChampsExport.Annotation:
+                                            case TypeChampsExport.ID:
                                                 if (String.Compare(valeur, annotation, true) != 0)
                                                 {
                                                     annotation = valeur;
                                                 }
                                                 break;
-                                            case TypeChampsExport.ReferenceMetier:
+                                            case TypeChampsExport.REF_METIER:
                                                 if (String.Compare(valeur, refMetier.Nom, true) != 0)
                                                 {
                                                     refMetier = new ReferenceMetier(valeur);
                                                     refTechnique = ServiceAlnorio.GetReferenceTechnique(Environnement.InfoCabinet, refMetier);
                                                 }
                                                 break;
-                                            case TypeChampsExport.Aucun:
+                                            case TypeChampsExport.INCONNU:
                                                 Loggers.Default.Warning("le type de champ {0} n'est supporté pour la valeur {1}.", typeChamp, valeur);
                                                 break;
                                         }
@@ -974,6 +970,7 @@ namespace VALVIDEX.Acquisition.Metier.Services
                 }
                 // On change le chemin avec le nom du fichier
                 ((DocumentAIntegrer)pDocument.Document).NomFichier = NomFichier;
+                pDocument.NomFichierTemporaireAEnvoyer = NomFichier;
 
                 // On créé le fichier qui constitue le document dans la file d'attente.
                 NewName = Path.Combine(Environnement.ProgrammeDataVALVIDEX_acquisition_DocumentsAEnvoyer, Path.GetFileNameWithoutExtension(NomFichier) + ".xml");

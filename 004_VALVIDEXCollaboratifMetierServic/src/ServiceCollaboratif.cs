@@ -81,7 +81,7 @@ namespace VALVIDEX.Collaboratif.Metier.Services
 								_fichierAConstruire.IsReadOnly = false;
 							}
 
-							item.Id = pMessage.IdMessage;
+							item.IdMessage = pMessage.IdMessage;
 
 							// The length is read before uploading, since the upload moves the
 							// stream to its end.

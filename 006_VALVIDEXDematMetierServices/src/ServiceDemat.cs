@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using VALVIDEX.Framework.Supervision.Exceptions;
 using VALVIDEX.Global.Metier.Contrats;
-using VALVIDEX.Global.Metier.Contrats.Parametrages;
 using VALVIDEX.Global.Metier.Contrats.Demat;
 using VALVIDEX.Global.Metier.Contrats.GestionLicences;
 using VALVIDEX.Framework.Supervision.Diagnostics;
@@ -11,7 +10,7 @@ using VALVIDEX.Global.Metier.Modeles.Dispatching;
 using VALVIDEX.Global.Metier.Modeles.Reference;
 using VALVIDEX.Global.Metier.Modeles.Demat;
 using VALVIDEX.Global.Metier.Modeles.Ged;
-using VALVIDEX.Global.Metier.Modeles.Workflow.WFDocument;
+using static VALVIDEX.Global.Metier.Modeles.Workflow.WFDocument;
 using System.Security.Principal;
 
 namespace VALVIDEX.Demat.Metier.Services

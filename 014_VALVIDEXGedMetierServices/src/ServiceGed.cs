@@ -431,7 +431,7 @@ namespace VALVIDEX.Ged.Metier.Services
                     ((IWorkflowMetierContratBase)ServiceWorkflow).AjouterDocument(pInfoCabinet,
                                                 pUtilisateur,
                                                 pDocument,
-                                                WFDocument.StatutValeur.EnAttenteDeTraitement,
+                                                WFDocument.StatutValeur.EnAttenteOCR,
 												true);
                 }
                 // IL faut signaler au Manager que le fichier a changé

@@ -8,7 +8,7 @@ using VALVIDEX.Framework.Supervision.Diagnostics;
 
 namespace VALVIDEX.Serveur.Metier.Services
 {
-    public class ServiceApplicationsEbics : ServiceApplicationsBase, IServeurApplicationsMetierContratEBICS
+    public class ServiceApplicationsEbics : ServiceApplicationsBase, IServeurApplicationsMetierContratEBICS, IServeurApplicationsMetierContrat
     {
         #region Déclarations
 
