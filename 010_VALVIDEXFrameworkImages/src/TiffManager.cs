@@ -133,11 +133,11 @@ namespace VALVIDEX.Framework.Images
         /// </summary>
         /// <param name="pRepertoire">Répertoire des pages.</param>
         /// <param name="pCompression">Compression des pages.</param>
-        /// <param name="pNotifier">Indique si pNotification est appelée pour chaque page écrite.</param>
+        /// <param name="pImagettes">Indique si l'imagette de chaque page est générée (&lt;page&gt;valvidex).</param>
         /// <param name="pNotification">Méthode appelée pour chaque page écrite ; elle peut arrêter le découpage.</param>
         /// <param name="pProgression">Méthode de progression appelée après chaque page.</param>
         /// <returns>Les fichiers des pages, dans l'ordre.</returns>
-        public List<string> SplitTiffImage(string pRepertoire, EncoderValue pCompression, bool pNotifier, NotifierFichier pNotification, NotifierProgression pProgression = null)
+        public List<string> SplitTiffImage(string pRepertoire, EncoderValue pCompression, bool pImagettes, NotifierFichier pNotification, NotifierProgression pProgression = null)
         {
             List<string> listeFichiers = new List<string>();
             string prefixe = Path.ChangeExtension(FichiersOutils.GetTempFileName(pRepertoire, "eictmp", "tif", false), null);
@@ -158,12 +158,19 @@ namespace VALVIDEX.Framework.Images
                 if (page.ResolutionX > ResolutionXMax) ResolutionXMax = page.ResolutionX;
                 if (page.ResolutionY > ResolutionYMax) ResolutionYMax = page.ResolutionY;
                 listeFichiers.Add(nomPage);
+                if (pImagettes)
+                {
+                    using (Image imagePage = Image.FromFile(nomPage))
+                    {
+                        ImageOutil.GenererImagette(imagePage, nomPage, nomPage + "valvidex");
+                    }
+                }
 
                 if (pProgression != null)
                 {
                     pProgression();
                 }
-                if (pNotifier && pNotification != null)
+                if (pNotification != null)
                 {
                     pNotification(nomPage, listeFichiers.Count * 100 / nbPages, nbPages, out annuler);
                     if (annuler)
