@@ -4,8 +4,6 @@ using System.Windows.Forms.ComponentModel;
 using System.Windows.Forms.Design;
 using VALVIDEX.Framework.Commun;
 using VALVIDEX.Framework.Commun.Modeles;
-using VALVIDEX.Framework.Win.Applications;
-using VALVIDEX.Framework.Win.Composants.Properties;
 using VALVIDEX.Framework.Win.Designer;
 using VALVIDEX.Framework.Win.Outils;
 

@@ -3,10 +3,9 @@ using System.Drawing;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using VALVIDEX.Framework.Commun.Extensions;
 using VALVIDEX.Framework.Commun.Modeles;
 using VALVIDEX.Framework.Supervision.Diagnostics;
-using VALVIDEX.Framework.Supervision.Diagnostics.Loggers;
+using static VALVIDEX.Framework.Supervision.Diagnostics.Loggers;
 
 namespace VALVIDEX.Framework.Win.Composants
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms.Design;
 
 using VALVIDEX.Framework.Commun;
 using VALVIDEX.Framework.Win.Designer;
-using VALVIDEX.Framework.Win.Composants.Properties;
 using VALVIDEX.Framework.Win.Outils;
 
 

@@ -7,7 +7,6 @@ using System.Windows.Forms.ComponentModel;
 using System.ComponentModel;
 
 using VALVIDEX.Framework.Commun.Modeles;
-using VALVIDEX.Framework.Win.Applications;
 
 
 

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.ComponentModel;
 using VALVIDEX;
-using VALVIDEX.Framework.Systeme;
 
 namespace VALVIDEX.Framework.Win.Composants{
 	/// <summary>

@@ -16,7 +16,8 @@ namespace VALVIDEX.Framework.Win.Composants
 		public enum PanelToHideValeur
 		{
 			Panel1,
-			Panel2
+			Panel2,
+			AucuneValeur
 		}
 
 		// Evènement lancé lors du changement de l'état du splitter

@@ -7,7 +7,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
-using ImagesActions;
+using static VALVIDEX.Framework.Win.Composants.ImagesActions;
 using VALVIDEX.Framework.Commun.Modeles;
 using VALVIDEX.Framework.Supervision.Diagnostics;
 using VALVIDEX.Framework.Win.Outils;

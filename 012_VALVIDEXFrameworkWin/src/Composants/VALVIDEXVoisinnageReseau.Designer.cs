@@ -39,7 +39,7 @@ namespace VALVIDEX.Framework.Win.Composants
             // 
             // btnSelectIPMachine
             // 
-            this.btnSelectIPMachine.Action = VALVIDEX.Framework.Win.ImagesActions.TypeActionValeur.OK;
+            this.btnSelectIPMachine.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.OK;
             this.btnSelectIPMachine.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnSelectIPMachine.ImageIndex = 3;
             this.btnSelectIPMachine.Location = new System.Drawing.Point(152, 363);
@@ -53,7 +53,7 @@ namespace VALVIDEX.Framework.Win.Composants
             // 
             // btnSelectNomMachine
             // 
-            this.btnSelectNomMachine.Action = VALVIDEX.Framework.Win.ImagesActions.TypeActionValeur.OK;
+            this.btnSelectNomMachine.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.OK;
             this.btnSelectNomMachine.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnSelectNomMachine.ImageIndex = 3;
             this.btnSelectNomMachine.Location = new System.Drawing.Point(12, 363);
@@ -67,7 +67,7 @@ namespace VALVIDEX.Framework.Win.Composants
             // 
             // brnAnnuler
             // 
-            this.brnAnnuler.Action = VALVIDEX.Framework.Win.ImagesActions.TypeActionValeur.Annuler;
+            this.brnAnnuler.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Annuler;
             this.brnAnnuler.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.brnAnnuler.ImageIndex = 1;
             this.brnAnnuler.Location = new System.Drawing.Point(292, 363);
