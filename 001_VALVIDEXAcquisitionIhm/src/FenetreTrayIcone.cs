@@ -147,7 +147,7 @@ namespace VALVIDEX.Acquisition.Ihm
 
                 // Both watchers match this name against file names. Only files that contain it or
                 // "Système" are handled.
-                UserNameSession = Process.GetCurrentProcess().StartInfo.EnvironmentVariables["username"];
+                UserNameSession = Environment.UserName;
                 VALVIDEX.Framework.Supervision.Diagnostics.Loggers.ValvidexConfig.Info("*** TrayIcon session {0} ***", UserNameSession);
 
                 // The worker starts here, before InitialiserFswAcquisition creates

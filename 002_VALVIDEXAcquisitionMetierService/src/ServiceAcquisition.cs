@@ -800,7 +800,7 @@ namespace VALVIDEX.Acquisition.Metier.Services
                                 rapport.ListeNotifications.Add(new Notification("Export", string.Format("L'exportation n'a pas réussie, vérifier le fichier d'export initiale."), VALVIDEXLogLevel.Warning));
                             }
                             //System.IO.Path.GetRandomFileName() permet de générer un nom random sans passer par randome, 8caractères + 3extensions
-                            XmlOutil.Serializer<NotificationCollection>(rapport, System.IO.Path.Combine(VALVIDEX.Global.Ihm.Environnement.ProgrammeDataVALVIDEX_acquisition_notifications, string.Format("rapport.{0}.rpt", System.IO.Path.GetRandomFileName())));
+                            XmlOutil.Serializer<NotificationCollection>(rapport, System.IO.Path.Combine(VALVIDEX.Global.Ihm.Environnement.ProgrammeDataVALVIDEX_acquisition_notifications, string.Format("rapport.{0}.{1}.rpt", Environment.UserName, System.IO.Path.GetRandomFileName())));
                         }
 
                         NomArchive = Path.Combine(VALVIDEX.Global.Ihm.Environnement.ProgrammeDataVALVIDEX_acquisition_export_archives, Path.GetFileName(fichierAExporter));
