@@ -12,7 +12,6 @@ using VALVIDEX.Framework.Win.Composants;
 using VALVIDEX.Framework.Win.Designer;
 using VALVIDEX.Global.Metier.Modeles.Droits;
 using VALVIDEX.Framework.Metier;
-using VALVIDEX.Framework.Win.Stockage;
 
 namespace VALVIDEX.Collaboratif.Ihm
 {
@@ -105,15 +104,15 @@ namespace VALVIDEX.Collaboratif.Ihm
             MessageCourant = new ClbMessage(pReference.ReferenceTechnique);
             MessageCourant.IdUtilisateur = pUtilisateur.Identifiant;
             //Emetteur et sens de transfert du message
-            MessageCourant.TypeEmetteur = EstCabinet ? CLbEmetteurValeur.Cabinet : CLbEmetteurValeur.Entreprise;
-            MessageCourant.TypeTransfert = EstCabinet ? ClbTransfertValeur.VersEntreprise : ClbTransfertValeur.VersCabinet;
+            MessageCourant.TypeEmetteur = EstCabinet ? CLbEmetteurValeur.CABINET : CLbEmetteurValeur.ENTREPRISE;
+            MessageCourant.TypeTransfert = EstCabinet ? ClbTransfertValeur.TRANSFERT_CAB_ENT : ClbTransfertValeur.TRANSFERT_ENT_CAB;
 
             switch (MessageCourant.TypeEmetteur)
             {
-                case CLbEmetteurValeur.Cabinet:
+                case CLbEmetteurValeur.CABINET:
                     this.Text = "Envoyer un message à l'entreprise";
                     break;
-                case CLbEmetteurValeur.Entreprise:
+                case CLbEmetteurValeur.ENTREPRISE:
                     this.Text = "Envoyer un message au cabinet";
                     break;
                 default:
@@ -248,7 +247,7 @@ namespace VALVIDEX.Collaboratif.Ihm
                 MessageCourant.DateEnvoi = DateTime.Now;
                 // Whatever transfer direction the constructor set is replaced by Aucun just before
                 // saving.
-                MessageCourant.TypeTransfert = ClbTransfertValeur.Aucun;
+                MessageCourant.TypeTransfert = ClbTransfertValeur.TRANSFERT_SIMPLE;
 
                 lResultatService = MessageCourant;
                 // The service receives the message by ref and may hand back another instance, so
@@ -473,7 +472,7 @@ namespace VALVIDEX.Collaboratif.Ihm
             // 
             // btnEnvoyer
             // 
-            this.btnEnvoyer.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Envoyer;
+            this.btnEnvoyer.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Export;
             this.btnEnvoyer.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnEnvoyer.ImageIndex = 19;
             this.btnEnvoyer.Location = new System.Drawing.Point(804, 477);

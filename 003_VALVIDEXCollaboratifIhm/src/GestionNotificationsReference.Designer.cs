@@ -159,7 +159,7 @@ namespace VALVIDEX.Collaboratif.Ihm
       // 
       // btnValider
       // 
-      this.btnValider.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Valider;
+      this.btnValider.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.OK;
       this.btnValider.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
       this.btnValider.DialogResult = System.Windows.Forms.DialogResult.Yes;
       this.btnValider.ImageIndex = 4;
@@ -173,7 +173,7 @@ namespace VALVIDEX.Collaboratif.Ihm
       // 
       // btnGestionUtilisateurs
       // 
-      this.btnGestionUtilisateurs.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Utilisateurs;
+      this.btnGestionUtilisateurs.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Detail;
       this.btnGestionUtilisateurs.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
       this.btnGestionUtilisateurs.ImageIndex = 14;
       this.btnGestionUtilisateurs.Location = new System.Drawing.Point(15, 465);

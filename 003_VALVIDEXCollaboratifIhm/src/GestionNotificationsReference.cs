@@ -122,24 +122,24 @@ namespace VALVIDEX.Collaboratif.Ihm
     private void tbxRechercheLogin_TextChanged(object sender, EventArgs e)
     {
       // The property name must match the column's DataPropertyName, as in the three other filters.
-      dgvUtilisateurs.Recherche<ClbMailInfos_Utilisateur>("Login", tbxRechercheLogin.Text, StringSearchModeValeur.CONTIENT);
+      dgvUtilisateurs.Recherche<ClbMailInfos_Utilisateur>("Login", tbxRechercheLogin.Text, StringSearchModeValeur.Contains);
     }
 
     private void tbxRechercheNom_TextChanged(object sender, EventArgs e)
     {
-      dgvUtilisateurs.Recherche<ClbMailInfos_Utilisateur>("Nom", tbxRechercheNom.Text, StringSearchModeValeur.CONTIENT);
+      dgvUtilisateurs.Recherche<ClbMailInfos_Utilisateur>("Nom", tbxRechercheNom.Text, StringSearchModeValeur.Contains);
 
     }
 
     private void tbxRecherchePrenom_TextChanged(object sender, EventArgs e)
     {
-      dgvUtilisateurs.Recherche<ClbMailInfos_Utilisateur>("Prenom", tbxRecherchePrenom.Text, StringSearchModeValeur.CONTIENT);
+      dgvUtilisateurs.Recherche<ClbMailInfos_Utilisateur>("Prenom", tbxRecherchePrenom.Text, StringSearchModeValeur.Contains);
 
     }
 
     private void tbxRechercheEMail_TextChanged(object sender, EventArgs e)
     {
-      dgvUtilisateurs.Recherche<ClbMailInfos_Utilisateur>("EMail", tbxRechercheEMail.Text, StringSearchModeValeur.CONTIENT);
+      dgvUtilisateurs.Recherche<ClbMailInfos_Utilisateur>("EMail", tbxRechercheEMail.Text, StringSearchModeValeur.Contains);
     }
 
     private void ReplacerChampRecherche()

@@ -172,40 +172,40 @@ namespace VALVIDEX.Collaboratif.Ihm
 
         private void tbxRechercheLogin_TextChanged(object sender, EventArgs e)
         {
-            dgvUtilisateurs.Recherche<Utilisateur>("Login", tbxRechercheLogin.Text, StringSearchModeValeur.Normal, false);
+            dgvUtilisateurs.Recherche<Utilisateur>("Login", tbxRechercheLogin.Text, StringSearchModeValeur.StartsWith, false);
         }
 
         private void tbxRechercheNom_TextChanged(object sender, EventArgs e)
         {
-            dgvUtilisateurs.Recherche<Utilisateur>("Nom", tbxRechercheNom.Text, StringSearchModeValeur.Normal, false);
+            dgvUtilisateurs.Recherche<Utilisateur>("Nom", tbxRechercheNom.Text, StringSearchModeValeur.StartsWith, false);
         }
 
         private void tbxRecherchePrenom_TextChanged(object sender, EventArgs e)
         {
-            dgvUtilisateurs.Recherche<Utilisateur>("Prenom", tbxRecherchePrenom.Text, StringSearchModeValeur.Normal, false);
+            dgvUtilisateurs.Recherche<Utilisateur>("Prenom", tbxRecherchePrenom.Text, StringSearchModeValeur.StartsWith, false);
         }
 
         private void tbxRechercheEMail_TextChanged(object sender, EventArgs e)
         {
-            dgvUtilisateurs.Recherche<Utilisateur>("EMail", tbxRechercheEMail.Text, StringSearchModeValeur.Normal, false);
+            dgvUtilisateurs.Recherche<Utilisateur>("EMail", tbxRechercheEMail.Text, StringSearchModeValeur.StartsWith, false);
         }
 
         private void tbxRechercheReference_TextChanged(object sender, EventArgs e)
         {
             dgvReferences.Recherche<ClbMailInfos_Reference>("ReferenceMetier", tbxRechercheReference.Text,
-                                                            StringSearchModeValeur.Normal, false);
+                                                            StringSearchModeValeur.StartsWith, false);
         }
 
         private void tbxRechercheENomDossier_TextChanged(object sender, EventArgs e)
         {
             dgvReferences.Recherche<ClbMailInfos_Reference>("Nom", tbxRechercheNomDossier.Text,
-                                                            StringSearchModeValeur.Normal, false);
+                                                            StringSearchModeValeur.StartsWith, false);
         }
 
         private void tbxRecherchePrenomDossier_TextChanged(object sender, EventArgs e)
         {
             dgvReferences.Recherche<ClbMailInfos_Reference>("Prenom", tbxRecherchePrenomDossier.Text,
-                                                            StringSearchModeValeur.Normal, false);
+                                                            StringSearchModeValeur.StartsWith, false);
         }
 
         [Serializable]
@@ -540,7 +540,7 @@ namespace VALVIDEX.Collaboratif.Ihm
             // 
             // btnValider
             // 
-            this.btnValider.Action = ImagesActions.TypeActionValeur.Valider;
+            this.btnValider.Action = ImagesActions.TypeActionValeur.OK;
             this.btnValider.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
             this.btnValider.DialogResult = DialogResult.Yes;
             this.btnValider.ImageIndex = 4;
@@ -598,7 +598,7 @@ namespace VALVIDEX.Collaboratif.Ihm
             // 
             // btnGestionUtilisateurs
             // 
-            this.btnGestionUtilisateurs.Action = ImagesActions.TypeActionValeur.Utilisateurs;
+            this.btnGestionUtilisateurs.Action = ImagesActions.TypeActionValeur.Detail;
             this.btnGestionUtilisateurs.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
             this.btnGestionUtilisateurs.ImageIndex = 14;
             this.btnGestionUtilisateurs.Location = new Point(15, 493);

@@ -10,7 +10,7 @@ using VALVIDEX.Global.Metier.Contrats;
 using VALVIDEX.Global.Metier.Contrats.Workflow;
 using VALVIDEX.Global.Metier.Modeles.Ged;
 using VALVIDEX.Global.Metier.Modeles.Workflow;
-using VALVIDEX.Global.Metier.Modeles.Workflow.WFDocumentSimple;
+using static VALVIDEX.Global.Metier.Modeles.Workflow.WFDocumentSimple;
 using VALVIDEX.Global.Metier.Modeles.Reference;
 using VALVIDEX.Global.Ihm;
 
@@ -236,21 +236,21 @@ namespace VALVIDEX.Workflow.Ihm
                             switch (_statut)
                             {
                                 // Must stay the mirror of the column-to-status switch in
-                                // dgvDetail_CellClick. OcrTermine goes back to the awaiting-OCR
+                                // dgvDetail_CellClick. EnAttenteOCR goes back to the awaiting-OCR
                                 // column.
-                                case StatutSimplifieValeur.OcrTermine:
+                                case StatutSimplifieValeur.EnAttenteOCR:
                                     _ligneEtat.Cells[_COL_ATTENTE_OCR].Selected = true;
                                     break;
-                                case StatutSimplifieValeur.IndexationInterne:
+                                case StatutSimplifieValeur.EnAttenteIndexationInterne:
                                     _ligneEtat.Cells[_COL_ATTENTE_INDEXATION_INTERNE].Selected = true;
                                     break;
-                                case StatutSimplifieValeur.IndexationExterne:
+                                case StatutSimplifieValeur.EnAttenteIndexationExterne:
                                     _ligneEtat.Cells[_COL_ATTENTE_INDEXATION_EXTERNE].Selected = true;
                                     break;
-                                case StatutSimplifieValeur.ComptabilisationInterne:
+                                case StatutSimplifieValeur.EnAttenteComptabilisationInterne:
                                     _ligneEtat.Cells[_COL_ATTENTE_COMPTABILISATION_INTERNE].Selected = true;
                                     break;
-                                case StatutSimplifieValeur.ComptabilisationExterne:
+                                case StatutSimplifieValeur.EnAttenteComptabilisationExterne:
                                     _ligneEtat.Cells[_COL_ATTENTE_COMPTABILISATION_EXTERNE].Selected = true;
                                     break;
                                 default:
@@ -363,15 +363,15 @@ namespace VALVIDEX.Workflow.Ihm
                             _periode = _avancementNature.Periode;
                             switch (e.ColumnIndex)
                             {
-                                case _COL_ATTENTE_OCR: _statut = StatutSimplifieValeur.OcrTermine;
+                                case _COL_ATTENTE_OCR: _statut = StatutSimplifieValeur.EnAttenteOCR;
                                     break;
-                                case _COL_ATTENTE_INDEXATION_INTERNE: _statut = StatutSimplifieValeur.IndexationInterne;
+                                case _COL_ATTENTE_INDEXATION_INTERNE: _statut = StatutSimplifieValeur.EnAttenteIndexationInterne;
                                     break;
-                                case _COL_ATTENTE_INDEXATION_EXTERNE: _statut = StatutSimplifieValeur.IndexationExterne;
+                                case _COL_ATTENTE_INDEXATION_EXTERNE: _statut = StatutSimplifieValeur.EnAttenteIndexationExterne;
                                     break;
-                                case _COL_ATTENTE_COMPTABILISATION_INTERNE: _statut = StatutSimplifieValeur.ComptabilisationInterne;
+                                case _COL_ATTENTE_COMPTABILISATION_INTERNE: _statut = StatutSimplifieValeur.EnAttenteComptabilisationInterne;
                                     break;
-                                case _COL_ATTENTE_COMPTABILISATION_EXTERNE: _statut = StatutSimplifieValeur.ComptabilisationExterne;
+                                case _COL_ATTENTE_COMPTABILISATION_EXTERNE: _statut = StatutSimplifieValeur.EnAttenteComptabilisationExterne;
                                     break;
                                 default: // Case:Action sur la colonne période
                                     return;
@@ -419,9 +419,9 @@ namespace VALVIDEX.Workflow.Ihm
         {
             try
             {
-                // Reset first, so it stays Aucune when no documents row is selected and the method
+                // Reset first, so it stays Inconnue when no documents row is selected and the method
                 // returns.
-                _natureCourante = NatureDocumentGedValeur.Aucune;
+                _natureCourante = NatureDocumentGedValeur.Inconnue;
                 int _iNbEnAttenteOcrTotal = 0;
                 int _iNbEnAttenteIndexationInterneTotal = 0;
                 int _iNbEnAttenteIndexationExterneTotal = 0;

@@ -76,6 +76,7 @@ namespace VALVIDEX.Workflow.Ihm
             this.btnFermer = new VALVIDEX.Framework.Win.Composants.VALVIDEXButton();
             this.lblNature = new VALVIDEX.Framework.Win.Composants.VALVIDEXLabel();
             this.bckwEtatAvancement = new System.ComponentModel.BackgroundWorker();
+            this.timerAvancement = new System.Windows.Forms.Timer(this.components);
             this.pnlEtat.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvDocuments)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.avancementWFDocumentsBindingSource)).BeginInit();
@@ -525,6 +526,12 @@ namespace VALVIDEX.Workflow.Ihm
             this.bckwEtatAvancement.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bckwEtatAvancement_DoWork);
             this.bckwEtatAvancement.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.bckwEtatAvancement_RunWorkerCompleted);
             // 
+            // timerAvancement
+            // 
+            this.timerAvancement.Enabled = true;
+            this.timerAvancement.Interval = 3000;
+            this.timerAvancement.Tick += new System.EventHandler(this.timerAvancement_Tick);
+            // 
             // EtatAvancementDossier
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -590,5 +597,6 @@ namespace VALVIDEX.Workflow.Ihm
         private System.Windows.Forms.DataGridViewLinkColumn nbDocsEnAttenteComptabilisationInterneDataGridViewTextBoxColumn1;
         private System.Windows.Forms.DataGridViewLinkColumn nbDocsEnAttenteComptabilisationExterneDataGridViewTextBoxColumn1;
         private System.ComponentModel.BackgroundWorker bckwEtatAvancement;
+        private System.Windows.Forms.Timer timerAvancement;
     }
 }

@@ -194,7 +194,7 @@ namespace VALVIDEX.Workflow.Ihm
             // 
             // btnRafraîchirListeAttOCR
             // 
-            this.btnRafraîchirListeAttOCR.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.FlecheCouleur;
+            this.btnRafraîchirListeAttOCR.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Rafraichir;
             this.btnRafraîchirListeAttOCR.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnRafraîchirListeAttOCR.ImageIndex = 36;
             this.btnRafraîchirListeAttOCR.Location = new System.Drawing.Point(526, 31);
@@ -220,7 +220,7 @@ namespace VALVIDEX.Workflow.Ihm
             // 
             // btnDetailListeDocDemat
             // 
-            this.btnDetailListeDocDemat.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Valider02;
+            this.btnDetailListeDocDemat.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Detail;
             this.btnDetailListeDocDemat.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnDetailListeDocDemat.ImageIndex = 14;
             this.btnDetailListeDocDemat.Location = new System.Drawing.Point(612, 31);
@@ -256,7 +256,7 @@ namespace VALVIDEX.Workflow.Ihm
             // 
             // btnVersLeBas
             // 
-            this.btnVersLeBas.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.SelValider;
+            this.btnVersLeBas.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Abaisser;
             this.btnVersLeBas.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.btnVersLeBas.ImageIndex = 5;
             this.btnVersLeBas.Location = new System.Drawing.Point(403, 31);
@@ -269,7 +269,7 @@ namespace VALVIDEX.Workflow.Ihm
             // 
             // btnVersLeHaut
             // 
-            this.btnVersLeHaut.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.SelEffacer;
+            this.btnVersLeHaut.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Haut;
             this.btnVersLeHaut.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.btnVersLeHaut.ImageIndex = 22;
             this.btnVersLeHaut.Location = new System.Drawing.Point(317, 31);

@@ -108,9 +108,9 @@ namespace VALVIDEX.Workflow.Ihm
 
             Dictionary<WFDocumentSimple.StatutSimplifieValeur, string> dictionnaire = 
                 EnumOutil.DictionnaireChaines<WFDocumentSimple.StatutSimplifieValeur>(
-                    WFDocumentSimple.StatutSimplifieValeur.DocumentEnAttenteOCR,
+                    WFDocumentSimple.StatutSimplifieValeur.EnAttenteOCR,
                     WFDocumentSimple.StatutSimplifieValeur.DocumentEnAttenteValidation,
-                    WFDocumentSimple.StatutSimplifieValeur.DocumentValide,
+                    WFDocumentSimple.StatutSimplifieValeur.Valide,
                     WFDocumentSimple.StatutSimplifieValeur.DocumentRejete);
             _listeDesStatuts = new List<BindingStatut>();
             foreach (KeyValuePair<WFDocumentSimple.StatutSimplifieValeur, string> valeur in dictionnaire)
@@ -522,7 +522,7 @@ namespace VALVIDEX.Workflow.Ihm
             // 
             // btnDetailListeDocDemat
             // 
-            this.btnDetailListeDocDemat.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Afficher;
+            this.btnDetailListeDocDemat.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Detail;
             this.btnDetailListeDocDemat.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnDetailListeDocDemat.ImageIndex = 14;
             this.btnDetailListeDocDemat.Location = new System.Drawing.Point(662, 36);

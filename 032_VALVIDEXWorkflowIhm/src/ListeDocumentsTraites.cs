@@ -240,7 +240,7 @@ namespace VALVIDEX.Workflow.Ihm
             // On recherche tous les documents du dossier traité
             List<PaireIndexGedValeur> criteres = new List<PaireIndexGedValeur>();
             // Critère : numéro de dossier
-            criteres.Add(new PaireIndexGedValeur(IndexGedValeur.NumeroDossier, Environnement.DossierCourant.ReferenceTechnique));
+            criteres.Add(new PaireIndexGedValeur(IndexGedValeur.ReferenceTechnique, Environnement.DossierCourant.ReferenceTechnique));
             // Critère : document inactif
             criteres.Add(new PaireIndexGedValeur(IndexGedValeur.RecordActif, false));
             // Documents of the current file whose active flag is false are treated as processed.

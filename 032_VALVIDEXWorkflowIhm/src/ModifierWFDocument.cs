@@ -177,7 +177,7 @@ namespace VALVIDEX.Workflow.Ihm
         public static bool Afficher(ReferenceTechnique pReferenceTechnique, List<string> pListeIdDocument, EcranValeur pEcran, out NatureDocumentGedValeur pNatureModifiee)
         {
             bool _res = false;
-            pNatureModifiee = NatureDocumentGedValeur.Inconnu;
+            pNatureModifiee = NatureDocumentGedValeur.Inconnue;
 
             try
             {
@@ -216,7 +216,7 @@ namespace VALVIDEX.Workflow.Ihm
         public static bool Afficher(ReferenceTechnique pReferenceTechnique, List<string> pListeIdDocument, EcranValeur pEcran, out NatureDocumentGedValeur pNatureModifiee, out DateTime? pPeriodeModifiee, out StatutSimplifieValeur pStatutModifiee)
         {
             bool _res = false;
-            pNatureModifiee = NatureDocumentGedValeur.Inconnu;
+            pNatureModifiee = NatureDocumentGedValeur.Inconnue;
             pPeriodeModifiee = null;
             pStatutModifiee = StatutSimplifieValeur.Inconnu;
 
@@ -529,10 +529,10 @@ namespace VALVIDEX.Workflow.Ihm
             _ListeDesStatuts = new List<BindingStatut>();
             // _avecOCR reflects the Innovation licence; the document's own OCR setting is
             // _paramDoc.Ocr.
-            _avecOCR = ServiceGestionLicence.EstInstalle(Environnement.InfoCabinet, ProduitValeur.Innovation);
+            _avecOCR = ServiceGestionLicence.EstInstalle(Environnement.InfoCabinet, ProduitValeur.DematOcr);
 
-            bool _avecReleves = ServiceGestionLicence.EstInstalle(Environnement.InfoCabinet, ProduitValeur.Releves);
-            bool _avecComptables = ServiceGestionLicence.EstInstalle(Environnement.InfoCabinet, ProduitValeur.Comptabilite);
+            bool _avecReleves = ServiceGestionLicence.EstInstalle(Environnement.InfoCabinet, ProduitValeur.DematBanque);
+            bool _avecComptables = ServiceGestionLicence.EstInstalle(Environnement.InfoCabinet, ProduitValeur.COMPTABILITE);
             _paramDoc = ServiceMetierDemat.RecupererParametrage(Environnement.InfoCabinet, _doc.ReferenceTechnique, _doc.NatureDocument);
 
             // With all three licences every nature stays selectable. Otherwise all are disabled,
@@ -591,12 +591,12 @@ namespace VALVIDEX.Workflow.Ihm
                 {
                     switch (_natureDoc)
                     {
-                        case NatureDocumentGedValeur.Fournisseurs:
-                        case NatureDocumentGedValeur.Clients:
+                        case NatureDocumentGedValeur.FactureAvoirFournisseur:
+                        case NatureDocumentGedValeur.FactureAvoirClient:
                             _dicoStatutSimple = EnumOutil.DictionnaireChaines(StatutSimplifieValeur.PasEncoreEnvoye, StatutSimplifieValeur.Relire, StatutSimplifieValeur.Valide);
                             break;
 
-                        case NatureDocumentGedValeur.Autres:
+                        case NatureDocumentGedValeur.AutreDocument:
                             _dicoStatutSimple = EnumOutil.DictionnaireChaines(StatutSimplifieValeur.Relire, StatutSimplifieValeur.Valide);
                             break;
 
@@ -644,12 +644,12 @@ namespace VALVIDEX.Workflow.Ihm
                 {
                     switch (_natureDoc)
                     {
-                        case NatureDocumentGedValeur.Fournisseurs:
-                        case NatureDocumentGedValeur.Clients:
+                        case NatureDocumentGedValeur.FactureAvoirFournisseur:
+                        case NatureDocumentGedValeur.FactureAvoirClient:
                             _dicoStatutSimple = EnumOutil.DictionnaireChaines(StatutSimplifieValeur.Relire, StatutSimplifieValeur.Valide);
                             break;
 
-                        case NatureDocumentGedValeur.Autres:
+                        case NatureDocumentGedValeur.AutreDocument:
                             //J'enleve la possiblité de ne pas envoyer à l'OCR un document nature autres et en status entrées en mouvement
                             _dicoStatutSimple = EnumOutil.DictionnaireChaines(StatutSimplifieValeur.Relire, StatutSimplifieValeur.Valide);
                             break;
@@ -831,9 +831,9 @@ namespace VALVIDEX.Workflow.Ihm
             switch (pWf.NatureDocument)
             {
                 default: break;
-                case NatureDocumentGedValeur.Autres: _rdbAutresDoc.Checked = true; break;
-                case NatureDocumentGedValeur.Clients: _rdbFactClients.Checked = true; break;
-                case NatureDocumentGedValeur.Fournisseurs: _rdbFactFournisseurs.Checked = true; break;
+                case NatureDocumentGedValeur.AutreDocument: _rdbAutresDoc.Checked = true; break;
+                case NatureDocumentGedValeur.FactureAvoirClient: _rdbFactClients.Checked = true; break;
+                case NatureDocumentGedValeur.FactureAvoirFournisseur: _rdbFactFournisseurs.Checked = true; break;
                 case NatureDocumentGedValeur.ReleveBancaire: _rdbReleves.Checked = true; break;
             }
         }
@@ -853,13 +853,13 @@ namespace VALVIDEX.Workflow.Ihm
             bool _activeBtn = true;
 
             if (_rdbFactFournisseurs.Checked)
-                _natureDoc = NatureDocumentGedValeur.Fournisseurs;
+                _natureDoc = NatureDocumentGedValeur.FactureAvoirFournisseur;
             else if (_rdbFactClients.Checked)
-                _natureDoc = NatureDocumentGedValeur.Clients;
+                _natureDoc = NatureDocumentGedValeur.FactureAvoirClient;
             else if (_rdbReleves.Checked)
                 _natureDoc = NatureDocumentGedValeur.ReleveBancaire;
             else if (_rdbAutresDoc.Checked)
-                _natureDoc = NatureDocumentGedValeur.Autres;
+                _natureDoc = NatureDocumentGedValeur.AutreDocument;
 
             _btnValider.Enabled = true;
 
@@ -1228,7 +1228,7 @@ namespace VALVIDEX.Workflow.Ihm
             // 
             // _btnValiderOCR
             // 
-            this._btnValiderOCR.Action = ImagesActions.TypeActionValeur.Valider;
+            this._btnValiderOCR.Action = ImagesActions.TypeActionValeur.OK;
             this._btnValiderOCR.Enabled = false;
             this._btnValiderOCR.ImageIndex = 3;
             this._btnValiderOCR.Location = new Point(5, 6);
@@ -1242,7 +1242,7 @@ namespace VALVIDEX.Workflow.Ihm
             // 
             // _btnValider
             // 
-            this._btnValider.Action = ImagesActions.TypeActionValeur.Valider;
+            this._btnValider.Action = ImagesActions.TypeActionValeur.OK;
             this._btnValider.ImageIndex = 3;
             this._btnValider.Location = new Point(288, 6);
             this._btnValider.Name = "btnValider";
@@ -1489,6 +1489,17 @@ namespace VALVIDEX.Workflow.Ihm
             Abandonner = 0,
             ValiderAvecOCR = 1,
             ValiderSansOCR = 2,
+            /// <summary>
+            /// Noms lus par les appelants de WorkflowInterop (fusion, détachement) : ils désignent les mêmes choix.
+            /// </summary>
+            Annuler = Abandonner,
+            Quitter = Abandonner,
+            DefautSansIndex = ValiderAvecOCR,
+            DefautSansOCR = ValiderSansOCR,
+            /// <summary>
+            /// Prise en charge manuelle de l'OCR : jamais rendue par cette fenêtre.
+            /// </summary>
+            GererManuellementOCR = 3,
         }
 
         /// <summary>
@@ -1505,7 +1516,16 @@ namespace VALVIDEX.Workflow.Ihm
             EcranModifier = 0,
             EcranFusionner = 1,
             EcranDetacher = 2,
-            EcranModifierStatut = 3
+            EcranModifierStatut = 3,
+            /// <summary>
+            /// Noms lus par les appelants (WorkflowInterop, DetailLot) : ils désignent les mêmes écrans.
+            /// Aucun est l'écran de modification simple, hors mode statut.
+            /// </summary>
+            Modifier = EcranModifier,
+            Fusionner = EcranFusionner,
+            Detacher = EcranDetacher,
+            Statut = EcranModifierStatut,
+            Aucun = EcranModifier
         }
 
         #endregion
