@@ -423,13 +423,12 @@ namespace VALVIDEX.Workflow.Ihm
                         case EcranValeur.EcranModifier:
                             // Checking a radio button fires rdbFactFournisseurs_CheckedChanged,
                             // which sets _natureDoc and binds the status combo through
-                            // GestionListeStatut. The SelectedValue assignment below only finds a
-                            // matching item because this call comes first. A nature outside the
+                            // GestionListeStatut, which selects the document's status when it is
+                            // offered and the first entry otherwise. A nature outside the
                             // four radio buttons checks nothing and leaves the combo unbound.
                             CocherNatureDocument(_doc);
                             _dtcDateReception.Date = _doc.DocumentBase.DateReception;
                             _dtPeriode.Date = _doc.Periode;
-                            _cbxStatut.SelectedValue = WorkflowOutils.TransformeWFdocumentStatut(_doc);
                             GestionAnnotation();
                             // Documents not yet sent to OCR may be sent from this screen. Whether
                             // the button is visible is decided by InitialiseLicence and the status
@@ -484,7 +483,6 @@ namespace VALVIDEX.Workflow.Ihm
                             _btnValiderOCR.Visible = false;
                             _dtPeriode.Date = _doc.Periode;
                             CocherNatureDocument(_doc);
-                            _cbxStatut.SelectedValue = WorkflowOutils.TransformeWFdocumentStatut(_doc);
                             break;
 
                         #endregion Ecran_ModifierStatut
@@ -718,20 +716,30 @@ namespace VALVIDEX.Workflow.Ihm
         /// <param name="pListeValidation">Liste des documents à valider...</param>
         private void GestionStatut(WFDocument pWFdocument, ref List<KeyValuePair<ReferenceTechnique, string>> pListeValidation)
         {
-            // valideOCR is true for statuses inside the OCR pipeline and false for their finished
-            // counterparts. Any other status, for instance Numerisation or NonRelu, throws
+            // valideOCR is true for statuses inside the OCR pipeline (the workflow's waiting for
+            // OCR and "avec retour OCR" ones) and false for their finished counterparts (the "sans
+            // retour OCR" ones). Any other status, for instance Numerisation or NonRelu, throws
             // ArgumentException. That aborts the whole save in btnValider_Click before anything is
             // persisted.
             bool valideOCR;
             switch (pWFdocument.Statut)
             {
                 case WFDocument.StatutValeur.Index:
+                case WFDocument.StatutValeur.EnAttenteOCR:
+                case WFDocument.StatutValeur.EnAttenteIndexationInterneAvecRetourOCR:
+                case WFDocument.StatutValeur.EnAttenteIndexationExterneAvecRetourOCR:
+                case WFDocument.StatutValeur.EnAttenteComptabilisationInterneAvecRetourOCR:
+                case WFDocument.StatutValeur.EnAttenteComptabilisationExterneAvecRetourOCR:
                 case WFDocument.StatutValeur.Identification:
                 case WFDocument.StatutValeur.SaisieManuelle:
                 case WFDocument.StatutValeur.Cumul:
                 case WFDocument.StatutValeur.EnAttenteValidation:
                     valideOCR = true;
                     break;
+                case WFDocument.StatutValeur.EnAttenteIndexationInterneSansRetourOCR:
+                case WFDocument.StatutValeur.EnAttenteIndexationExterneSansRetourOCR:
+                case WFDocument.StatutValeur.EnAttenteComptabilisationInterneSansRetourOCR:
+                case WFDocument.StatutValeur.EnAttenteComptabilisationExterneSansRetourOCR:
                 case WFDocument.StatutValeur.Fondre:
                 case WFDocument.StatutValeur.MauvaiseQualite:
                 case WFDocument.StatutValeur.Valide:

@@ -167,5 +167,34 @@ namespace VALVIDEX.Tests.Workflow
             Assert.Equal(ModifierWFDocument.ChoixModificationValeur.DefautSansOCR, fusion);
             Assert.Equal(ModifierWFDocument.ChoixModificationValeur.DefautSansIndex, detachement);
         }
+
+        [Fact]
+        public void ModifierWFDocument_Modification_EnregistreLaPeriodeEtLeStatutChoisis()
+        {
+            Dossier dossier = Donnees.NouveauDossier();
+            List<string> ids = Donnees.Deposer(dossier, NatureDocumentGedValeur.FactureAvoirFournisseur, WFDocument.StatutValeur.EnAttenteOCR, 1)
+                .Select(d => d.IdDocument).ToList();
+            bool enregistre = false;
+            NatureDocumentGedValeur nature;
+            DateTime? periode;
+            WFDocumentSimple.StatutSimplifieValeur statut = WFDocumentSimple.StatutSimplifieValeur.Inconnu;
+
+            Pilote pilote = new Pilote().Sur<ModifierWFDocument>(f =>
+            {
+                Pilote.Champ<VALVIDEXDateSansJour>(f, "_dtPeriode").Date = new DateTime(2024, 4, 1);
+                Pilote.Champ<VALVIDEXComboBox>(f, "_cbxStatut").SelectedValue = WFDocumentSimple.StatutSimplifieValeur.Valide;
+                Pilote.Champ<VALVIDEXButton>(f, "_btnValider").PerformClick();
+            });
+            Assert.Equal(0, pilote.Executer(() => enregistre = ModifierWFDocument.Afficher(dossier.ReferenceTechnique, ids, ModifierWFDocument.EcranValeur.Aucun,
+                out nature, out periode, out statut)));
+
+            Assert.True(enregistre);
+            Assert.Equal(WFDocumentSimple.StatutSimplifieValeur.Valide, statut);
+            List<WFDocument> relus;
+            MetierFabrique.CreerContrat<IWorkflowMetierContrat>().RecupererDocuments(Environnement.InfoCabinet, dossier.ReferenceTechnique, ids, out relus);
+            // Période changée : le document validé reste en saisie manuelle.
+            Assert.Equal(WFDocument.StatutValeur.SaisieManuelle, relus[0].Statut);
+            Assert.Equal(new DateTime(2024, 4, 1), relus[0].Periode);
+        }
     }
 }

@@ -17,7 +17,8 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
         public static WFDocument.StatutValeur TransformeStatuSimpleEnStatut(WFDocumentSimple.StatutSimplifieValeur pStatut, Boolean pOcrRequis)
         {
             // Only the simplified statuses from EnAttenteOCR to EnAttenteComptabilisationExterne
-            // are accepted. Erreur, Inconnu and Absent throw.
+            // and the modification choices PasEncoreEnvoye, Relire and Valide are accepted.
+            // Erreur, Inconnu and Absent throw.
             switch (pStatut)
             {
                 case WFDocumentSimple.StatutSimplifieValeur.EnAttenteOCR:
@@ -42,6 +43,13 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
                         return (WFDocument.StatutValeur.EnAttenteComptabilisationExterneSansRetourOCR);
                     else
                         return (WFDocument.StatutValeur.EnAttenteComptabilisationExterneAvecRetourOCR);
+                // Choix de modification (ModifierWFDocument) : statuts du traitement OCR, avec ou sans OCR.
+                case WFDocumentSimple.StatutSimplifieValeur.PasEncoreEnvoye:
+                    return (WFDocument.StatutValeur.Index);
+                case WFDocumentSimple.StatutSimplifieValeur.Relire:
+                    return (pOcrRequis ? WFDocument.StatutValeur.Identification : WFDocument.StatutValeur.Fondre);
+                case WFDocumentSimple.StatutSimplifieValeur.Valide:
+                    return (pOcrRequis ? WFDocument.StatutValeur.SaisieManuelle : WFDocument.StatutValeur.MauvaiseQualite);
                 default:
                     // Erreur, Inconnu, Absent and any out-of-range value all reach this line.
                     throw new VALVIDEXDataException("Statut Invalide");
@@ -162,6 +170,15 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
                 case WFDocument.StatutValeur.EnAttenteComptabilisationExterneAvecRetourOCR:
                 case WFDocument.StatutValeur.EnAttenteComptabilisationExterneSansRetourOCR:
                     return WFDocumentSimple.StatutSimplifieValeur.EnAttenteComptabilisationExterne;
+                // Statuts du traitement OCR que rend TransformeStatuSimpleEnStatut pour les choix de modification.
+                case WFDocument.StatutValeur.Index:
+                    return WFDocumentSimple.StatutSimplifieValeur.PasEncoreEnvoye;
+                case WFDocument.StatutValeur.Identification:
+                case WFDocument.StatutValeur.Fondre:
+                    return WFDocumentSimple.StatutSimplifieValeur.Relire;
+                case WFDocument.StatutValeur.SaisieManuelle:
+                case WFDocument.StatutValeur.MauvaiseQualite:
+                    return WFDocumentSimple.StatutSimplifieValeur.Valide;
                 default:
                     throw new VALVIDEXDataException("Statut Invalide");
             }
@@ -175,7 +192,8 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
         public static WFDocumentSimple.StatutSimplifieValeur TransformeWFdocumentStatut(WFDocument.StatutValeur pStatutValeur)
         {
             // This is the only overload that maps Absent. Every other detailed status is treated
-            // the same as in the WFDocument overload.
+            // the same as in the WFDocument overload, except the OCR processing statuses (Index…),
+            // which throw here.
             switch (pStatutValeur)
             {
                 case WFDocument.StatutValeur.Erreur:
@@ -211,7 +229,8 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
         /// <returns></returns>
         public static WFDocumentSimple.StatutSimplifieValeur TransformeWFdocumentStatut(this LotDeBase pLotBase)
         {
-            // This has the same mapping as the WFDocument overload, and Absent throws here too.
+            // This has the same mapping as the WFDocument overload, without the OCR processing
+            // statuses (Index…), and Absent throws here too.
             switch (pLotBase.Statut)
             {
                 case WFDocument.StatutValeur.Erreur:
