@@ -166,6 +166,7 @@ namespace VALVIDEX.Droits.Ihm
         private void btnOK_Click(object sender, EventArgs e)
         {
             Utilisateur vUtilisateur = null;
+            bool vIdentifie = false;
 
             try
             {
@@ -196,6 +197,7 @@ namespace VALVIDEX.Droits.Ihm
                         }
 
                         Environnement.UtilisateurCourant = vUtilisateur;
+                        vIdentifie = true;
                     }
                     else
                         DialogResult = DialogResult.None;
@@ -205,6 +207,11 @@ namespace VALVIDEX.Droits.Ihm
 
                 if (_testVersionReussi && vUtilisateur != null)
                     VALVIDEX.Serveur.Ihm.DiagnosticServeurs.Afficher(false);
+
+                // Mono ferme la fenêtre dès que son DialogResult est posé (avant ce gestionnaire) :
+                // il n'est posé qu'une fois l'utilisateur identifié.
+                if (vIdentifie)
+                    DialogResult = DialogResult.OK;
             }
             catch (Exception vEx)
             {
@@ -238,7 +245,7 @@ namespace VALVIDEX.Droits.Ihm
                         IAlnorioMetierContrat vService = MetierFabrique.CreerContrat<IAlnorioMetierContrat>();
                         InfoCabinet info = Environnement.InfoCabinet;
 
-                        if (info.TypeConnexion == Framework.Commun.Fabrique.LocalRemotingValeur.REMOTING)
+                        if (info.TypeConnexion == Framework.Commun.Fabrique.LocalRemotingValeur.Remoting)
                         {
                             if (info.EstConnecte.HasValue)
                             {
@@ -353,9 +360,8 @@ namespace VALVIDEX.Droits.Ihm
             // 
             // btnOK
             // 
-            this.btnOK.Action = ImagesActions.TypeActionValeur.Valider;
+            this.btnOK.Action = ImagesActions.TypeActionValeur.OK;
             this.btnOK.BackColor = SystemColors.ButtonFace;
-            this.btnOK.DialogResult = DialogResult.OK;
             this.btnOK.ImageIndex = 3;
             this.btnOK.Location = new Point(195, 85);
             this.btnOK.Name = "btnOK";

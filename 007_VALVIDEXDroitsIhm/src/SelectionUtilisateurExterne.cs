@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using VALVIDEX.Framework.Win.Composants;
-using VALVIDEX.Framework.Metier.Composants;
 using VALVIDEX.Global.Metier.Contrats.Droits;
 using VALVIDEX.Global.Metier.Modeles.Droits;
 using VALVIDEX.Framework.Win.Outils;
-using VALVIDEX.Global.Ihm.Droits;
 using VALVIDEX.Framework.Supervision.Diagnostics;
 using VALVIDEX.Global.Ihm;
 using VALVIDEX.Global.Metier.Contrats;
@@ -164,17 +162,17 @@ namespace VALVIDEX.Droits.Ihm
         {
             // The property name passed here must stay equal to the matching column's
             // DataPropertyName.
-            dgvUtilisateurs.Recherche<Utilisateur>("Login", this.tbxRechercheLogin.Text, StringSearchModeValeur.DebutDeChaine, false);
+            dgvUtilisateurs.Recherche<Utilisateur>("Login", this.tbxRechercheLogin.Text, StringSearchModeValeur.StartsWith, false);
         }
 
         private void tbxRechercheNom_TextChanged(object sender, EventArgs e)
         {
-            dgvUtilisateurs.Recherche<Utilisateur>("Nom", this.tbxRechercheNom.Text, StringSearchModeValeur.DebutDeChaine, false);
+            dgvUtilisateurs.Recherche<Utilisateur>("Nom", this.tbxRechercheNom.Text, StringSearchModeValeur.StartsWith, false);
         }
 
         private void tbxRecherchePrenom_TextChanged(object sender, EventArgs e)
         {
-            dgvUtilisateurs.Recherche<Utilisateur>("Prenom", this.tbxRecherchePrenom.Text, StringSearchModeValeur.DebutDeChaine, false);
+            dgvUtilisateurs.Recherche<Utilisateur>("Prenom", this.tbxRecherchePrenom.Text, StringSearchModeValeur.StartsWith, false);
         }
 
         /// <summary>
@@ -344,7 +342,7 @@ namespace VALVIDEX.Droits.Ihm
             // 
             // btnCreer
             // 
-            this.btnCreer.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Creer;
+            this.btnCreer.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Ajouter;
             this.btnCreer.ImageIndex = 7;
             this.btnCreer.Location = new System.Drawing.Point(155, 6);
             this.btnCreer.Name = "btnCreer";

@@ -178,7 +178,7 @@ namespace VALVIDEX.Ged.Ihm
             // 
             // btnEnvoyer
             // 
-            this.btnEnvoyer.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Envoyer;
+            this.btnEnvoyer.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Export;
             this.btnEnvoyer.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnEnvoyer.ImageIndex = 20;
             this.btnEnvoyer.Location = new System.Drawing.Point(359, 252);

@@ -10,7 +10,7 @@ using VALVIDEX.Global.Services;
 using VALVIDEX.Global.Metier.Modeles.Echanges;
 using VALVIDEX.Global.Ihm;
 using VALVIDEX.Global.Metier.Modeles.Droits;
-using VALVIDEX.Framework.Win.Composants.ImagesActions;
+using static VALVIDEX.Framework.Win.Composants.ImagesActions;
 
 namespace VALVIDEX.Serveur.Ihm
 {
