@@ -14,15 +14,7 @@ namespace VALVIDEX.Framework.Commun.Fabrique
         /// <summary>
         /// Distant
         /// </summary>
-        Remoting,
-        /// <summary>
-        /// Distant (autre nom de Remoting)
-        /// </summary>
-        Distant = Remoting,
-        /// <summary>
-        /// Distant (autre nom de Remoting)
-        /// </summary>
-        REMOTING = Remoting
+        Remoting
     }
 
     /// <summary>
