@@ -34,7 +34,6 @@ using VALVIDEX.Global.Services;
 using VALVIDEX.Numerisation.Visionneuse;
 using Environnement = VALVIDEX.Global.Ihm.Environnement;
 using ServiceProcess = System.ServiceProcess;
-using TextReport = VALVIDEX.Framework.Commun.Outils.TextReport;
 using VALVIDEX.Numerisation.ModuleDeScan;
 using VALVIDEX.Framework.Win.Composants;
 using VALVIDEX.Framework.Win.Outils;
@@ -645,8 +644,8 @@ namespace VALVIDEX.Demat.Ihm
 
             void TraitementDocument(Barre pBarre, object pObjet)
                 {
-                Boolean estInstalleControleFacture = ServiceLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.DematExpertFacture);
-                Boolean estInstalleOCR = ServiceLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.DematExpert);
+                Boolean estInstalleControleFacture = ServiceLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.DematFact);
+                Boolean estInstalleOCR = ServiceLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.DematOcr);
                 Boolean estInstalleLiasse = ServiceLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.DematExpertProFacture);
 
                 pBarre.Max = _blDocument.Count;
@@ -668,8 +667,8 @@ namespace VALVIDEX.Demat.Ihm
                         // Invoices need the invoice product, while statements need both the OCR
                         // and statement products. Refused documents stay in the list and are
                         // reported once after the run.
-                        if (((documentAIntegrerNumerote.Nature == NatureDocumentGedValeur.FactureClient) ||
-                            (documentAIntegrerNumerote.Nature == NatureDocumentGedValeur.FactureFournisseur)) &&
+                        if (((documentAIntegrerNumerote.Nature == NatureDocumentGedValeur.FactureAvoirClient) ||
+                            (documentAIntegrerNumerote.Nature == NatureDocumentGedValeur.FactureAvoirFournisseur)) &&
                             !estInstalleControleFacture)
                             {
                             documentNonAutorise = true;
@@ -677,7 +676,7 @@ namespace VALVIDEX.Demat.Ihm
                             continue;
                             }
 
-                        if (documentAIntegrerNumerote.Nature == NatureDocumentGedValeur.Releve && (!estInstalleOCR || !estInstalleLiasse))
+                        if (documentAIntegrerNumerote.Nature == NatureDocumentGedValeur.ReleveBancaire && (!estInstalleOCR || !estInstalleLiasse))
                             {
                             documentNonAutorise = true;
                             compteurDocNonVise++;
@@ -772,7 +771,7 @@ namespace VALVIDEX.Demat.Ihm
                     {
                     // The result is ignored. The call only probes the connection, and any failure
                     // becomes the "no connection" message.
-                    ServiceLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.DematExpert);
+                    ServiceLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.DematOcr);
                     }
                 catch
                     {
@@ -1795,7 +1794,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // btnActionServiceAcquisition
             // 
-            this.btnActionServiceAcquisition.Action = ImagesActions.TypeActionValeur.Demarrer;
+            this.btnActionServiceAcquisition.Action = ImagesActions.TypeActionValeur.Reessayer;
             this.btnActionServiceAcquisition.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.btnActionServiceAcquisition.ImageIndex = 38;
             this.btnActionServiceAcquisition.Location = new System.Drawing.Point(16, 37);
@@ -1834,7 +1833,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // btnViser
             // 
-            this.btnViser.Action = ImagesActions.TypeActionValeur.Viser;
+            this.btnViser.Action = ImagesActions.TypeActionValeur.Visa;
             this.btnViser.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnViser.ImageIndex = 51;
             this.btnViser.Location = new System.Drawing.Point(449, 35);
@@ -1970,7 +1969,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // btnValiderTest
             // 
-            this.btnValiderTest.Action = ImagesActions.TypeActionValeur.Valider;
+            this.btnValiderTest.Action = ImagesActions.TypeActionValeur.OK;
             this.btnValiderTest.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnValiderTest.ImageIndex = 3;
             this.btnValiderTest.Location = new System.Drawing.Point(319, 51);
@@ -2087,7 +2086,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // btnValider
             // 
-            this.btnValider.Action = ImagesActions.TypeActionValeur.Valider;
+            this.btnValider.Action = ImagesActions.TypeActionValeur.OK;
             this.btnValider.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnValider.ImageIndex = 3;
             this.btnValider.Location = new System.Drawing.Point(477, 19);

@@ -113,7 +113,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // btnAnnuler
             // 
-            this.btnAnnuler.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Quitter;
+            this.btnAnnuler.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Fermer;
             this.btnAnnuler.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnAnnuler.ImageIndex = 1;
             this.btnAnnuler.Location = new System.Drawing.Point(440, 11);
@@ -127,7 +127,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // btnValider
             // 
-            this.btnValider.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Ok;
+            this.btnValider.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.OK;
             this.btnValider.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnValider.ImageIndex = 3;
             this.btnValider.Location = new System.Drawing.Point(343, 11);

@@ -1,5 +1,5 @@
 using VALVIDEX.Framework.Win.Composants;
-using VALVIDEX.Framework.Win.Composants.ImagesActions;
+using static VALVIDEX.Framework.Win.Composants.ImagesActions;
 
 namespace VALVIDEX.Demat.Ihm
 {

@@ -5,18 +5,12 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using VALVIDEX.Framework.Autorisations;
 using VALVIDEX.Framework.Commun.Outils;
 using VALVIDEX.Framework.Metier;
 using VALVIDEX.Framework.Win.Composants;
 using VALVIDEX.Framework.Win.Outils;
-using VALVIDEX.Framework.Win.Outils.Images;
 using VALVIDEX.Framework.Supervision.Diagnostics;
-using VALVIDEX.Framework.Supervision.Gestionnaires;
-using VALVIDEX.Global.Configuration.Entites;
-using VALVIDEX.Global.Configuration.Numerisation;
 using VALVIDEX.Global.Ihm;
-using VALVIDEX.Global.Ihm.Outils;
 using VALVIDEX.Global.Metier.Contrats;
 using VALVIDEX.Global.Metier.Contrats.Demat;
 using VALVIDEX.Global.Metier.Contrats.Ged;
@@ -235,19 +229,19 @@ namespace VALVIDEX.Demat.Ihm
             _listeParam = new Dictionary<OcrIndexDocumentValeur, String>();
             if (!String.IsNullOrEmpty(pSIREN_Emetteur))
             {
-                _listeParam.Add(OcrIndexDocumentValeur.SIREN, pSIREN_Emetteur);
+                _listeParam.Add(OcrIndexDocumentValeur.SIREN_EMETTEUR, pSIREN_Emetteur);
             }
             if (!String.IsNullOrEmpty(pTVAIntracomEmetteur))
             {
-                _listeParam.Add(OcrIndexDocumentValeur.TVAIntracom, pTVAIntracomEmetteur);
+                _listeParam.Add(OcrIndexDocumentValeur.TVA_INTRACOM_EMETTEUR, pTVAIntracomEmetteur);
             }
             if (!String.IsNullOrEmpty(pTelEmetteur))
             {
-                _listeParam.Add(OcrIndexDocumentValeur.TelEmetteur, pTelEmetteur);
+                _listeParam.Add(OcrIndexDocumentValeur.TELEPHONE_EMETTEUR, pTelEmetteur);
             }
             if (!String.IsNullOrEmpty(pNumIBAN))
             {
-                _listeParam.Add(OcrIndexDocumentValeur.NumIBAN, pNumIBAN);
+                _listeParam.Add(OcrIndexDocumentValeur.IBAN_EMETTEUR, pNumIBAN);
             }
 
             // Double viewer: profiles are looked up from the issuer identifiers, and the out
@@ -437,7 +431,7 @@ namespace VALVIDEX.Demat.Ihm
                     // can only be saved under a new name.
                     if (!ServiceGlobal.EstVersionCabinet && _caracProfil.ReferenceDossier != Environnement.DossierCourant.ReferenceTechnique.Nom)
                     {
-                        _visionneuseDocReference.AfficherMessageVisionneuse(TypeMessageValeur.VISU_DOC_PROFIL_INVALIDE);
+                        _visionneuseDocReference.AfficherMessageVisionneuse(TypeMessageValeur.Profil_Non_Affichable_Cours);
                         btnRenommer.Enabled = false;
                         btnEnregistrer.Enabled = false;
                         btnEnregistrerSous.Enabled = true;
@@ -473,7 +467,7 @@ namespace VALVIDEX.Demat.Ihm
                         {
                             // Document type and issuer short indexes are not drawn on the
                             // reference image.
-                            if (index.Identifiant != OcrIndexDocumentValeur.ShortIndexTypeDoc && index.Identifiant != OcrIndexDocumentValeur.ShortIndexEmetteur)
+                            if (index.Identifiant != OcrIndexDocumentValeur.FACTURE_AVOIR && index.Identifiant != OcrIndexDocumentValeur.ShortIndexEmetteur)
                             {
                                 _listZoneAncre.Add(index.RectangleAncre);
                                 _listZoneDonnee.Add(index.RectangleValeur);
@@ -486,14 +480,14 @@ namespace VALVIDEX.Demat.Ihm
                         }
 
                         _visionneuseDocReference.OuvrirDocument(nomFichierTemp, true);
-                        _visionneuseDocReference.SelectionnerZone(_listZoneAncre, _listZoneDonnee, _listNumeroPageZone, TypeSelectionZoneValeur.Ancre);
+                        _visionneuseDocReference.SelectionnerZone(_listZoneAncre, _listZoneDonnee, _listNumeroPageZone, TypeSelectionZoneValeur.PROFILS);
                         _visionneuseDocReference.RemplirIndexDocument(false, "Ancre associée", "Donnée associée", _listNomIndex, _listValeurAncre, _listValeurDonnee, _listSemantique);
                     }
                 }
                 else
                 {
                     // No selection: only Save As stays available.
-                    _visionneuseDocReference.AfficherMessageVisionneuse(TypeMessageValeur.VISU_DOC_PROFIL_INVALIDE);
+                    _visionneuseDocReference.AfficherMessageVisionneuse(TypeMessageValeur.Profil_Non_Affichable_Cours);
                     btnRenommer.Enabled = false;
                     btnEnregistrer.Enabled = false;
                     btnEnregistrerSous.Enabled = true;
@@ -685,15 +679,18 @@ namespace VALVIDEX.Demat.Ihm
                     // profile, so only the name changes.
                     Boolean resultatApprentissage = ServiceB2B.ApprendProfil(Environnement.InfoCabinet, _listeParam, _idDocumentB2B, ref _idProfilSelectionne,
                                                                                 _nouveauNomProfil, _caracProfil.TiffBytes, _caracProfil.ListeIndex, new ReferenceTechnique(_caracProfil.ReferenceDossier));
-                    // Reloaded right away so the combo shows the new name.
-                    RecupererProfils(_sirenEmetteur, _tvaIntracomEmetteur, _telEmetteur, _iban);
                     if (!resultatApprentissage)
                     {
                         MessageOutil.VALVIDEXErreur("Erreur lors de l'enregistrement du profil.");
                         Loggers.Default.Debug("EnregistrementProfil.btnRenommer_Click({0}, {1}, {2}, {3})", _idDocumentB2B, _idProfilSelectionne, _nouveauNomProfil, resultatApprentissage);
+                    }
+                    else
+                    {
                         // On met à jour la relation du profil avec l'émetteur.
                         ServiceDemat.InsererModifierProfilB2B(Environnement.InfoCabinet, _idProfilSelectionne, _nouveauNomProfil, Environnement.UtilisateurCourant.Identifiant, lblEmetteur.Text);
                     }
+                    // Reloaded right away so the combo shows the new name.
+                    RecupererProfils(_sirenEmetteur, _tvaIntracomEmetteur, _telEmetteur, _iban);
                     DialogResult = DialogResult.OK;
                 }
             }
@@ -777,7 +774,7 @@ namespace VALVIDEX.Demat.Ihm
                     _visionneuseDocEnCours.MdiParent = this;
                     _visionneuseDocEnCours.Dock = DockStyle.Right;
                     _visionneuseDocEnCours.OuvrirDocument(_documentEnCours, true, true);
-                    _visionneuseDocEnCours.SelectionnerZone(_listZoneAncre, _listZoneDonnee, _listNumeroPageZone, TypeSelectionZoneValeur.Ancre);
+                    _visionneuseDocEnCours.SelectionnerZone(_listZoneAncre, _listZoneDonnee, _listNumeroPageZone, TypeSelectionZoneValeur.PROFILS);
                     _visionneuseDocEnCours.RemplirIndexDocument(true, "Ancre associée", "Donnée associée", _listNomIndex, _listValeurAncre, _listValeurDonnee, _listSemantique);
                 }
 
@@ -804,7 +801,7 @@ namespace VALVIDEX.Demat.Ihm
                 else if (_estProfilAutreUtilisateur)
                 {
                     CreerVisionneuseDocReference();
-                    _visionneuseDocReference.AfficherMessageVisionneuse(TypeMessageValeur.VISU_DOC_PROFIL_AUTRE_UTILISATEUR);
+                    _visionneuseDocReference.AfficherMessageVisionneuse(TypeMessageValeur.Profil_Non_Affichable_Long);
                 }
 
                 if (_visionneuseDocReference != null)
@@ -919,18 +916,18 @@ namespace VALVIDEX.Demat.Ihm
                 // above use the flag as it came in.
                 switch (_listIndex[i].Identifiant)
                 {
-                    case OcrIndexDocumentValeur.ShortIndexTypeDoc:
+                    case OcrIndexDocumentValeur.FACTURE_AVOIR:
                     case OcrIndexDocumentValeur.ShortIndexEmetteur:
-                    case OcrIndexDocumentValeur.ShortIndexNumeroFacture:
-                    case OcrIndexDocumentValeur.ShortIndexDateEmission:
-                    case OcrIndexDocumentValeur.ShortIndexMontantTTC:
-                    case OcrIndexDocumentValeur.ShortIndexMontantHT:
-                    case OcrIndexDocumentValeur.Devise:
+                    case OcrIndexDocumentValeur.NUM_PIECE_EXTERNE:
+                    case OcrIndexDocumentValeur.DATE_DOCUMENT:
+                    case OcrIndexDocumentValeur.TOTAL_TC:
+                    case OcrIndexDocumentValeur.TOTAL_HT:
+                    case OcrIndexDocumentValeur.DEVISE:
                     case OcrIndexDocumentValeur.NomSociete:
-                    case OcrIndexDocumentValeur.DateEchance:
+                    case OcrIndexDocumentValeur.DATE_ECHEANCE:
                     case OcrIndexDocumentValeur.NumeroCommande:
                     case OcrIndexDocumentValeur.NumeroTiers:
-                    case OcrIndexDocumentValeur.NumeroClient:
+                    case OcrIndexDocumentValeur.REFERENCE_CLIENT:
                     case OcrIndexDocumentValeur.RIB:
                     case OcrIndexDocumentValeur.RIBInterBancaire:
                     case OcrIndexDocumentValeur.VosRef:
@@ -942,10 +939,10 @@ namespace VALVIDEX.Demat.Ihm
 
                     // Issuer identifiers never keep zones and are always saved as non-geographic.
                     // They are the values sent through _listeParam to find profiles.
-                    case OcrIndexDocumentValeur.SIREN:
-                    case OcrIndexDocumentValeur.TVAIntracom:
-                    case OcrIndexDocumentValeur.TelEmetteur:
-                    case OcrIndexDocumentValeur.NumIBAN:
+                    case OcrIndexDocumentValeur.SIREN_EMETTEUR:
+                    case OcrIndexDocumentValeur.TVA_INTRACOM_EMETTEUR:
+                    case OcrIndexDocumentValeur.TELEPHONE_EMETTEUR:
+                    case OcrIndexDocumentValeur.IBAN_EMETTEUR:
                         _listIndex[i].RectangleAncre = Rectangle.Empty;
                         _listIndex[i].TexteAncre = String.Empty;
                         // Copies the Empty anchor into the value rectangle to clear it.

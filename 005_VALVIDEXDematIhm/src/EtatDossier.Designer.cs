@@ -104,7 +104,7 @@ namespace VALVIDEX.Demat.Ihm
 			this.mntDontATraiter.TabIndex = 18;
 			this.mntDontATraiter.TabStop = false;
 			this.mntDontATraiter.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.mntDontATraiter.TypeMontant = VALVIDEX.Framework.Win.Composants.VALVIDEXMontant.TypeMontantValeur.Entier;
+			this.mntDontATraiter.TypeMontant = VALVIDEX.Framework.Win.Composants.VALVIDEXMontant.TypeMontantValeur.SansDecimal;
 			this.mntDontATraiter.Valeur = null;
 			// 
 			// lblDontATraiter
@@ -118,7 +118,7 @@ namespace VALVIDEX.Demat.Ihm
 			// 
 			// btnDetail
 			// 
-			this.btnDetail.Action = Framework.Win.Composants.ImagesActions.TypeActionValeur.EtatAvancement;
+			this.btnDetail.Action = Framework.Win.Composants.ImagesActions.TypeActionValeur.Detail;
 			this.btnDetail.ImageIndex = 14;
 			this.btnDetail.Location = new System.Drawing.Point(365, 17);
 			this.btnDetail.Name = "btnDetail";
@@ -142,7 +142,7 @@ namespace VALVIDEX.Demat.Ihm
 			this.mntNombreTotal.TabIndex = 14;
 			this.mntNombreTotal.TabStop = false;
 			this.mntNombreTotal.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.mntNombreTotal.TypeMontant = VALVIDEX.Framework.Win.Composants.VALVIDEXMontant.TypeMontantValeur.Entier;
+			this.mntNombreTotal.TypeMontant = VALVIDEX.Framework.Win.Composants.VALVIDEXMontant.TypeMontantValeur.SansDecimal;
 			this.mntNombreTotal.Valeur = null;
 			// 
 			// lblVolumeTotal

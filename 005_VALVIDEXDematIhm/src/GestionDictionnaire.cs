@@ -317,7 +317,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // btnImportXML
             // 
-            this.btnImportXML.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Importer;
+            this.btnImportXML.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Import;
             this.btnImportXML.ImageIndex = 24;
             this.btnImportXML.Location = new System.Drawing.Point(113, 7);
             this.btnImportXML.Name = "btnImportXML";
@@ -340,7 +340,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // btnExportXML
             // 
-            this.btnExportXML.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Exporter;
+            this.btnExportXML.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Export;
             this.btnExportXML.ImageIndex = 20;
             this.btnExportXML.Location = new System.Drawing.Point(12, 7);
             this.btnExportXML.Name = "btnExportXML";
@@ -352,7 +352,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // btnFermer
             // 
-            this.btnFermer.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Quitter;
+            this.btnFermer.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Fermer;
             this.btnFermer.ImageIndex = 21;
             this.btnFermer.Location = new System.Drawing.Point(349, 32);
             this.btnFermer.Name = "btnFermer";
@@ -364,7 +364,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // btnDetail
             // 
-            this.btnDetail.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.VoirDetail;
+            this.btnDetail.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Detail;
             this.btnDetail.ImageIndex = 14;
             this.btnDetail.Location = new System.Drawing.Point(12, 32);
             this.btnDetail.Name = "btnDetail";

@@ -94,8 +94,10 @@ namespace VALVIDEX.Demat.Ihm
     private List<Tiers> _listeTiers;
     private Dictionary<int, string> _dictionnaireProfils;
     private Tiers _tierSelectionne;
-    private List<ProfilsAsupprimer> _listeProfil;
-    private List<ProfilsAsupprimer> _listeProfilAsupprimer;
+    // Created here: Mono binds the grids as soon as InitialiseProfils sets a DataSource, and their
+    // handlers read both lists.
+    private List<ProfilsAsupprimer> _listeProfil = new List<ProfilsAsupprimer>();
+    private List<ProfilsAsupprimer> _listeProfilAsupprimer = new List<ProfilsAsupprimer>();
     #endregion
 
     #region Constructeur
@@ -246,15 +248,15 @@ namespace VALVIDEX.Demat.Ihm
         // widens the lookup.
         if (!string.IsNullOrEmpty(pTiers.Siren))
         {
-          dicoCritereRecherche.Add(OcrIndexDocumentValeur.Siren, pTiers.Siren);
+          dicoCritereRecherche.Add(OcrIndexDocumentValeur.SIREN_EMETTEUR, pTiers.Siren);
         }
         if (!string.IsNullOrEmpty(pTiers.TvaIntracomm))
         {
-          dicoCritereRecherche.Add(OcrIndexDocumentValeur.TvaIntracom, pTiers.TvaIntracomm);
+          dicoCritereRecherche.Add(OcrIndexDocumentValeur.TVA_INTRACOM_EMETTEUR, pTiers.TvaIntracomm);
         }
         if (!string.IsNullOrEmpty(pTiers.Telephone))
         {
-          dicoCritereRecherche.Add(OcrIndexDocumentValeur.Telephone, pTiers.Telephone);
+          dicoCritereRecherche.Add(OcrIndexDocumentValeur.TELEPHONE_EMETTEUR, pTiers.Telephone);
         }
         if (!string.IsNullOrEmpty(pTiers.Iban) && pTiers.Iban.Length == 27)
         {
@@ -262,7 +264,7 @@ namespace VALVIDEX.Demat.Ihm
           // characters 5 to 9, e.g. "FR7630006000011234567890189" gives "FR30006". IBANs of any
           // other length add no criterion.
           ibanSimpleSimple = pTiers.Iban.Substring(0, 2) + pTiers.Iban.Substring(4, 5);
-          dicoCritereRecherche.Add(OcrIndexDocumentValeur.IbanSimple, ibanSimpleSimple);
+          dicoCritereRecherche.Add(OcrIndexDocumentValeur.IBAN_EMETTEUR, ibanSimpleSimple);
         }
 
         ServiceOCR.RecupererProfils(Environnement.InfoCabinet, dicoCritereRecherche, out pDictionnaireProfils);

@@ -64,7 +64,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // bntOk
             // 
-            this.bntOk.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Valider;
+            this.bntOk.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.OK;
             this.bntOk.ImageIndex = 3;
             this.bntOk.Location = new System.Drawing.Point(510, 8);
             this.bntOk.Name = "bntOk";
@@ -290,7 +290,7 @@ namespace VALVIDEX.Demat.Ihm
         
         private class DocumentAttache : ModeleBase {
             private DocumentGedBase _documentGed;
-            private IssueDocumentAttacheValeur _issue = IssueDocumentAttacheValeur.Indetermine;
+            private IssueDocumentAttacheValeur _issue = IssueDocumentAttacheValeur.Inconnu;
             
             public string Identifiant {
                 get {
@@ -308,7 +308,7 @@ namespace VALVIDEX.Demat.Ihm
                         OnPropertyChanged("AConserverSansEcriture");
                         OnPropertyChanged("ASupprimer");
                     } else if (!AConserverSansEcriture && !ASupprimer) {
-                        _issue = IssueDocumentAttacheValeur.Indetermine;
+                        _issue = IssueDocumentAttacheValeur.Inconnu;
                     }
                 }
             }
@@ -323,7 +323,7 @@ namespace VALVIDEX.Demat.Ihm
                         OnPropertyChanged("AConserverSansEcriture");
                         OnPropertyChanged("ASupprimer");
                     } else if (!ARenvoyerEnSaisie && !ASupprimer) {
-                        _issue = IssueDocumentAttacheValeur.Indetermine;
+                        _issue = IssueDocumentAttacheValeur.Inconnu;
                     }
                 }
             }
@@ -338,7 +338,7 @@ namespace VALVIDEX.Demat.Ihm
                         OnPropertyChanged("AConserverSansEcriture");
                         OnPropertyChanged("ASupprimer");
                     } else if (!ARenvoyerEnSaisie && !AConserverSansEcriture) {
-                        _issue = IssueDocumentAttacheValeur.Indetermine;
+                        _issue = IssueDocumentAttacheValeur.Inconnu;
                     }
                 }
             }
@@ -351,7 +351,7 @@ namespace VALVIDEX.Demat.Ihm
             public DocumentAttache(DocumentGedBase pDocumentGed, IssueDocumentAttacheValeur pIssue) {
                 _documentGed = pDocumentGed;
                 switch (pIssue) {
-                    case IssueDocumentAttacheValeur.Indetermine:
+                    case IssueDocumentAttacheValeur.Inconnu:
                         // L'issue n'a pas encore été définie.
                         AConserverSansEcriture = false;
                         ARenvoyerEnSaisie = false;

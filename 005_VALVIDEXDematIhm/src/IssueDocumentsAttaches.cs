@@ -54,7 +54,7 @@ namespace VALVIDEX.Demat.Ihm
         }
         
         /// <summary>
-        /// Every document starts as Indetermine, so the user has to choose an outcome for each one
+        /// Every document starts as Inconnu, so the user has to choose an outcome for each one
         /// before the dialog can close.
         /// </summary>
         private IssueDocumentsAttaches(ReferenceTechnique pReferenceTechnique, List<DocumentGedBase> pListeDocuments, WFDocument.StatutValeur pStatut) {
@@ -68,7 +68,7 @@ namespace VALVIDEX.Demat.Ihm
             _visionneuse.OuvrirVisionneuse(this.Handle, -1);
             _checkedChangeEnCours = false;
             foreach (DocumentGedBase documentGed in pListeDocuments) {
-                _listeDocs.Add(new DocumentAttache(documentGed, IssueDocumentAttacheValeur.Indetermine));
+                _listeDocs.Add(new DocumentAttache(documentGed, IssueDocumentAttacheValeur.Inconnu));
             }
         }
         
@@ -241,7 +241,7 @@ namespace VALVIDEX.Demat.Ihm
                 _checkedChangeEnCours = true;
                 VALVIDEXCheckBox cb = sender as VALVIDEXCheckBox;
                 bool cbchecked = cb.Checked;
-                IssueDocumentAttacheValeur issue = IssueDocumentAttacheValeur.Indetermine;
+                IssueDocumentAttacheValeur issue = IssueDocumentAttacheValeur.Inconnu;
                 string cbTag = (string)cb.Tag;
                 
                 // The three "all" boxes share this handler. Their designer Tags "0", "1" and "2"
@@ -264,7 +264,7 @@ namespace VALVIDEX.Demat.Ihm
                         break;
                 }
                 // If the box is checked, every document gets that outcome. If it is unchecked, all
-                // three flags go false and every document ends as Indetermine.
+                // three flags go false and every document ends as Inconnu.
                 foreach(DocumentAttache doc in _listeDocs)
                 {
                     doc.AConserverSansEcriture = (issue == IssueDocumentAttacheValeur.AConserverSansEcriture && cbchecked);

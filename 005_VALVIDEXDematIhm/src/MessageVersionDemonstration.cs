@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using VALVIDEX.Framework.Win.Composants;
 using VALVIDEX.Framework.Win.Outils;
-using VALVIDEX.Framework.Win.Composants.ImagesActions;
+using static VALVIDEX.Framework.Win.Composants.ImagesActions;
 
 using VALVIDEX.Framework.Supervision.Diagnostics;
 #endregion
@@ -122,7 +122,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // btnOk
             // 
-            this.btnOk.Action = TypeActionValeur.Valider;
+            this.btnOk.Action = TypeActionValeur.OK;
             this.btnOk.DialogResult = DialogResult.OK;
             this.btnOk.ImageIndex = 3;
             this.btnOk.Location = new System.Drawing.Point(430, 124);

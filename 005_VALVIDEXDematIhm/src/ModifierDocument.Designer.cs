@@ -69,7 +69,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // btnValider
             // 
-            this.btnValider.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Valider;
+            this.btnValider.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.OK;
             this.btnValider.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnValider.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnValider.ImageIndex = 3;

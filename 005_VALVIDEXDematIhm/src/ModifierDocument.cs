@@ -122,16 +122,16 @@ namespace VALVIDEX.Demat.Ihm
                         {
                             switch (pNature.Value)
                             {
-                                case NatureDocumentGedValeur.CA5:
+                                case NatureDocumentGedValeur.AutreDocument:
                                     rdbAutresDoc.Checked = true;
                                     break;
-                                case NatureDocumentGedValeur.CAC:
+                                case NatureDocumentGedValeur.FactureAvoirClient:
                                     rdbFactClients.Checked = true;
                                     break;
-                                case NatureDocumentGedValeur.CAF:
+                                case NatureDocumentGedValeur.FactureAvoirFournisseur:
                                     rdbFactFournisseurs.Checked = true;
                                     break;
-                                case NatureDocumentGedValeur.RBQ:
+                                case NatureDocumentGedValeur.ReleveBancaire:
                                     rdbReleves.Checked = true;
                                     break;
                                 default:
@@ -215,22 +215,22 @@ namespace VALVIDEX.Demat.Ihm
                         // touched.
                         if (frm.rdbFactFournisseurs.Checked)
                         {
-                            pNature = NatureDocumentGedValeur.CAF;
+                            pNature = NatureDocumentGedValeur.FactureAvoirFournisseur;
                             pChampsModifies |= ChampsModifiesValeur.Nature;
                         }
                         else if (frm.rdbFactClients.Checked)
                         {
-                            pNature = NatureDocumentGedValeur.CAC;
+                            pNature = NatureDocumentGedValeur.FactureAvoirClient;
                             pChampsModifies |= ChampsModifiesValeur.Nature;
                         }
                         else if (frm.rdbReleves.Checked)
                         {
-                            pNature = NatureDocumentGedValeur.RBQ;
+                            pNature = NatureDocumentGedValeur.ReleveBancaire;
                             pChampsModifies |= ChampsModifiesValeur.Nature;
                         }
                         else if (frm.rdbAutresDoc.Checked)
                         {
-                            pNature = NatureDocumentGedValeur.CA5;
+                            pNature = NatureDocumentGedValeur.AutreDocument;
                             pChampsModifies |= ChampsModifiesValeur.Nature;
                         }
                         #endregion

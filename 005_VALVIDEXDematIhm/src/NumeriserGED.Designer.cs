@@ -170,7 +170,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // btnNumeriser
             // 
-            this.btnNumeriser.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.eTaValider;
+            this.btnNumeriser.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.OK;
             this.btnNumeriser.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnNumeriser.ImageIndex = 3;
             this.btnNumeriser.Location = new System.Drawing.Point(232, 413);
@@ -183,7 +183,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // btnFermer
             // 
-            this.btnFermer.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.eTaAnnuler;
+            this.btnFermer.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Annuler;
             this.btnFermer.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnFermer.ImageIndex = 1;
             this.btnFermer.Location = new System.Drawing.Point(313, 413);

@@ -10,7 +10,6 @@ using VALVIDEX.Global.Metier.Modeles.Demat;
 using VALVIDEX.Global.Metier.Modeles.Droits;
 using VALVIDEX.Global.Metier.Modeles.Ged;
 using VALVIDEX.Global.Metier.Modeles.Alnorio;
-using VALVIDEX.Global.Metier.Contrats.DroitGestion;
 using VALVIDEX.Framework.Win.Outils;
 using VALVIDEX.Framework.Images;
 using VALVIDEX.Global.Metier.Modeles.Reference;
@@ -158,7 +157,7 @@ namespace VALVIDEX.Demat.Ihm
 
                 //Création de l'objet
                 using (NumeriserGED form = new NumeriserGED(true,
-                                                                (int)VALVIDEX.Global.Metier.Modeles.Ged.NatureDocumentGedValeur.eNcFactFournisseur,
+                                                                (int)VALVIDEX.Global.Metier.Modeles.Ged.NatureDocumentGedValeur.FactureAvoirFournisseur,
                                                                 null,
                                                                 string.Empty,
                                                                 pRepertoire,
@@ -295,8 +294,8 @@ namespace VALVIDEX.Demat.Ihm
             try
             {
                 IGestionLicencesMetierContrat _ServiceLicences = VALVIDEX.Global.Metier.Contrats.MetierFabrique.CreerContrat<IGestionLicencesMetierContrat>();
-                produitIsDemat = _ServiceLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.eProduitAchapp) && _ServiceLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.eProduitDemat);
-                produitIsFacturation = _ServiceLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.eProduitFacturation);
+                produitIsDemat = _ServiceLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.eProduitAchapp) && _ServiceLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.DematBanque);
+                produitIsFacturation = _ServiceLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.DematFact);
             }
             catch
             {
@@ -313,16 +312,16 @@ namespace VALVIDEX.Demat.Ihm
             // disables Ok. For the other disabled kinds, the designer default stays checked.
             switch ((VALVIDEX.Global.Metier.Modeles.Ged.NatureDocumentGedValeur)pNatureDocument)
             {
-                case NatureDocumentGedValeur.eNcFactFournisseur:
+                case NatureDocumentGedValeur.FactureAvoirFournisseur:
                     rdbFactFournisseurs.Checked = rdbFactFournisseurs.Enabled;
                     break;
-                case NatureDocumentGedValeur.eNcFactClient:
+                case NatureDocumentGedValeur.FactureAvoirClient:
                     rdbFactClients.Checked = rdbFactClients.Enabled;
                     break;
-                case NatureDocumentGedValeur.eNcReleve:
+                case NatureDocumentGedValeur.ReleveBancaire:
                     rdbReleves.Checked = rdbReleves.Enabled;
                     break;
-                case NatureDocumentGedValeur.eNcAutre:
+                case NatureDocumentGedValeur.AutreDocument:
                     rdbAutresDoc.Checked = true;
                     break;
             }
@@ -431,7 +430,7 @@ namespace VALVIDEX.Demat.Ihm
                 }
                 else
                 {
-                    ScanWIA.CouleurScan = rdbNoirEtBlanc.Checked ? GestionWIA.ColorScan.BLACK_AND_WHITE : GestionWIA.ColorScan.GRAY;
+                    ScanWIA.CouleurScan = rdbNoirEtBlanc.Checked ? GestionWIA.ColorScan.COLOR_SCAN_NOIR_BLANC : GestionWIA.ColorScan.COLOR_SCAN_GRIS;
                     List<string> listeFichiers;
                     string nomFichierTemp = FichiersOutils.GetTempFileName(RepertoireDocuments, "eictmp", "tif", false);
                     listeFichiers = new List<string>();
@@ -510,22 +509,22 @@ namespace VALVIDEX.Demat.Ihm
                 DocumentGedBase document = null;
 
                 //Récupération de la nature du document
-                NatureDocumentGedValeur natureDoc = NatureDocumentGedValeur.eNcAutre;
+                NatureDocumentGedValeur natureDoc = NatureDocumentGedValeur.AutreDocument;
                 if (rdbFactFournisseurs.Checked)
                 {
-                    natureDoc = NatureDocumentGedValeur.eNcFactFournisseur;
+                    natureDoc = NatureDocumentGedValeur.FactureAvoirFournisseur;
                 }
                 else if (rdbFactClients.Checked)
                 {
-                    natureDoc = NatureDocumentGedValeur.eNcFactClient;
+                    natureDoc = NatureDocumentGedValeur.FactureAvoirClient;
                 }
                 else if (rdbReleves.Checked)
                 {
-                    natureDoc = NatureDocumentGedValeur.eNcReleve;
+                    natureDoc = NatureDocumentGedValeur.ReleveBancaire;
                 }
                 else if (rdbAutresDoc.Checked)
                 {
-                    natureDoc = NatureDocumentGedValeur.eNcAutre;
+                    natureDoc = NatureDocumentGedValeur.AutreDocument;
                 }
 
                 if (!string.IsNullOrEmpty(IdDocument))
@@ -560,8 +559,8 @@ namespace VALVIDEX.Demat.Ihm
 
                     DocumentGedBase documentModifie = DocumentGedBase.Creer(natureDoc);
                     DocumentGedBase.Copier(document, documentModifie);
-                    document.DateReception = dtcDateReception.Date;
-                    document.Annotation = tbxAnnotation.Text;
+                    documentModifie.DateReception = dtcDateReception.Date;
+                    documentModifie.Annotation = tbxAnnotation.Text;
                     using (FileStream fichier = new FileStream(fichierDestination, FileMode.Open, FileAccess.Read))
                     {
                         if (!ServiceGed.Modifier<DocumentGedBase>(Environnement.InfoCabinet,
@@ -642,7 +641,7 @@ namespace VALVIDEX.Demat.Ihm
                             // with.
                             switch (statut)
                             {
-                                case StatutValeur.eWfsAbsent:
+                                case StatutValeur.Absent:
                                 case StatutValeur.eWfsComptaAlimenter:
                                     documentWF.Statut = statut;
                                     break;

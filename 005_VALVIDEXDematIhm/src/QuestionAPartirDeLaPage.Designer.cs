@@ -39,7 +39,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // btnOK
             // 
-            this.btnOK.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Ok;
+            this.btnOK.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.OK;
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.ImageIndex = 3;
             this.btnOK.Location = new System.Drawing.Point(169, 67);

@@ -36,7 +36,7 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // btnValider
             // 
-            this.btnValider.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Ok;
+            this.btnValider.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.OK;
             this.btnValider.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnValider.Enabled = false;
             this.btnValider.ImageIndex = 3;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using VALVIDEX.Framework.Supervision.Diagnostics;
 using VALVIDEX.Framework.Win.Composants;
 using VALVIDEX.Framework.Win.Outils;
-using VALVIDEX.Global.Metier.Modeles.Document;
 using VALVIDEX.Global.Metier.Modeles.Reference;
 using VALVIDEX.Numerisation.Visionneuse;
 
