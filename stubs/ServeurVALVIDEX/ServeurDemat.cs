@@ -41,7 +41,9 @@ namespace ServeurVALVIDEX
         {
             lock (Magasin.Verrou)
             {
-                return Magasin.Parametrages.FirstOrDefault(p => p.ReferenceTechnique == pReferenceTechnique.Nom && p.Nature == pNature);
+                // Sans paramétrage enregistré : celui par défaut (interne, avec OCR), comme StatutInitial.
+                return Magasin.Parametrages.FirstOrDefault(p => p.ReferenceTechnique == pReferenceTechnique.Nom && p.Nature == pNature)
+                    ?? new ParametrageDocument(pReferenceTechnique.Nom, pNature, InterneExterneValeur.Interne, true);
             }
         }
 
@@ -67,7 +69,8 @@ namespace ServeurVALVIDEX
         {
             lock (Magasin.Verrou)
             {
-                return Magasin.ParametragesReference.FirstOrDefault(p => Magasin.Meme(p.ReferenceTechnique, pReferenceTechnique));
+                return Magasin.ParametragesReference.FirstOrDefault(p => Magasin.Meme(p.ReferenceTechnique, pReferenceTechnique))
+                    ?? new ParametrageReference { ReferenceTechnique = pReferenceTechnique };
             }
         }
 
