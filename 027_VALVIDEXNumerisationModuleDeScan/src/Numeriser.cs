@@ -154,7 +154,8 @@ namespace VALVIDEX.Numerisation.ModuleDeScan
 
         private void btnFermer_Click(object sender, EventArgs e)
         {
-            Scan.EstRectoVerso = this.chkRectoVerso.Checked;
+            if (this.ModeTwain)
+                Scan.EstRectoVerso = this.chkRectoVerso.Checked;
             this.Close();
         }
                

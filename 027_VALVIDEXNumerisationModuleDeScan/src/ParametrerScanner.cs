@@ -835,7 +835,7 @@ namespace VALVIDEX.Numerisation.ModuleDeScan
             // 
             // btnFermer
             // 
-            this.btnFermer.Action = ImagesActions.TypeActionValeur.Valider;
+            this.btnFermer.Action = ImagesActions.TypeActionValeur.OK;
             this.btnFermer.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnFermer.ImageIndex = 3;
             this.btnFermer.Location = new System.Drawing.Point(160, 379);

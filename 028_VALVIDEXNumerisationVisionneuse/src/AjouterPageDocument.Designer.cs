@@ -68,7 +68,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
             // 
             // btnNumeriser
             // 
-            this.btnNumeriser.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Numériser;
+            this.btnNumeriser.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Numeriser;
             this.btnNumeriser.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnNumeriser.Enabled = false;
             this.btnNumeriser.ImageIndex = 30;

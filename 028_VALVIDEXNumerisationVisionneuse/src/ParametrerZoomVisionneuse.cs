@@ -205,7 +205,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
             // 
             // btnOK
             // 
-            this.btnOK.Action = ImagesActions.TypeActionValeur.Confirmer;
+            this.btnOK.Action = ImagesActions.TypeActionValeur.OK;
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.ImageIndex = 3;
             this.btnOK.Location = new System.Drawing.Point(223, 324);

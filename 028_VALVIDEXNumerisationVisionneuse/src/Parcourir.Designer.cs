@@ -344,7 +344,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
             // 
             // btnValider
             // 
-            this.btnValider.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Valider;
+            this.btnValider.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.OK;
             this.btnValider.Enabled = false;
             this.btnValider.ImageIndex = 3;
             this.btnValider.Location = new System.Drawing.Point(227, 145);

@@ -233,7 +233,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
                         // Bank statements need both Fabric and Divalicenceoffice installed.
                         vLicenceFabricOuDivaLicenceoffice = ServiceMetierGestionLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.Fabric)
                                                             && ServiceMetierGestionLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.Divalicenceoffice);
-                        vLicenceFactures = ServiceMetierGestionLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.FactureEntrante);
+                        vLicenceFactures = ServiceMetierGestionLicences.EstInstalle(Environnement.InfoCabinet, ProduitValeur.DematFact);
                     }
                     catch
                     {
@@ -255,18 +255,18 @@ namespace VALVIDEX.Numerisation.Visionneuse
                     #region Sélection de la nature déjà choisie sur la fenêtre appelante.
                     switch ((NatureDocumentGedValeur)pNatureDocument)
                     {
-                        case NatureDocumentGedValeur.AutresDocuments:
+                        case NatureDocumentGedValeur.AutreDocument:
                             rdbAutresDoc.Checked = true;
                             break;
-                        case NatureDocumentGedValeur.FactClients:
+                        case NatureDocumentGedValeur.FactureAvoirClient:
                             // A nature is preselected only if its button is enabled. Any other
                             // value preselects nothing.
                             rdbFactClients.Checked = rdbFactClients.Enabled;
                             break;
-                        case NatureDocumentGedValeur.FactFournisseurs:
+                        case NatureDocumentGedValeur.FactureAvoirFournisseur:
                             rdbFactFournisseurs.Checked = rdbFactFournisseurs.Enabled;
                             break;
-                        case NatureDocumentGedValeur.Releves:
+                        case NatureDocumentGedValeur.ReleveBancaire:
                             rdbReleves.Checked = rdbReleves.Enabled;
                             break;
                     }
@@ -387,7 +387,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
                 pListeDocumentsSelectionnes = new List<DocumentAIntegrer>();
                 // Multi-file mode without GED. The files are copied into pRepDossier and described
                 // in the caller's list, which stays empty when the dialog is cancelled.
-                using (Parcourir F = new Parcourir(false, 0, string.Empty, false, pRepDossier,true,InterneExterneValeur.unknown,false))
+                using (Parcourir F = new Parcourir(false, 0, string.Empty, false, pRepDossier,true,InterneExterneValeur.Inconnu,false))
                 {
                     F.ListeDocumentsSelectionnes = pListeDocumentsSelectionnes;
                     vRetour = F.ShowDialog() == DialogResult.OK;
@@ -414,7 +414,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
             {
                 // Single-file mode without GED and without the nature panel. The chosen file is
                 // copied into pRepDossier and its full path returned.
-                using (Parcourir F = new Parcourir(true, pNatureDocument, string.Empty, false, pRepDossier,false,InterneExterneValeur.unknown,false))
+                using (Parcourir F = new Parcourir(true, pNatureDocument, string.Empty, false, pRepDossier,false,InterneExterneValeur.Inconnu,false))
                 {
                     vRetour = F.ShowDialog() == DialogResult.OK;
                     pCheminFichier = F.CheminFichier;
@@ -476,7 +476,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
             pOrigineDocument = 0;
             try
             {
-                Afficher(true, 0, pIdDossier, pGedInstallee, pRepDossier,InterneExterneValeur.unknown,pAutoriserEmplacementOrigine, out vRetour,out pOrigineDocument);
+                Afficher(true, 0, pIdDossier, pGedInstallee, pRepDossier,InterneExterneValeur.Inconnu,pAutoriserEmplacementOrigine, out vRetour,out pOrigineDocument);
             }
             catch (Exception vEx)
             {
@@ -495,22 +495,22 @@ namespace VALVIDEX.Numerisation.Visionneuse
         private bool RecupererVerifierNatureSelectionnee(out NatureDocumentGedValeur pNatureDoc)
         {
 
-            pNatureDoc = NatureDocumentGedValeur.unknown;
+            pNatureDoc = NatureDocumentGedValeur.Inconnue;
             if (rdbFactFournisseurs.Checked)
             {
-                pNatureDoc = NatureDocumentGedValeur.FactFournisseurs;
+                pNatureDoc = NatureDocumentGedValeur.FactureAvoirFournisseur;
             }
             else if (rdbFactClients.Checked)
             {
-                pNatureDoc = NatureDocumentGedValeur.FactClients;
+                pNatureDoc = NatureDocumentGedValeur.FactureAvoirClient;
             }
             else if (rdbReleves.Checked)
             {
-                pNatureDoc = NatureDocumentGedValeur.Releves;
+                pNatureDoc = NatureDocumentGedValeur.ReleveBancaire;
             }
             else if (rdbAutresDoc.Checked)
             {
-                pNatureDoc = NatureDocumentGedValeur.AutresDocuments;
+                pNatureDoc = NatureDocumentGedValeur.AutreDocument;
             }
             else
             {
@@ -614,7 +614,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
         {
             try
             {
-                NatureDocumentGedValeur vGedNatureDoc = NatureDocumentGedValeur.unknown;
+                NatureDocumentGedValeur vGedNatureDoc = NatureDocumentGedValeur.Inconnue;
                 // Needs at least one checked item. The ItemCheck handler keeps btnValider disabled
                 // while none is checked. In single mode this is the chosen file.
                 string vPath = (clbFichiers.CheckedItems[0] as FileInfo).FullName;

@@ -7,21 +7,13 @@ using System.IO;
 using System.Resources;
 using System.Windows.Forms;
 
-using VALVIDEX.Framework.Commun.Outils.Ressources;
 using VALVIDEX.Framework.Images;
 using VALVIDEX.Framework.Supervision.Diagnostics;
 using VALVIDEX.Framework.Win.Composants;
-using VALVIDEX.Framework.Win.ObjetsInterfaces;
 using VALVIDEX.Framework.Win.Outils;
-using VALVIDEX.Framework.Win.VisionneusePdf;
 using VALVIDEX.Global.CacheDocument;
 using VALVIDEX.Global.Ihm;
-using VALVIDEX.Global.Metier.Contrats.CacheDocument;
 using VALVIDEX.Global.Metier.Modeles.Ged;
-using VALVIDEX.Global.Metier.Services;
-using VALVIDEX.Numerisation.ModuleDeScan.Ged;
-using VALVIDEX.Framework.Metier.Outils;
-using VALVIDEX.Framework.Commun.Outils.Export;
 
 
 namespace VALVIDEX.Numerisation.Visionneuse
@@ -713,7 +705,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
 
                         AsyncCallback lCallback = delegate(IAsyncResult pResultat)
                         {
-                            DocumentGedBase lDocumentGedRetour = DocumentGedBase.Creer(NatureDocumentGedValeur.COMPTABLE);
+                            DocumentGedBase lDocumentGedRetour = DocumentGedBase.Creer(NatureDocumentGedValeur.AutreDocument);
                             ServiceGed.EndModifier(Environnement.InfoCabinet, ref lDocumentGedRetour, pResultat);
                             ((FileStream)pResultat.AsyncState).Dispose();
                         };

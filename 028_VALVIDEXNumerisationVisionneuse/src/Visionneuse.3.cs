@@ -267,8 +267,10 @@ namespace VALVIDEX.Numerisation.Visionneuse
                 lock (this)
                 {
                     // The window in front is captured only while no handle is kept yet, so it
-                    // stays the same across later openings until the handle is cleared.
-                    if (_handleFenetreAReactiver == IntPtr.Zero)
+                    // stays the same across later openings until the handle is cleared. It is
+                    // reactivated only in automatic display (an associated window sets it itself),
+                    // so a viewer in a window of its own needs no Win32 call here.
+                    if (_handleFenetreAReactiver == IntPtr.Zero && _affichageAutomatique)
                     {
                         _handleFenetreAReactiver = FonctionsNonManagees.GetForegroundWindow();
 
@@ -376,7 +378,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
 
                         // Stored documents and image, unknown and PDF types show the information
                         // panel. Other local files show only their name as the title.
-                        if (_documentGed != null || _typeFichier == TypeFichierValeur.FichierInconnu || _typeFichier == TypeFichierValeur.FichierImage || _typeFichier == TypeFichierValeur.FichierPDFenImage)
+                        if (_documentGed != null || _typeFichier == TypeFichierValeur.Inconnu || _typeFichier == TypeFichierValeur.FichierImage || _typeFichier == TypeFichierValeur.FichierPDFenImage)
                         {
                             if (_afficherInformationDocument)
                             {
@@ -410,7 +412,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
                         _modificationEffectuee = false;
                     }
 
-                    if (_typeFichier != TypeFichierValeur.FichierImage && _typeFichier != TypeFichierValeur.FichierInconnu)
+                    if (_typeFichier != TypeFichierValeur.FichierImage && _typeFichier != TypeFichierValeur.Inconnu)
                     {
                         ActiverMenuImage();
 

@@ -21,10 +21,10 @@ using VALVIDEX.Global.Metier.Contrats.GestionTiers;
 using VALVIDEX.Global.Metier.Contrats.Workflow;
 using VALVIDEX.Global.Metier.Modeles.Droits;
 using VALVIDEX.Global.Metier.Modeles.Ged;
+using VALVIDEX.Global.Metier.Modeles.Reference;
 using VALVIDEX.Global.Metier.Modeles.GestionTiers;
 using VALVIDEX.Global.Metier.Modeles.Workflow;
 
-using VALVIDEX.Numerisation.ModuleDeScan.Services;
 using VALVIDEX.Global.Ihm;
 using VALVIDEX.Framework.Win.Composants;
 
@@ -344,14 +344,14 @@ namespace VALVIDEX.Numerisation.Visionneuse
                     string valeur = paireIndexGedValeur.Valeur.ToString();
                     switch (paireIndexGedValeur.IndexGed)
                     {
-                        case IndexGedValeur.Nature:
+                        case IndexGedValeur.NatureDocument:
                             // Each (T)(object) cast unboxes and throws InvalidCastException unless
                             // Valeur boxes exactly that type. Only the user and tiers lookups
                             // catch exceptions.
                             valeur = GedOutil.DictionnaireNatureDocumentGed[(NatureDocumentGedValeur)(object)paireIndexGedValeur.Valeur];
                             break;
-                        case IndexGedValeur.UtilisateurDepot:
-                        case IndexGedValeur.UtilisateurMainOeuvre:
+                        case IndexGedValeur.CreePar:
+                        case IndexGedValeur.ModifiePar:
                             Utilisateur utilisateurRecupere = null;
                             try
                             {
@@ -373,14 +373,14 @@ namespace VALVIDEX.Numerisation.Visionneuse
                             // with a leading space.
                             valeur = String.Format("{0: MM/yyyy}", paireIndexGedValeur.Valeur);
                             break;
-                        case IndexGedValeur.DeviseIso:
+                        case IndexGedValeur.Devise:
                             Devise devise = new Devise((Int32)(Object)paireIndexGedValeur.Valeur);
                             valeur = devise.Iso;
                             break;
-                        case IndexGedValeur.IdTiers:
+                        case IndexGedValeur.IdentifiantTiers:
                             try
                             {
-                                String codeSS = Environnement.DossierCourant.ReferenceTechnique;
+                                ReferenceTechnique codeSS = Environnement.DossierCourant.ReferenceTechnique;
                                 Tiers tiers = ServiceGestionTiers.Recuperer(Environnement.InfoCabinet, codeSS, (Int32)(Object)paireIndexGedValeur.Valeur);
                                 valeur = tiers.Nom;
                             }
@@ -391,7 +391,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
                                 valeur = Tiers.TiersInconnu.Nom;
                             }
                             break;
-                        case IndexGedValeur.Date:
+                        case IndexGedValeur.DateDocument:
                         case IndexGedValeur.DateDeValidite:
                         case IndexGedValeur.DateEcheance:
                         case IndexGedValeur.DateEnvoiValidation:
@@ -399,7 +399,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
                             //On recupere la date au format "jour/mois/annee"
                             valeur = String.Format("{0:d}", paireIndexGedValeur.Valeur);
                             break;
-                        case IndexGedValeur.EmisRecu:
+                        case IndexGedValeur.EmisOuRecu:
                             //On recupere la valeur du dictionnaire
                             valeur = _dictionnaireEmisRecu[(EmisRecuValeur)(Object)paireIndexGedValeur.Valeur];
                             break;

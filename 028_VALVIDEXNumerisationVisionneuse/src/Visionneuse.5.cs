@@ -1,4 +1,3 @@
-using QAlbum.ScalablePictureBoxManagement;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,15 +14,11 @@ using System.Windows.Forms;
 
 
 using VALVIDEX.Framework.Commun.Outils;
-using VALVIDEX.Framework.Commun.Services;
 using VALVIDEX.Framework.Images;
-using VALVIDEX.Framework.Metier.Proxy;
 using VALVIDEX.Framework.Supervision.Diagnostics;
 using VALVIDEX.Framework.Win.Composants;
 using VALVIDEX.Framework.Win.Outils;
-using VALVIDEX.Framework.Commun.Settings;
 using VALVIDEX.Global.CacheDocument;
-using VALVIDEX.Global.CacheDocument.Exceptions;
 using VALVIDEX.Global.Ihm;
 using VALVIDEX.Global.Metier.Contrats;
 using VALVIDEX.Global.Metier.Modeles;
@@ -202,7 +197,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
             }
             else
             {
-                tbxPageNumero.Text = null;
+                tbxPageNumero.Text = string.Empty;
             }
         }
         #endregion
@@ -257,7 +252,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
                             // When the open document is not a TIFF, the displayed picture is saved
                             // as a .tif beside it. The old name is kept for
                             // ChangementTypeImageEvent below.
-                            if (_typeFichier != TypeFichierImageVisionneuse.Tiff)
+                            if (_typeFichier != TypeFichierValeur.FichierTiff)
                             {
                                 _ancienFichierASupprimer = _nomFichierEnCours;
                                 _nomFichierEnCours = Path.ChangeExtension(_nomFichierEnCours, ".tif");
@@ -282,7 +277,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
 
                     _modificationEffectuee = true;
 
-                    if (_typeFichier != TypeFichierImageVisionneuse.Tiff)
+                    if (_typeFichier != TypeFichierValeur.FichierTiff)
                     {
                         ChangementTypeImageEvent(_ancienFichierASupprimer, _nomFichierEnCours);
                     }
@@ -309,7 +304,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
                         throw new Win32Exception(Marshal.GetLastWin32Error());
                     }
                 }
-                else if ((FonctionsNonManagees.GetWindowLong(this.Handle, FonctionsNonManagees.GWLValeur.GWL_STYLE) & styleFenetreDesactivee) == styleFenetreDesactivee)
+                else if ((FonctionsNonManagees.GetWindowLong(this.Handle, FonctionsNonManagees.GWLValeur.GWL_STYLE).ToInt32() & styleFenetreDesactivee) == styleFenetreDesactivee)
                 {
                     // If the native style still carries the disabled bit (0x08000000,
                     // WS_DISABLED), toggling through false makes the form apply its enabled state
@@ -541,7 +536,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
                         scalablePictureBox1.Picture.RotateFlip(RotateFlipType.Rotate90FlipNone);
                         ((Image)lbImage.Items[lbImage.SelectedIndex]).RotateFlip(RotateFlipType.Rotate90FlipNone);
                     }
-                    if (_typeFichier == TypeFichierImageVisionneuse.Tiff)
+                    if (_typeFichier == TypeFichierValeur.FichierTiff)
                     {
                         if (_estChargementImageEnMemoire)
                         {

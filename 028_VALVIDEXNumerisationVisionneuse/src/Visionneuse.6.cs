@@ -11,10 +11,8 @@ using VALVIDEX.Framework.Supervision.Diagnostics;
 using VALVIDEX.Global.Ihm;
 using VALVIDEX.Global.Metier;
 using VALVIDEX.Global.Metier.Contrats;
-using VALVIDEX.Global.Metier.Fabriques;
 using VALVIDEX.Global.Metier.Modeles.Ged;
 using VALVIDEX.Global.Metier.Modeles.Reference;
-using ModuleGed = VALVIDEX.Numerisation.ModuleDeScan.ModuleGed;
 using VALVIDEX.Global.Metier.Modeles;
 using VALVIDEX.Framework.Commun;
 namespace VALVIDEX.Numerisation.Visionneuse
@@ -23,7 +21,6 @@ namespace VALVIDEX.Numerisation.Visionneuse
     {
         #region Membre(s)
 
-        private TypeCoinRedimension _typeRedimensionEnCours; //type de redimensionnement actuel
 
         #endregion Membre(s)
 

@@ -2,20 +2,12 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using VALVIDEX.Framework.Commun;
-using VALVIDEX.Framework.Commun.Diagnostique;
 using System.Drawing;
 using VALVIDEX.Numerisation.ModuleDeScan;
-using TesseractImageReader;
 using QAlbum;
 using VALVIDEX.Framework.Images;
-using VALVIDEX.Framework.Commun.Images;
-using VALVIDEX.Framework.Win.GestionRapportsErreurs;
 using VALVIDEX.Framework.Win.Composants;
-using VALVIDEX.Framework.Win.Composants.Commun;
 using VALVIDEX.Framework.Win;
-using VALVIDEX.Framework.Commun.Traitements;
-using VALVIDEX.Framework.Commun.Exceptions;
-using VALVIDEX.Global.Ihm.Composants.Document;
 
 namespace VALVIDEX.Numerisation.Visionneuse
 {

@@ -367,7 +367,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
 			// 
 			// btnSuivant
 			// 
-			this.btnSuivant.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.PageDroite;
+			this.btnSuivant.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Suivant;
 			this.btnSuivant.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.btnSuivant.ImageIndex = 43;
 			this.btnSuivant.Location = new System.Drawing.Point(160, 2);
@@ -380,7 +380,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
 			// 
 			// btnPrecedent
 			// 
-			this.btnPrecedent.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.PageGauche;
+			this.btnPrecedent.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Precedent;
 			this.btnPrecedent.Enabled = false;
 			this.btnPrecedent.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.btnPrecedent.ImageIndex = 33;
@@ -526,7 +526,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
 			// 
 			// btnSupprimer
 			// 
-			this.btnSupprimer.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Delete;
+			this.btnSupprimer.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Supprimer;
 			this.btnSupprimer.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.btnSupprimer.ImageIndex = 44;
 			this.btnSupprimer.Location = new System.Drawing.Point(38, 2);
@@ -539,7 +539,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
 			// 
 			// btnAjouter
 			// 
-			this.btnAjouter.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Nouveau;
+			this.btnAjouter.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Ajouter;
 			this.btnAjouter.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.btnAjouter.ImageIndex = 7;
 			this.btnAjouter.Location = new System.Drawing.Point(4, 2);

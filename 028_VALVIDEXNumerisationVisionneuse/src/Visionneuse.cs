@@ -8,33 +8,23 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using VALVIDEX.Framework.Commun.Exceptions;
-using VALVIDEX.Framework.Commun.Parametres;
 using VALVIDEX.Framework.Images;
-using VALVIDEX.Framework.Images.Outils;
 using VALVIDEX.Framework.Metier;
 using VALVIDEX.Framework.Win.Composants;
-using VALVIDEX.Framework.Win.Constantes;
 using VALVIDEX.Framework.Win.Outils;
-using VALVIDEX.Framework.Win.Threading;
 using VALVIDEX.Global.CacheDocument;
 using VALVIDEX.Global.Ihm;
-using VALVIDEX.Global.Ihm.Outils;
 using VALVIDEX.Global.Metier.Contrats;
 using VALVIDEX.Global.Metier.Contrats.Droits;
 using VALVIDEX.Global.Metier.Contrats.Ged;
 using VALVIDEX.Global.Metier.Contrats.GestionTiers;
 using VALVIDEX.Global.Metier.Contrats.Workflow;
-using VALVIDEX.Global.Metier.Exceptions;
 using VALVIDEX.Global.Metier.Modeles.Droits;
 using VALVIDEX.Global.Metier.Modeles.Ged;
 using VALVIDEX.Global.Metier.Modeles.Reference;
-using VALVIDEX.Global.Metier.Modeles.Tiers;
-using VALVIDEX.Global.Metier.Modeles.Travail;
 using VALVIDEX.Global.Metier.Modeles.Workflow;
 using VALVIDEX.Numerisation.Visionneuse.Properties;
 using VALVIDEX.Framework.Supervision.Diagnostics;
-using VALVIDEX.Global.Services.Mediation;
 using QAlbum;
 
 namespace VALVIDEX.Numerisation.Visionneuse
@@ -525,6 +515,8 @@ namespace VALVIDEX.Numerisation.Visionneuse
                 // designer controls such as scalablePictureBox1, splitButtonContainer1 and
                 // dgvIndexGed. Without it they are null and the catch below reports the error.
                 InitializeComponent();
+                // Le cache de documents rappelle la fenêtre par Invoke avant son premier affichage : son handle doit exister
+                CreateHandle();
 
                 //Initialisation de la zone d'impression
                 //Génération du document d'impression

@@ -6,14 +6,13 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using VALVIDEX.Framework.Commun;
-using VALVIDEX.Framework.Commun.Outils.FonctionsNonManagees;
+using VALVIDEX.Framework.Commun.Outils;
 using VALVIDEX.Framework.Supervision;
 using VALVIDEX.Framework.Supervision.Diagnostics;
 using VALVIDEX.Framework.Win.Composants;
 using VALVIDEX.Framework.Win.Outils;
 using VALVIDEX.Global.Metier.Modeles.Ged;
 using VALVIDEX.Global.Metier.Modeles.Reference;
-using VALVIDEX.Global.Services.Ged;
 
 namespace VALVIDEX.Numerisation.Visionneuse
 {
@@ -792,6 +791,12 @@ namespace VALVIDEX.Numerisation.Visionneuse
         /// </summary>
         public void OuvrirVisionneuse(IntPtr pHandleFenetreAssociee, int pLargeurMiniFenetreAssociee)
         {
+            // Hors Windows, les appels Win32 qui associent la visionneuse à la fenêtre hôte n'existent pas :
+            // la visionneuse s'ouvre alors dans sa propre fenêtre au premier document.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                return;
+            }
             try
             {
                 if (_visionneuse != null)

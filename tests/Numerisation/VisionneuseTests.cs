@@ -1,0 +1,152 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Windows.Forms;
+using QAlbum;
+using VALVIDEX.Framework.Commun.Modeles;
+using VALVIDEX.Global.Ihm;
+using VALVIDEX.Global.Metier.Contrats;
+using VALVIDEX.Global.Metier.Contrats.Ged;
+using VALVIDEX.Global.Metier.Modeles.Alnorio;
+using VALVIDEX.Global.Metier.Modeles.Ged;
+using VALVIDEX.Numerisation.ModuleDeScan;
+using VALVIDEX.Numerisation.Visionneuse;
+using Xunit;
+
+namespace VALVIDEX.Tests.Numerisation
+{
+    public class VisionneuseTests
+    {
+        /// <summary>
+        /// Ouvre le fichier dans une visionneuse autonome et attend la fin du chargement des pages
+        /// </summary>
+        private static Form Ouvrir(VisionneuseVALVIDEX pVisionneuse, string pFichier)
+        {
+            pVisionneuse.OuvrirDocument(pFichier, false);
+            Form fenetre = OutilsIhm.Champ<Form>(pVisionneuse, "_visionneuse");
+            OutilsIhm.Attendre(() => !(bool)fenetre.GetType().GetProperty("DocumentEnCoursDeChargement").GetValue(fenetre));
+            return fenetre;
+        }
+
+        [Fact]
+        public void Visionneuse_RangeSupprimeZoomeEtEnregistreUnTiff()
+        {
+            string fichier = OutilsIhm.Tiff(OutilsIhm.Repertoire(), "doc.tif", new Size(1000, 2000), new Size(600, 300), new Size(500, 500));
+            double zoomInitial = 0, zoomAgrandi = 0;
+
+            OutilsIhm.AvecReponses(f => false, () =>
+            {
+                VisionneuseVALVIDEX visionneuse = new VisionneuseVALVIDEX();
+                Form fenetre = Ouvrir(visionneuse, fichier);
+                ListBox pages = OutilsIhm.Champ<ListBox>(fenetre, "lbImage");
+                ScalablePictureBox image = OutilsIhm.Champ<ScalablePictureBox>(fenetre, "scalablePictureBox1");
+                Assert.Equal(3, pages.Items.Count);
+
+                zoomInitial = image.Zoom;
+                OutilsIhm.Cliquer(fenetre, "btnZoomPlus");
+                zoomAgrandi = image.Zoom;
+                OutilsIhm.Cliquer(fenetre, "btnDescendre");
+                pages.SelectedIndex = 2;
+                OutilsIhm.Cliquer(fenetre, "btnSupprimer");
+                visionneuse.EnregistrerDocument();
+                visionneuse.FermerVisionneuse();
+            });
+
+            Assert.True(zoomAgrandi > zoomInitial);
+            Assert.Equal(new[] { new Size(600, 300), new Size(1000, 2000) }, OutilsIhm.Pages(fichier));
+        }
+
+        [Fact]
+        public void Visionneuse_AfficheLesPagesDUnPdf()
+        {
+            string fichier = Path.Combine(OutilsIhm.Repertoire(), "doc.pdf");
+            PdfSharp.Pdf.PdfDocument pdf = new PdfSharp.Pdf.PdfDocument();
+            pdf.AddPage();
+            pdf.AddPage();
+            pdf.Save(fichier);
+            int nombrePages = 0;
+            bool pageAffichee = false;
+
+            OutilsIhm.AvecReponses(f => false, () =>
+            {
+                VisionneuseVALVIDEX visionneuse = new VisionneuseVALVIDEX();
+                Form fenetre = Ouvrir(visionneuse, fichier);
+                nombrePages = OutilsIhm.Champ<ListBox>(fenetre, "lbImage").Items.Count;
+                pageAffichee = OutilsIhm.Champ<ScalablePictureBox>(fenetre, "scalablePictureBox1").Picture != null;
+                visionneuse.FermerVisionneuse();
+            });
+
+            Assert.Equal(2, nombrePages);
+            Assert.True(pageAffichee);
+        }
+
+        [Fact]
+        public void AjouterPageDocument_InserePageNumeriseeApresLaPremiere()
+        {
+            string images = OutilsIhm.Repertoire();
+            using (Bitmap page = OutilsIhm.Page(150, 160)) { page.Save(Path.Combine(images, "1.png"), ImageFormat.Png); }
+            string fichier = OutilsIhm.Tiff(OutilsIhm.Repertoire(), "doc.tif", new Size(1000, 2000), new Size(600, 300));
+
+            OutilsIhm.AvecScanner(images, true, () => OutilsIhm.AvecReponses(f =>
+            {
+                if (f is AjouterPageDocument)
+                {
+                    OutilsIhm.Champ<TextBox>(f, "tbxNumPage").Text = "1";
+                }
+                else if (!(f is Numeriser))
+                {
+                    return false;
+                }
+                f.BeginInvoke(new MethodInvoker(() => OutilsIhm.Cliquer(f, "btnNumeriser")));
+                return true;
+            }, () =>
+            {
+                VisionneuseVALVIDEX visionneuse = new VisionneuseVALVIDEX();
+                Form fenetre = Ouvrir(visionneuse, fichier);
+                OutilsIhm.Cliquer(fenetre, "btnAjouter");
+                visionneuse.EnregistrerDocument();
+                visionneuse.FermerVisionneuse();
+            }));
+
+            Assert.Equal(new[] { new Size(1000, 2000), new Size(150, 160), new Size(600, 300) }, OutilsIhm.Pages(fichier));
+        }
+
+        [Fact]
+        public void Visionneuse_OuvreUnDocumentGedParLeCacheEtEnregistreLaPageSupprimee()
+        {
+            Dossier dossier = OutilsIhm.DossierCourant();
+            IGedMetierContrat ged = MetierFabrique.CreerContrat<IGedMetierContrat>();
+            DocumentGedBase document = DocumentGedBase.Creer(NatureDocumentGedValeur.AutreDocument);
+            document.ReferenceTechnique = dossier.ReferenceTechnique;
+            document.TypeFlux = "tif";
+            using (FileStream flux = File.OpenRead(OutilsIhm.Tiff(OutilsIhm.Repertoire(), "doc.tif", new Size(1000, 2000), new Size(600, 300))))
+            {
+                Assert.True(ged.DeposerFlux(Environnement.InfoCabinet, Environnement.UtilisateurCourant, ref document, flux, null));
+            }
+            int nombrePages = 0;
+
+            OutilsIhm.AvecReponses(f => false, () =>
+            {
+                VisionneuseVALVIDEX visionneuse = new VisionneuseVALVIDEX();
+                visionneuse.OuvrirDocument(dossier.ReferenceTechnique, document.IdDocument, false, false);
+                Form fenetre = OutilsIhm.Champ<Form>(visionneuse, "_visionneuse");
+                OutilsIhm.Attendre(() => !(bool)fenetre.GetType().GetProperty("DocumentEnCoursDeChargement").GetValue(fenetre));
+                ListBox pages = OutilsIhm.Champ<ListBox>(fenetre, "lbImage");
+                nombrePages = pages.Items.Count;
+                pages.SelectedIndex = 1;
+                OutilsIhm.Cliquer(fenetre, "btnSupprimer");
+                visionneuse.EnregistrerDocument();
+                visionneuse.FermerVisionneuse();
+            });
+
+            Assert.Equal(2, nombrePages);
+            string relu = Path.Combine(OutilsIhm.Repertoire(), "relu.tif");
+            using (RemotingStream flux = ged.RecupererFlux(Environnement.InfoCabinet, ged.RecupererDocument(Environnement.InfoCabinet, dossier.ReferenceTechnique, document.IdDocument)))
+            using (FileStream copie = File.Create(relu))
+            {
+                flux.Copier(copie);
+            }
+            Assert.Equal(new[] { new Size(1000, 2000) }, OutilsIhm.Pages(relu));
+        }
+    }
+}
