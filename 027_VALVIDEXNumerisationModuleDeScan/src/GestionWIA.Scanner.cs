@@ -40,13 +40,14 @@ namespace VALVIDEX.Numerisation.ModuleDeScan
                 {
                     break;
                 }
-                // La page arrive en JPEG, elle est enregistrée en TIFF
+                // La page arrive en JPEG, elle est enregistrée en TIFF par TiffManager, qui garde sa résolution
                 string fichierJpeg = FichiersOutils.GetTempFileName(Path.GetTempPath(), "eictmp", "jpg", false);
                 image.SaveFile(fichierJpeg);
-                string fichierPage = FichiersOutils.GetTempFileName(Path.GetTempPath(), "eictmp", "tif", false);
+                string fichierPage;
                 using (Image page = Image.FromFile(fichierJpeg))
+                using (TiffManager tiff = new TiffManager(page))
                 {
-                    page.Save(fichierPage, ImageFormat.Tiff);
+                    fichierPage = tiff.SplitTiffImage(Path.GetTempPath(), EncoderValue.CompressionLZW)[0];
                 }
                 File.Delete(fichierJpeg);
                 listePages.Add(fichierPage);

@@ -226,7 +226,7 @@ namespace WIA
         }
 
         /// <summary>
-        /// Prend la feuille suivante du chargeur et la rend au format JPEG
+        /// Prend la feuille suivante du chargeur et la rend au format JPEG, à la résolution de l'élément
         /// </summary>
         public object ShowTransfer(Item pItem, string pFormatID, bool pCancelError)
         {
@@ -235,7 +235,17 @@ namespace WIA
             using (MemoryStream flux = new MemoryStream())
             {
                 image.Save(flux, ImageFormat.Jpeg);
-                return new ImageFile(flux.ToArray());
+                byte[] jpeg = flux.ToArray();
+                // En-tête JFIF : unité (octet 13) en points par pouce, densités horizontale et verticale (octets 14 à 17)
+                object horizontale = "6147", verticale = "6148";
+                int resolutionX = Convert.ToInt32(pItem.Properties.get_Item(ref horizontale).get_Value());
+                int resolutionY = Convert.ToInt32(pItem.Properties.get_Item(ref verticale).get_Value());
+                jpeg[13] = 1;
+                jpeg[14] = (byte)(resolutionX >> 8);
+                jpeg[15] = (byte)resolutionX;
+                jpeg[16] = (byte)(resolutionY >> 8);
+                jpeg[17] = (byte)resolutionY;
+                return new ImageFile(jpeg);
             }
         }
     }
