@@ -11,7 +11,6 @@ using VALVIDEX.Global.Metier.Modeles.Alnorio;
 using VALVIDEX.Global.Metier.Contrats;
 using VALVIDEX.Global.Metier.Contrats.Alnorio;
 using VALVIDEX.Global.Services;
-using VALVIDEX.Global.Metier.Contrats.Utils;
 using VALVIDEX.Global.Metier.Contrats.Ged;
 using VALVIDEX.Framework.Win.Outils;
 using VALVIDEX.Global.Metier.Modeles.Ged;

@@ -303,7 +303,7 @@ namespace VALVIDEX.Global.Interop.Demat
                         // setting and are not written back.
                         switch (nature)
                         {
-                            case VALVIDEX.Global.Metier.Modeles.Ged.NatureDocumentGedValeur.Releves:
+                            case VALVIDEX.Global.Metier.Modeles.Ged.NatureDocumentGedValeur.ReleveBancaire:
                             case VALVIDEX.Global.Metier.Modeles.Ged.NatureDocumentGedValeur.Annuel:
                             case VALVIDEX.Global.Metier.Modeles.Ged.NatureDocumentGedValeur.LettreMission:
 

@@ -52,11 +52,11 @@ namespace VALVIDEX.Global.Interop.GestionLicences
                 }
                 if (pPossedeLicenseDematFacture)
                 {
-                    produitValeurs.Add(ProduitValeur.DematFacturePro);
+                    produitValeurs.Add(ProduitValeur.DematFact);
                 }
                 if (pPossedeLicenseOCR)
                 {
-                    produitValeurs.Add(ProduitValeur.Ocr);
+                    produitValeurs.Add(ProduitValeur.DematOcr);
                 }
                 this._gestionLicencesProvider.Installer(Environnement.InfoCabinet, produitValeurs, ServiceGlobal.EstVersionCabinet);
                 // Set only after Installer returns without throwing, so true means the

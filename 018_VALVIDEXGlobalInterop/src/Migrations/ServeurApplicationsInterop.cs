@@ -92,13 +92,13 @@ namespace VALVIDEX.Global.Interop.Migrations
                 }
                 else
                     etat = instanceServiceServeurApplicationsMetier.TesterServeurDemat(Environnement.InfoCabinet, versionWebserviceClient, out numVersionClient, out versionServeur);
-                // Only VersionsOk can set ok to true. Every state not listed, including
+                // Only AJour can set ok to true. Every state not listed, including
                 // ModuleGedMetierPresent, takes the default branch and shows a message that the
                 // document server is newer.
                 switch (etat)
                 {
                     // OK
-                    case EtatTestServeurDematValeur.VersionsOk:
+                    case EtatTestServeurDematValeur.AJour:
                         // Only the firm workstation also compares against the OCR server; other
                         // workstations pass as soon as the application server versions match.
                         if (pEstVersionCabinet) 
@@ -153,8 +153,8 @@ namespace VALVIDEX.Global.Interop.Migrations
                         }
                         break;
                     // Listed after default, but a switch picks cases by value, so this branch
-                    // still runs for ClientPlusRecent.
-                    case EtatTestServeurDematValeur.ClientPlusRecent:
+                    // still runs for TropAJour.
+                    case EtatTestServeurDematValeur.TropAJour:
                         Loggers.Default.Info("Client plus à jour que le serveur DEMAT'EXPERT (version client={0}, version serveur={1})", versionWebserviceClient, versionServeur);
                         if (pEstVersionCabinet)
                         {
@@ -188,7 +188,7 @@ namespace VALVIDEX.Global.Interop.Migrations
         /// <returns>True si la mise à jour est possible, false sinon.</returns>
         public bool MiseAJourCDPossible(string pVersionCD, bool pServeurApplication)
         {
-            // Stays false on every server answer except Ok. Only the exception path can let the
+            // Stays false on every server answer except MiseAJourPossible. Only the exception path can let the
             // user decide to go on anyway.
             bool miseAJourOk = false;
             IServeurApplicationsMetierContrat instanceService;
@@ -220,18 +220,18 @@ namespace VALVIDEX.Global.Interop.Migrations
                 // the user whether to go on, so a bad string can still lead to an approved update.
                 switch (instanceService.MiseAJourCDPossible(Environnement.InfoCabinet, new Version(pVersionCD)))
                 {
-                    case MiseAJourCDPossibleValeur.Ok:
+                    case MiseAJourCDPossibleValeur.MiseAJourPossible:
                         miseAJourOk = true;
                         break;
-                    case MiseAJourCDPossibleValeur.VersionCDTropAncienne:
+                    case MiseAJourCDPossibleValeur.MiseAJourImpossibleCDTropAncien:
                         MessageOutil.VALVIDEXAttention("Vous tentez de mettre à jour une version trop ancienne par rapport à la version actuelle de votre serveur DEMAT'EXPERT\u200B.");
                         DiagnostiquerServeurDemat();
                         break;
-                    case MiseAJourCDPossibleValeur.ServeurDemantPasApprouve:
+                    case MiseAJourCDPossibleValeur.MiseAJourImpossibleMettreServeurAJourAvant:
                         MessageOutil.VALVIDEXAttention("Cette mise à jour n'est pas approuvée par le Serveur DEMAT'EXPERT.\r\nVeuillez effectuer en premier la mise jour de votre Serveur DEMAT'EXPERT (" + strNomServeur + "), afin de pouvoir mettre à jour le Menu Fédérateur.\r\nPour connaitre votre Serveur DEMAT'EXPERT, allez dans le menu 'Outils' puis 'Diagnostic des serveurs'.");
                         DiagnostiquerServeurDemat();
                         break;
-                    case MiseAJourCDPossibleValeur.ClientNonApprouve:
+                    case MiseAJourCDPossibleValeur.MiseAJourImpossibleMettreAttendreMiseAJourServeur:
                         MessageOutil.VALVIDEXAttention("Cette mise à jour n'est pas approuvée par le Serveur DEMAT'EXPERT.\r\nVeuillez effectuer en premier la mise jour de votre Serveur DEMAT'EXPERT (" + strNomServeur + "), afin de pouvoir mettre à jour le Menu Fédérateur.\r\nPour connaitre votre Serveur DEMAT'EXPERT, allez dans le menu 'Outils' puis 'Diagnostic des serveurs'.");
                         DiagnostiquerServeurDemat();
                         break;

@@ -310,10 +310,10 @@ namespace VALVIDEX.Global.Interop.Workflow
                 pAnnotation = document.DocumentBase.Annotation;
                 // The value is 1 only for the four statuses that wait for an OCR result, and 0 for
                 // all others.
-                pRetourOCR = (short)(((document.Statut == WFDocument.StatutValeur.EnAttenteRetourOCREntreprise) || 
-                    (document.Statut == WFDocument.StatutValeur.EnAttenteRetourOCR) ||
-                    (document.Statut == WFDocument.StatutValeur.EnAttenteIndexationAvecRetourOCREntreprise) ||
-                    (document.Statut == WFDocument.StatutValeur.EnAttenteIndexationAvecRetourOCR)
+                pRetourOCR = (short)(((document.Statut == WFDocument.StatutValeur.EnAttenteOCR) || 
+                    (document.Statut == WFDocument.StatutValeur.EnAttenteOCR) ||
+                    (document.Statut == WFDocument.StatutValeur.EnAttenteIndexationExterneAvecRetourOCR) ||
+                    (document.Statut == WFDocument.StatutValeur.EnAttenteIndexationInterneAvecRetourOCR)
                     ) ? 1 : 0);
 
                 if (document.IdTiers.HasValue)
@@ -323,7 +323,7 @@ namespace VALVIDEX.Global.Interop.Workflow
 
                 switch (document.NatureDocument)
                 {
-                    case NatureDocumentGedValeur.Fournisseur:
+                    case NatureDocumentGedValeur.FactureAvoirFournisseur:
                         if (document.DocumentFactureAvoirFournisseur.DateFacture.HasValue)
                         {
                             // The date is turned into text with the current culture's default
@@ -340,7 +340,7 @@ namespace VALVIDEX.Global.Interop.Workflow
                         }
                         break;
 
-                    case NatureDocumentGedValeur.Client:
+                    case NatureDocumentGedValeur.FactureAvoirClient:
                         if (document.DocumentFactureAvoirClient.DateFacture.HasValue)
                         {
                             pDateDocument = document.DocumentFactureAvoirClient.DateFacture.ToString();
@@ -352,7 +352,7 @@ namespace VALVIDEX.Global.Interop.Workflow
                         }
                         break;
 
-                    case NatureDocumentGedValeur.AutresDocuments:
+                    case NatureDocumentGedValeur.AutreDocument:
                         // If EmisRecu is neither Emis nor Recu, pRecuEstRenseigne stays 0.
                         if (document.DocumentAutre.EmisRecu == EmisRecuValeur.Emis)
                         {
@@ -618,8 +618,8 @@ namespace VALVIDEX.Global.Interop.Workflow
                 // For bank statements, only the opening and closing balances are stored. Other
                 // numeric indexes report true with no change.
                 if (_dicoWFDocuments[pIdDocument].NatureDocument == NatureDocumentGedValeur.ReleveBancaire
-                    && valeurIndex != IndexGedValeur.SoldeDebut
-                    && valeurIndex != IndexGedValeur.SoldeFin)
+                    && valeurIndex != IndexGedValeur.SoldeDebutReleve
+                    && valeurIndex != IndexGedValeur.SoldeFinReleve)
                 {
                     return true;
                 }
@@ -878,7 +878,7 @@ namespace VALVIDEX.Global.Interop.Workflow
                 ReferenceTechnique laReferenceTechnique = Environnement.GetReferenceTechnique(pReferenceMetier);
                 // The status depends on the two flags: company version with OCR, company version
                 // without OCR, standard version with OCR, or standard version without OCR.
-                result = ServiceWorkflow.AjouterDocument(Environnement.InfoCabinet, Environnement.UtilisateurCourant, laReferenceTechnique, pIdDocument, pVersionEntreprise ? pAvecRetourOCR ? WFDocument.StatutValeur.EnAttenteIndexationAvecRetourOCREntreprise : WFDocument.StatutValeur.EnAttenteIndexationSansRetourOCREntreprise : pAvecRetourOCR ? WFDocument.StatutValeur.EnAttenteIndexationAvecRetourOCR : WFDocument.StatutValeur.EnAttenteIndexationSansRetourOCR, true);
+                result = ServiceWorkflow.AjouterDocument(Environnement.InfoCabinet, Environnement.UtilisateurCourant, laReferenceTechnique, pIdDocument, pVersionEntreprise ? pAvecRetourOCR ? WFDocument.StatutValeur.EnAttenteIndexationExterneAvecRetourOCR : WFDocument.StatutValeur.EnAttenteIndexationExterneSansRetourOCR : pAvecRetourOCR ? WFDocument.StatutValeur.EnAttenteIndexationInterneAvecRetourOCR : WFDocument.StatutValeur.EnAttenteIndexationInterneSansRetourOCR, true);
             }
             catch (Exception ex)
             {
@@ -930,10 +930,9 @@ namespace VALVIDEX.Global.Interop.Workflow
                     {
                         switch (leDocumentCourant.Statut)
                         {
-                            case WFDocument.StatutValeur.EnAttenteIndexationAvecRetourOCR:
-                            case WFDocument.StatutValeur.EnAttenteIndexationAvecRetourOCREntreprise:
-                            case WFDocument.StatutValeur.EnAttenteRetourOCR:
-                            case WFDocument.StatutValeur.EnAttenteRetourOCREntreprise:
+                            case WFDocument.StatutValeur.EnAttenteIndexationInterneAvecRetourOCR:
+                            case WFDocument.StatutValeur.EnAttenteIndexationExterneAvecRetourOCR:
+                            case WFDocument.StatutValeur.EnAttenteOCR:
                                 // If one document waits for OCR, the user must choose how to
                                 // handle OCR before the merge.
                                 BloquerOCR = true;
@@ -971,7 +970,7 @@ namespace VALVIDEX.Global.Interop.Workflow
                      choixModificationValeur == ModifierWFDocument.ChoixModificationValeur.DefautSansOCR))
                 {
                     //Si le document est en modes sans OCR, il devra rester en sans OCR
-                    var lStatutSiSansOCR = choixModificationValeur == ModifierWFDocument.ChoixModificationValeur.DefautSansOCR ? listOfWFDocuments[0].Statut : WFDocument.StatutValeur.NonDefini;
+                    var lStatutSiSansOCR = choixModificationValeur == ModifierWFDocument.ChoixModificationValeur.DefautSansOCR ? listOfWFDocuments[0].Statut : WFDocument.StatutValeur.Inconnu;
 
                     for (int index = 0; index < listOfWFDocuments.Length; index++)
                     {
@@ -1208,7 +1207,7 @@ namespace VALVIDEX.Global.Interop.Workflow
                          choixModificationValeur == ModifierWFDocument.ChoixModificationValeur.DefautSansOCR))
                     {
                         //Si le document est en modes sans OCR, il devra rester en sans OCR
-                        var lStatutSiSansOCR = choixModificationValeur == ModifierWFDocument.ChoixModificationValeur.DefautSansOCR ? document.Statut : WFDocument.StatutValeur.NonDefini;
+                        var lStatutSiSansOCR = choixModificationValeur == ModifierWFDocument.ChoixModificationValeur.DefautSansOCR ? document.Statut : WFDocument.StatutValeur.Inconnu;
 
                         ServiceWorkflow.ModifierDocument(Environnement.InfoCabinet, ref document);
                         result = ServiceWorkflow.DetacherDocumentServeur(Environnement.InfoCabinet, Environnement.UtilisateurCourant, document, page, lStatutSiSansOCR);
@@ -1234,7 +1233,7 @@ namespace VALVIDEX.Global.Interop.Workflow
         /// <param name="pIdDocument">Identifiant du/des document(s)</param>
         public bool ModifierDocument(string pReferenceMetier, string pIdDocument)
         {
-            var lEtatapresModification = NatureDocumentGedValeur.NonDefini;
+            var lEtatapresModification = NatureDocumentGedValeur.Inconnue;
             bool result = false;
             try
             {
@@ -1573,10 +1572,10 @@ namespace VALVIDEX.Global.Interop.Workflow
                 // documents rescanned for OCR.
                 if (pNature == -1)
                 {
-                    LstNaturesToLoad.Add(NatureDocumentGedValeur.Client, traiteNormaux);
-                    LstNaturesToLoad.Add(NatureDocumentGedValeur.Fournisseur, traiteNormaux);
+                    LstNaturesToLoad.Add(NatureDocumentGedValeur.FactureAvoirClient, traiteNormaux);
+                    LstNaturesToLoad.Add(NatureDocumentGedValeur.FactureAvoirFournisseur, traiteNormaux);
                     LstNaturesToLoad.Add(NatureDocumentGedValeur.ReleveBancaire, traiteArretOCR);
-                    LstNaturesToLoad.Add(NatureDocumentGedValeur.AutresDocuments, traiteNormaux);
+                    LstNaturesToLoad.Add(NatureDocumentGedValeur.AutreDocument, traiteNormaux);
                 }
                 else
                 {
@@ -1585,7 +1584,7 @@ namespace VALVIDEX.Global.Interop.Workflow
                     // exception. It is caught and the method returns false.
                     if (pAvecAutresDocuments == 1)
                     {
-                        LstNaturesToLoad.Add(NatureDocumentGedValeur.AutresDocuments, traiteNormaux);
+                        LstNaturesToLoad.Add(NatureDocumentGedValeur.AutreDocument, traiteNormaux);
                     }
                 }
 
@@ -1693,7 +1692,7 @@ namespace VALVIDEX.Global.Interop.Workflow
                     pAnnotation = kpInfosDocument.Key.DocumentBase.Annotation;
                     pNatureDocument = (Int16)kpInfosDocument.Key.DocumentBase.Nature;
 
-                    if (kpInfosDocument.Value.TryGetValue(OcrIndexDocumentValeur.MontantTtc, out ocrIndex))
+                    if (kpInfosDocument.Value.TryGetValue(OcrIndexDocumentValeur.TOTAL_TC, out ocrIndex))
                     {
                         if (ocrIndex.ValeurDecimal.HasValue)
                         {
@@ -1702,9 +1701,9 @@ namespace VALVIDEX.Global.Interop.Workflow
                         }
                     }
 
-                    if (kpInfosDocument.Value.TryGetValue(OcrIndexDocumentValeur.DateFacture, out ocrIndex)) { pDateFacture = ocrIndex.Valeur; }
-                    if (kpInfosDocument.Value.TryGetValue(OcrIndexDocumentValeur.DateEcheance, out ocrIndex)) { pDateEcheance = ocrIndex.Valeur; }
-                    if (kpInfosDocument.Value.TryGetValue(OcrIndexDocumentValeur.FactureAvoirClientFournisseur, out ocrIndex))
+                    if (kpInfosDocument.Value.TryGetValue(OcrIndexDocumentValeur.DATE_DOCUMENT, out ocrIndex)) { pDateFacture = ocrIndex.Valeur; }
+                    if (kpInfosDocument.Value.TryGetValue(OcrIndexDocumentValeur.DATE_ECHEANCE, out ocrIndex)) { pDateEcheance = ocrIndex.Valeur; }
+                    if (kpInfosDocument.Value.TryGetValue(OcrIndexDocumentValeur.FACTURE_AVOIR, out ocrIndex))
                     {
                         if (ocrIndex.ValeurTypeFacture != null)
                         {
@@ -2004,11 +2003,11 @@ namespace VALVIDEX.Global.Interop.Workflow
             {
                 pListeMot.Add(pDetail.TX);
             }
-            if (pDetail.TX != null)
+            if (pDetail.HT != null)
             {
                 pListeMot.Add(pDetail.HT);
             }
-            if (pDetail.TX != null)
+            if (pDetail.TVA != null)
             {
                 pListeMot.Add(pDetail.TVA);
             }
