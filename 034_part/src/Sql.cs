@@ -8,7 +8,7 @@ using System.Data.SqlClient;
 public class Sql
 {
     /// <summary>
-    /// Clé de configuration (appSettings) qui remplace le serveur écrit dans le code.
+    /// Clé de configuration (appSettings du fichier de configuration du programme) qui remplace le serveur écrit dans le code.
     /// </summary>
     private const string _cstCleServeur = "Persistance.Serveur";
 
@@ -21,7 +21,9 @@ public class Sql
     /// </summary>
     public void Initialisation(string pServeur, string pBase, string pUtilisateur, string pMotDePasse)
     {
-        string serveur = ConfigurationManager.AppSettings[_cstCleServeur];
+        ExeConfigurationFileMap fichier = new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+        KeyValueConfigurationElement reglage = ConfigurationManager.OpenMappedExeConfiguration(fichier, ConfigurationUserLevel.None).AppSettings.Settings[_cstCleServeur];
+        string serveur = reglage == null ? null : reglage.Value;
         SqlConnectionStringBuilder chaine = new SqlConnectionStringBuilder();
         chaine.DataSource = string.IsNullOrEmpty(serveur) ? pServeur : serveur;
         chaine.InitialCatalog = pBase;
