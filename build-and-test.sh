@@ -7,8 +7,14 @@ export MONO_IOMAP=all
 dotnet build VALVIDEX.sln -c Debug -nologo -v q
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 rm -f tests/bin/resultats.xml
+# A temporary folder of the run's own: the document cache kept there is keyed by the ids of the server stand-in,
+# which start again at each run.
+export TMPDIR=$(mktemp -d)
 set +e
-xvfb-run -a mono "$runner" tests/bin/VALVIDEX.Tests.dll -noshadow -parallel none -xml tests/bin/resultats.xml
+# One worker thread runs every test, as the program's one UI thread: under Mono, WindowsFormsSynchronizationContext
+# posts to a control of the first thread that made one, so a test on another thread would wait for it forever.
+# Collections still run one at a time; the timeout stops a hung window instead of the whole CI run.
+timeout 1800 xvfb-run -a mono "$runner" tests/bin/VALVIDEX.Tests.dll -noshadow -parallel collections -parallelalgorithm aggressive -maxthreads 1 -xml tests/bin/resultats.xml
 set -e
 python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET

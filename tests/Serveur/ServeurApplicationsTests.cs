@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using ServeurVALVIDEX;
 using VALVIDEX.Global.Interop;
 using VALVIDEX.Global.Metier.Contrats;
 using VALVIDEX.Global.Metier.Contrats.ServeurApplications;
@@ -28,7 +29,16 @@ namespace VALVIDEX.Tests.Serveur
             VALVIDEXServeurVersion vInscrite = vApplications.LireVersions(vCabinet, null).Find(v => v.TypeServeur == VALVIDEXServeurType.APPLICATIONS);
             Assert.Equal(vVersionPoste, vInscrite.ServeurVersion);
             Assert.True(vApplications.SupprimerVersion(vCabinet, vInscrite));
-            Assert.DoesNotContain(vApplications.LireVersions(vCabinet, null), v => v.TypeServeur == VALVIDEXServeurType.APPLICATIONS);
+            try
+            {
+                Assert.DoesNotContain(vApplications.LireVersions(vCabinet, null), v => v.TypeServeur == VALVIDEXServeurType.APPLICATIONS);
+            }
+            finally
+            {
+                // Les autres tests lisent la version inscrite au démarrage du serveur.
+                lock (Magasin.Verrou)
+                    Magasin.Versions.Add(vInscrite);
+            }
         }
     }
 }
