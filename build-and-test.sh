@@ -6,21 +6,25 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build VALVIDEX.sln -c Debug -nologo -v q
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
-rm -f tests/bin/resultats.xml
+rm -f tests/bin/resultats*.xml
 # A temporary folder of the run's own: the document cache kept there is keyed by the ids of the server stand-in,
 # which start again at each run.
 export TMPDIR=$(mktemp -d)
 set +e
 # One worker thread runs every test, as the program's one UI thread: under Mono, WindowsFormsSynchronizationContext
 # posts to a control of the first thread that made one, so a test on another thread would wait for it forever.
-# Collections still run one at a time; the timeout stops a hung window instead of the whole CI run.
-timeout 1800 xvfb-run -a mono "$runner" tests/bin/VALVIDEX.Tests.dll -noshadow -parallel collections -parallelalgorithm aggressive -maxthreads 1 -xml tests/bin/resultats.xml
+# The portals' tests run in a process of their own: in the full run, where other tests start processes and windows,
+# Mono's web client now and then left a SOAP call without its answer until the timeout. Timeouts stop a hung window.
+options="-noshadow -parallel collections -parallelalgorithm aggressive -maxthreads 1"
+portails="VALVIDEX.Tests.Portails.ASPOneTests VALVIDEX.Tests.Portails.PortailsTests VALVIDEX.Tests.Interop.PortailsInteropTests"
+timeout 1800 xvfb-run -a mono "$runner" tests/bin/VALVIDEX.Tests.dll $options $(printf -- "-noclass %s " $portails) -xml tests/bin/resultats.xml
+timeout 600 xvfb-run -a mono "$runner" tests/bin/VALVIDEX.Tests.dll $options $(printf -- "-class %s " $portails) -xml tests/bin/resultats-portails.xml
 set -e
 python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET
 try:
-    a = ET.parse("tests/bin/resultats.xml").getroot().find("assembly")
-    passed, failed, errors = int(a.get("passed")), int(a.get("failed")), int(a.get("errors", "0"))
+    runs = [ET.parse("tests/bin/" + f).getroot().find("assembly") for f in ("resultats.xml", "resultats-portails.xml")]
+    passed, failed, errors = (sum(int(a.get(k, "0")) for a in runs) for k in ("passed", "failed", "errors"))
 except Exception as e:
     print("no test results:", e); print("0 passed, 1 failed"); sys.exit(1)
 print(f"{passed} passed, {failed + errors} failed")

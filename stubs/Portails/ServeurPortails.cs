@@ -148,8 +148,6 @@ namespace Portails
             pContexte.Response.StatusCode = statut;
             pContexte.Response.ContentType = "text/xml; charset=utf-8";
             pContexte.Response.ContentLength64 = octets.Length;
-            // Each listener closes its connection: a kept-alive one would outlive Arreter and take the next listener's calls.
-            pContexte.Response.KeepAlive = false;
             pContexte.Response.OutputStream.Write(octets, 0, octets.Length);
             pContexte.Response.Close();
         }

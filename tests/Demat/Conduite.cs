@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using VALVIDEX.Tests.Ihm;
 
 namespace VALVIDEX.Tests.Demat
 {
@@ -62,6 +63,7 @@ namespace VALVIDEX.Tests.Demat
         /// <summary>Lance l'action et rend le nombre d'étapes restées sans fenêtre.</summary>
         public int Executer(Action pAction)
         {
+            Pilote.LierLeContexteAuFil();
             SynchronizationContext contexte = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             DateTime limite = DateTime.Now.AddSeconds(60);

@@ -38,9 +38,22 @@ namespace VALVIDEX.Tests.Ihm
             return this;
         }
 
+        /// <summary>
+        /// Sous Mono, WindowsFormsSynchronizationContext poste à un seul contrôle, fait par le premier fil qui a créé un
+        /// contrôle : un fil de la visionneuse, par exemple, fini depuis. Avant de conduire des fenêtres, ce contrôle est
+        /// refait sur le fil du test, où arrivent alors les fins de tâche (celles du BackgroundWorker d'une Barre).
+        /// </summary>
+        public static void LierLeContexteAuFil()
+        {
+            Control controle = new Control();
+            controle.CreateControl();
+            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, controle);
+        }
+
         /// <summary>Lance l'action et rend le nombre d'étapes restées sans fenêtre.</summary>
         public int Executer(Action pAction)
         {
+            LierLeContexteAuFil();
             SynchronizationContext contexte = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             DateTime limite = DateTime.Now.AddSeconds(30);

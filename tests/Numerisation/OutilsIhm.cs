@@ -16,6 +16,7 @@ using VALVIDEX.Global.Metier.Modeles.Alnorio;
 using VALVIDEX.Global.Metier.Modeles.Droits;
 using VALVIDEX.Global.Metier.Modeles.Reference;
 using VALVIDEX.Tests.Serveur;
+using VALVIDEX.Tests.Ihm;
 
 namespace VALVIDEX.Tests.Numerisation
 {
@@ -31,6 +32,7 @@ namespace VALVIDEX.Tests.Numerisation
         /// </summary>
         public static List<string> AvecReponses(Func<Form, bool> pReponse, Action pAction)
         {
+            Pilote.LierLeContexteAuFil();
             List<string> messages = new List<string>();
             HashSet<Form> traitees = new HashSet<Form>();
             using (System.Windows.Forms.Timer minuteur = new System.Windows.Forms.Timer())

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using VALVIDEX.Tests.Ihm;
 
 namespace VALVIDEX.Tests.Win
 {
@@ -14,6 +15,7 @@ namespace VALVIDEX.Tests.Win
     {
         public static string Repondre(Action pAction, DialogResult pReponse)
         {
+            Pilote.LierLeContexteAuFil();
             if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             string message = null;

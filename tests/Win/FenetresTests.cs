@@ -4,6 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using VALVIDEX.Framework.Win.Composants;
 using VALVIDEX.Framework.Win.Outils;
+using VALVIDEX.Tests.Ihm;
 using Xunit;
 
 namespace VALVIDEX.Tests.Win
@@ -37,6 +38,7 @@ namespace VALVIDEX.Tests.Win
         [Fact]
         public void Barre_Lancer_ExecuteLesTachesEnArrierePlanPuisSeFerme()
         {
+            Pilote.LierLeContexteAuFil();
             SynchronizationContext contexte = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             try
