@@ -41,13 +41,18 @@ namespace VALVIDEX.Tests.Ihm
         /// <summary>
         /// Sous Mono, WindowsFormsSynchronizationContext poste à un seul contrôle, fait par le premier fil qui a créé un
         /// contrôle : un fil de la visionneuse, par exemple, fini depuis. Avant de conduire des fenêtres, ce contrôle est
-        /// refait sur le fil du test, où arrivent alors les fins de tâche (celles du BackgroundWorker d'une Barre).
+        /// refait sur le fil du test, où arrivent alors les fins de tâche (celles du BackgroundWorker d'une Barre), s'il
+        /// n'y est pas déjà.
         /// </summary>
         public static void LierLeContexteAuFil()
         {
+            FieldInfo champ = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+            Control actuel = (Control)champ.GetValue(null);
+            if (actuel != null && actuel.IsHandleCreated && !actuel.InvokeRequired)
+                return;
             Control controle = new Control();
             controle.CreateControl();
-            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, controle);
+            champ.SetValue(null, controle);
         }
 
         /// <summary>Lance l'action et rend le nombre d'étapes restées sans fenêtre.</summary>
