@@ -7,6 +7,7 @@ using System.Threading;
 using VALVIDEX.Framework.Commun.Modeles;
 using VALVIDEX.Framework.Images;
 using VALVIDEX.Global.CacheDocument;
+using VALVIDEX.Tests.Numerisation;
 using Xunit;
 
 namespace VALVIDEX.Tests.Services
@@ -49,6 +50,8 @@ namespace VALVIDEX.Tests.Services
             Assert.Equal(2, affichees.Count);
             // Une page déjà découpée quand l'affichage commence est montrée depuis le disque, sur le total des pages alors écrites.
             Assert.EndsWith("/2", affichees[1]);
+            // La fin d'affichage vient dès que le fichier de configuration existe, avant que son écriture soit finie.
+            OutilsIhm.Attendre(() => File.ReadAllText(configImage).TrimEnd().EndsWith("/>"));
             Assert.Contains("ResolutionXMin", File.ReadAllText(configImage));
             Cache.InstanceCacheDocument.SupprimerDocumentDuCache(id);
             Directory.Delete(repertoire, true);
