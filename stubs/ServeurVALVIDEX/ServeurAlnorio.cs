@@ -15,7 +15,7 @@ namespace ServeurVALVIDEX
     /// </summary>
     public class ServeurAlnorio : MarshalByRefObject, IAlnorioMetierProxyContrat
     {
-        private static Dossier Trouver(ReferenceTechnique pReference)
+        internal static Dossier Trouver(ReferenceTechnique pReference)
         {
             return Magasin.Dossiers.FirstOrDefault(d => Magasin.Meme(d.ReferenceTechnique, pReference));
         }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using VALVIDEX.Framework.Commun.Modeles;
 using VALVIDEX.Framework.Metier;
+using VALVIDEX.Global.Metier.Modeles.Alnorio;
 using VALVIDEX.Global.Metier.Contrats.Ged;
 using VALVIDEX.Global.Metier.Modeles.Dispatching;
 using VALVIDEX.Global.Metier.Modeles.Droits;
@@ -25,10 +26,17 @@ namespace ServeurVALVIDEX
         public static FicheDocument Conserver(DocumentGedBase pDocument, Utilisateur pUtilisateur, byte[] pContenu, LotGed pLot, WFDocument.StatutValeur? pStatut)
         {
             FicheDocument vFiche = new FicheDocument();
-            pDocument[IndexGedValeur.IdentifiantDocument] = Magasin.NouvelId().ToString();
+            int vId = Magasin.NouvelId();
+            pDocument[IndexGedValeur.IdentifiantDocument] = vId.ToString();
+            // Id n'a d'accesseur d'écriture qu'interne au modèle : le serveur le donne par réflexion.
+            typeof(DocumentGedBase).GetProperty("Id").SetValue(pDocument, vId);
             pDocument.DateArrivee = pDocument.DateDerniereModification = pDocument.DateDerniereModifFichier = DateTime.Now;
             if (pUtilisateur != null)
                 pDocument.IdUtilisateurCreation = pDocument.IdUtilisateurModification = pUtilisateur.Identifiant;
+            // Un document déposé sans référence métier prend celle de son dossier.
+            Dossier vDossier = ServeurAlnorio.Trouver(pDocument.ReferenceTechnique);
+            if (vDossier != null && string.IsNullOrEmpty(pDocument.ReferenceMetier.Nom))
+                pDocument.ReferenceMetier = vDossier.ReferenceMetier;
             vFiche.Document = pDocument;
             vFiche.Flux = new MemoryStream(pContenu);
             vFiche.Statut = pStatut;

@@ -67,7 +67,7 @@ namespace ServeurVALVIDEX
         {
             WFDocument vDocument = new WFDocument(pFiche.Document);
             vDocument.Statut = pFiche.Statut ?? Statut.Absent;
-            vDocument.LongueurFlux = pFiche.Flux.Length;
+            vDocument.LongueurFlux = pFiche.Flux.ToArray().Length;
             return vDocument;
         }
 
@@ -248,7 +248,8 @@ namespace ServeurVALVIDEX
         }
 
         /// <summary>
-        /// Les pages à partir de pAPartirDeLaPage (la première est 1) deviennent un nouveau document aux mêmes index.
+        /// Les pages à partir de pAPartirDeLaPage (la première est 1), ou avec -1 chaque page après la première, deviennent un
+        /// nouveau document aux mêmes index.
         /// </summary>
         bool IWorkflowMetierContrat.DetacherDocumentServeur(InfoCabinet pInfoCabinet, Utilisateur pUtilisateur, WFDocument pDocument, int pAPartirDeLaPage, Statut pStatutAAffecter)
         {
@@ -262,15 +263,22 @@ namespace ServeurVALVIDEX
                 {
                     vPages = vTiff.SplitTiffImage(vDossier, EncoderValue.CompressionLZW);
                 }
-                if (pAPartirDeLaPage < 2 || pAPartirDeLaPage > vPages.Count)
+                // -1 : toutes les pages, chacune devient un document ; sinon un seul document des pages à partir de celle donnée.
+                int vDebut = pAPartirDeLaPage == -1 ? 2 : pAPartirDeLaPage;
+                if (vDebut < 2 || vDebut > vPages.Count)
                     return false;
-                DocumentGedBase vNouveau = DocumentGedBase.Creer(vFiche.Document.Nature);
-                DocumentGedBase.CopierEtFaireDuDocumentDestinationUnNouveauDocument(vFiche.Document, vNouveau);
-                vNouveau.TypeFlux = vFiche.Document.TypeFlux = "TIF";
+                List<List<string>> vParties = pAPartirDeLaPage == -1 ? vPages.Skip(1).Select(p => new List<string> { p }).ToList()
+                    : new List<List<string>> { vPages.Skip(vDebut - 1).ToList() };
                 LotGed vLot = (LotGed)Activator.CreateInstance(typeof(LotGed), true);
                 vLot.Date = vFiche.DateLot;
-                ServeurGed.Conserver(vNouveau, pUtilisateur, Assembler(vDossier, vPages.Skip(pAPartirDeLaPage - 1).ToList()), vLot, StatutApres(pStatutAAffecter, vFiche));
-                vFiche.Flux = new MemoryStream(Assembler(vDossier, vPages.Take(pAPartirDeLaPage - 1).ToList()));
+                foreach (List<string> vPartie in vParties)
+                {
+                    DocumentGedBase vNouveau = DocumentGedBase.Creer(vFiche.Document.Nature);
+                    DocumentGedBase.CopierEtFaireDuDocumentDestinationUnNouveauDocument(vFiche.Document, vNouveau);
+                    vNouveau.TypeFlux = vFiche.Document.TypeFlux = "TIF";
+                    ServeurGed.Conserver(vNouveau, pUtilisateur, Assembler(vDossier, vPartie), vLot, StatutApres(pStatutAAffecter, vFiche));
+                }
+                vFiche.Flux = new MemoryStream(Assembler(vDossier, vPages.Take(vDebut - 1).ToList()));
                 vFiche.Statut = StatutApres(pStatutAAffecter, vFiche);
                 return true;
             });
@@ -387,8 +395,11 @@ namespace ServeurVALVIDEX
                 if (vFiche == null)
                     return false;
                 vFiche.Document = pWFDocument.DocumentBase;
+                // Sans validation, le document garde le statut envoyé avec ses index.
                 if (!pValiderUniquementMiseAJourDesIndex)
                     vFiche.Statut = Statut.Valide;
+                else if (vFiche.Statut.HasValue)
+                    vFiche.Statut = pWFDocument.Statut;
                 return true;
             }
         }
@@ -548,7 +559,7 @@ namespace ServeurVALVIDEX
                 List<FicheDocument> vFiches = Magasin.Documents.Where(f => !f.Supprime && Magasin.Meme(f.Document.ReferenceTechnique, pReferenceTechnique)).ToList();
                 pNombreDocTotal = vFiches.Count;
                 pNbDocATraiter = vFiches.Count(f => f.Statut.HasValue && f.Statut != Statut.Valide);
-                pVolumeDoc = vFiches.Sum(f => f.Flux.Length);
+                pVolumeDoc = vFiches.Sum(f => (long)f.Flux.ToArray().Length);
             }
             return true;
         }

@@ -52,6 +52,12 @@ namespace VALVIDEX.Tests.Interop
             Assert.True(vWorkflow.DocumentExiste(vRef, vId));
 
             Assert.True(vWorkflow.RecupererDocument(vRef, vId, out vIdBase, out vNature));
+            // Le document d'un autre dossier, récupéré ensuite, ne prend pas la place du premier.
+            Dossier vAutre = Donnees.NouveauDossier();
+            int vIdAutre;
+            Assert.True(vWorkflow.RecupererDocument(vAutre.ReferenceMetier.Nom, Donnees.Deposer(vAutre, NatureDocumentGedValeur.FactureAvoirFournisseur,
+                Statut.EnAttenteIndexationInterneSansRetourOCR, 1)[0].IdDocument, out vIdAutre, out vNature));
+            Assert.NotEqual(vIdBase, vIdAutre);
             Assert.True(vWorkflow.MettreAJourIndexDouble(vIdBase, (int)IndexGedValeur.MontantTTC, 120.5));
             Assert.True(vWorkflow.MettreAJourIndexDate(vIdBase, (int)IndexGedValeur.DateDocument, 2024, 3, 15));
             Assert.True(vWorkflow.MettreAJourIndexString(vIdBase, (int)IndexGedValeur.PieceExterne, "F-001"));
@@ -83,6 +89,7 @@ namespace VALVIDEX.Tests.Interop
             Assert.True(vWorkflow.MettreAJourIndexEmisRecu(vIdBase, (int)IndexGedValeur.EmisOuRecu, (int)EmisRecuValeur.Recu));
             Assert.True(vWorkflow.MettreAJourStatut(vIdBase, (int)Statut.EnAttenteComptabilisationInterneSansRetourOCR));
             Assert.True(vWorkflow.ValiderMiseAJourDesIndex(vIdBase, true));
+            Assert.Equal(Statut.EnAttenteComptabilisationInterneSansRetourOCR, Relire(vDossier, vId).Statut);
             Assert.Equal(NatureDocumentGedValeur.AutreDocument, Relire(vDossier, vId).NatureDocument);
             Assert.Equal(EmisRecuValeur.Recu, Relire(vDossier, vId).DocumentAutre.EmisRecu);
 
@@ -183,14 +190,10 @@ namespace VALVIDEX.Tests.Interop
             long vVolume;
             bool vFusion = false, vDetache = false, vModifie = false;
 
-            // Trois pages fusionnées, puis détachées à partir de la troisième.
+            // Trois pages fusionnées, puis détachées page par page (toutes les pages, le choix par défaut).
             Pilote vPilote = new Pilote()
                 .Sur<ModifierWFDocument>(f => Pilote.Champ<VALVIDEXButton>(f, "_btnValider").PerformClick())
-                .Sur<QuestionAPartirDeLaPage>(f =>
-                {
-                    Pilote.Champ<VALVIDEXTextBox>(f, "tbxPage").Text = "3";
-                    Pilote.Champ<VALVIDEXButton>(f, "btnOK").PerformClick();
-                })
+                .Sur<QuestionAPartirDeLaPage>(f => Pilote.Champ<VALVIDEXButton>(f, "btnOK").PerformClick())
                 .Sur<ModifierWFDocument>(f => Pilote.Champ<VALVIDEXButton>(f, "_btnValider").PerformClick())
                 .Sur<ModifierWFDocument>(f => Pilote.Champ<VALVIDEXButton>(f, "_btnValider").PerformClick());
             Assert.Equal(0, vPilote.Executer(() =>
@@ -205,7 +208,7 @@ namespace VALVIDEX.Tests.Interop
             Assert.True(vModifie);
             Assert.Null(Relire(vDossier, vIds[1]));
             vWorkflow.RecupererNombreEtVolumeDeDocuments(vRef, out vTotal, out vATraiter, out vVolume);
-            Assert.Equal(3, vTotal);
+            Assert.Equal(4, vTotal);
         }
     }
 }

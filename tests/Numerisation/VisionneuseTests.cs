@@ -7,8 +7,10 @@ using VALVIDEX.Framework.Commun.Modeles;
 using VALVIDEX.Global.Ihm;
 using VALVIDEX.Global.Metier.Contrats;
 using VALVIDEX.Global.Metier.Contrats.Ged;
+using VALVIDEX.Global.Metier.Contrats.Workflow;
 using VALVIDEX.Global.Metier.Modeles.Alnorio;
 using VALVIDEX.Global.Metier.Modeles.Ged;
+using VALVIDEX.Global.Metier.Modeles.Workflow;
 using VALVIDEX.Numerisation.ModuleDeScan;
 using VALVIDEX.Numerisation.Visionneuse;
 using Xunit;
@@ -147,6 +149,9 @@ namespace VALVIDEX.Tests.Numerisation
                 flux.Copier(copie);
             }
             Assert.Equal(new[] { new Size(1000, 2000) }, OutilsIhm.Pages(relu));
+            // Le document modifié se lit encore dans le workflow.
+            WFDocument lu;
+            Assert.True(MetierFabrique.CreerContrat<IWorkflowMetierContrat>().RecupererDocument(Environnement.InfoCabinet, dossier.ReferenceTechnique, document.IdDocument, out lu));
         }
     }
 }

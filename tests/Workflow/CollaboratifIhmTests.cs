@@ -82,6 +82,7 @@ namespace VALVIDEX.Tests.Workflow
             Assert.True(envoye);
             ClbMessage lu = Assert.Single(lus);
             Assert.Equal("Bilan", lu.Objet);
+            Assert.Equal(Environnement.UtilisateurCourant.Login, lu.LoginUtilisateur);
             Assert.Contains("Voici le bilan.", texte);
             Assert.Equal("Reçu", sens);
             Assert.Equal("Bilan 2024", File.ReadAllText(Path.Combine(reception, "bilan.txt")));

@@ -62,7 +62,6 @@ namespace VALVIDEX.Tests.Workflow
             {
                 WFDocument document = new WFDocument(pNature);
                 document.ReferenceTechnique = pDossier.ReferenceTechnique;
-                document.DocumentBase.ReferenceMetier = pDossier.ReferenceMetier;
                 document.DocumentBase.TypeFlux = "TIF";
                 document.Periode = new DateTime(2024, 3, 1);
                 document.Statut = pStatut;
