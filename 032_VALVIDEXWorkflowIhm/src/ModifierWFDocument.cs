@@ -423,12 +423,13 @@ namespace VALVIDEX.Workflow.Ihm
                         case EcranValeur.EcranModifier:
                             // Checking a radio button fires rdbFactFournisseurs_CheckedChanged,
                             // which sets _natureDoc and binds the status combo through
-                            // GestionListeStatut, which selects the document's status when it is
-                            // offered and the first entry otherwise. A nature outside the
-                            // four radio buttons checks nothing and leaves the combo unbound.
+                            // GestionListeStatut. The SelectedValue assignment below selects the
+                            // document's status, or nothing when that status is not offered. A nature
+                            // outside the four radio buttons checks nothing and leaves the combo unbound.
                             CocherNatureDocument(_doc);
                             _dtcDateReception.Date = _doc.DocumentBase.DateReception;
                             _dtPeriode.Date = _doc.Periode;
+                            _cbxStatut.SelectedValue = WorkflowOutils.TransformeWFdocumentStatut(_doc);
                             GestionAnnotation();
                             // Documents not yet sent to OCR may be sent from this screen. Whether
                             // the button is visible is decided by InitialiseLicence and the status
@@ -483,6 +484,7 @@ namespace VALVIDEX.Workflow.Ihm
                             _btnValiderOCR.Visible = false;
                             _dtPeriode.Date = _doc.Periode;
                             CocherNatureDocument(_doc);
+                            _cbxStatut.SelectedValue = WorkflowOutils.TransformeWFdocumentStatut(_doc);
                             break;
 
                         #endregion Ecran_ModifierStatut
@@ -754,7 +756,8 @@ namespace VALVIDEX.Workflow.Ihm
             // block; ARelire and PasModifie keep the current status. Relire maps to Identification
             // and Valide to SaisieManuelle only when the document was in the pipeline and the
             // nature is unchanged. Otherwise they map to Fondre and MauvaiseQualite.
-            switch ((StatutSimplifieValeur)_cbxStatut.SelectedValue)
+            // A status left as it was, or not offered (nothing selected), is not modified.
+            switch (StatutSelectionne() == _statutInitiale ? StatutSimplifieValeur.PasModifie : StatutSelectionne())
             {
                 case StatutSimplifieValeur.PasEncoreEnvoye:
                     pWFdocument.Statut = WFDocument.StatutValeur.Index;
@@ -914,9 +917,9 @@ namespace VALVIDEX.Workflow.Ihm
         /// <returns>Retourne le statut simplifié actuel</returns>
         private StatutSimplifieValeur StatutSelectionne()
         {
-            // Before the combo is bound the list is empty, so the document's own status stands in
-            // for the selection.
-            return (_ListeDesStatuts.Count != 0) ? (StatutSimplifieValeur)_cbxStatut.SelectedValue
+            // Before the combo is bound the list is empty, and when the document's status is not
+            // offered nothing is selected: the document's own status then stands in for the selection.
+            return (_ListeDesStatuts.Count != 0 && _cbxStatut.SelectedValue != null) ? (StatutSimplifieValeur)_cbxStatut.SelectedValue
                                                        : WorkflowOutils.TransformeWFdocumentStatut(_doc);
         }
 
@@ -955,6 +958,17 @@ namespace VALVIDEX.Workflow.Ihm
                         break;
 
                     case WFDocument.StatutValeur.Corbeille:
+                    // The workflow's own statuses, outside the OCR processing, stay as they are too.
+                    case WFDocument.StatutValeur.EnAttenteOCR:
+                    case WFDocument.StatutValeur.EnCoursOCR:
+                    case WFDocument.StatutValeur.EnAttenteIndexationInterneAvecRetourOCR:
+                    case WFDocument.StatutValeur.EnAttenteIndexationInterneSansRetourOCR:
+                    case WFDocument.StatutValeur.EnAttenteIndexationExterneAvecRetourOCR:
+                    case WFDocument.StatutValeur.EnAttenteIndexationExterneSansRetourOCR:
+                    case WFDocument.StatutValeur.EnAttenteComptabilisationInterneAvecRetourOCR:
+                    case WFDocument.StatutValeur.EnAttenteComptabilisationInterneSansRetourOCR:
+                    case WFDocument.StatutValeur.EnAttenteComptabilisationExterneAvecRetourOCR:
+                    case WFDocument.StatutValeur.EnAttenteComptabilisationExterneSansRetourOCR:
                         break;
 
                     case WFDocument.StatutValeur.Identification:
@@ -993,7 +1007,7 @@ namespace VALVIDEX.Workflow.Ihm
             try
             {
                 // Cas pour ne pas soumettre à l'OCR un document Autres dont le statut entre en mouvement à été coché.
-                if (_rdbAutresDoc.Checked && (StatutSimplifieValeur)_cbxStatut.SelectedValue == StatutSimplifieValeur.PasEncoreEnvoye)
+                if (_rdbAutresDoc.Checked && StatutSelectionne() == StatutSimplifieValeur.PasEncoreEnvoye)
                 {
                     MessageOutil.VALVIDEXInformation("On ne peut pas soumettre ce document à l'OCR.");
                     return;
@@ -1016,8 +1030,10 @@ namespace VALVIDEX.Workflow.Ihm
                     case EcranValeur.EcranModifier:
                         foreach (var document in _listeDoc)
                         {
-                            StatutSimplifieValeur _statut = (StatutSimplifieValeur)_cbxStatut.SelectedValue;
-                            document.Statut = GestionValidationOCR(sender, WorkflowOutils.TransformeStatuSimpleEnStatut(_statut, true));
+                            // A status left as it was stays each document's own, then goes through
+                            // the validation with or without OCR.
+                            StatutSimplifieValeur _statut = StatutSelectionne();
+                            document.Statut = GestionValidationOCR(sender, _statut == _statutInitiale ? document.Statut : WorkflowOutils.TransformeStatuSimpleEnStatut(_statut, true));
                             document.DocumentBase.DateReception = _dtcDateReception.Date;
                             document.DocumentBase.Periode = _dtPeriode.Date;
 

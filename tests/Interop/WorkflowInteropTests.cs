@@ -182,33 +182,56 @@ namespace VALVIDEX.Tests.Interop
         {
             Dossier vDossier = Donnees.NouveauDossier();
             string vRef = vDossier.ReferenceMetier.Nom;
-            List<string> vIds = Donnees.Deposer(vDossier, NatureDocumentGedValeur.FactureAvoirFournisseur, Statut.EnAttenteIndexationInterneAvecRetourOCR, 4)
+            List<string> vIds = Donnees.Deposer(vDossier, NatureDocumentGedValeur.FactureAvoirFournisseur, Statut.EnAttenteIndexationInterneAvecRetourOCR, 3)
                 .Select(d => d.IdDocument).ToList();
+            List<string> vAIndexer = Donnees.Deposer(vDossier, NatureDocumentGedValeur.FactureAvoirFournisseur, Statut.EnAttenteIndexationInterneSansRetourOCR, 2)
+                .Select(d => d.IdDocument).ToList();
+            string vValide = Donnees.Deposer(vDossier, NatureDocumentGedValeur.FactureAvoirFournisseur, Statut.Valide, 1)[0].IdDocument;
             WorkflowInterop vWorkflow = new WorkflowInterop();
             string vMessage = null;
             int vTotal, vATraiter;
             long vVolume;
-            bool vFusion = false, vDetache = false, vModifie = false;
+            bool vFusion = false, vDetache = false, vModifie = false, vValideModifie = false;
+            object vStatutAffiche = null;
 
-            // Trois pages fusionnées, puis détachées page par page (toutes les pages, le choix par défaut).
+            // Trois pages fusionnées, puis détachées page par page (toutes les pages, le choix par défaut) ; deux documents
+            // à indexer annotés seulement ; un document validé ouvert et enregistré tel quel.
             Pilote vPilote = new Pilote()
                 .Sur<ModifierWFDocument>(f => Pilote.Champ<VALVIDEXButton>(f, "_btnValider").PerformClick())
                 .Sur<QuestionAPartirDeLaPage>(f => Pilote.Champ<VALVIDEXButton>(f, "btnOK").PerformClick())
                 .Sur<ModifierWFDocument>(f => Pilote.Champ<VALVIDEXButton>(f, "_btnValider").PerformClick())
-                .Sur<ModifierWFDocument>(f => Pilote.Champ<VALVIDEXButton>(f, "_btnValider").PerformClick());
+                .Sur<ModifierWFDocument>(f =>
+                {
+                    Pilote.Champ<VALVIDEXTextBox>(f, "_tbxAnnotation").Text = "Voir le tiers";
+                    Pilote.Champ<VALVIDEXButton>(f, "_btnValider").PerformClick();
+                })
+                .Sur<ModifierWFDocument>(f =>
+                {
+                    vStatutAffiche = Pilote.Champ<VALVIDEXComboBox>(f, "_cbxStatut").SelectedValue;
+                    Pilote.Champ<VALVIDEXButton>(f, "_btnValider").PerformClick();
+                });
             Assert.Equal(0, vPilote.Executer(() =>
             {
-                vFusion = vWorkflow.FusionnerDocuments(string.Join(",", vIds.Take(3)), vRef, out vMessage);
+                vFusion = vWorkflow.FusionnerDocuments(string.Join(",", vIds), vRef, out vMessage);
                 vDetache = vWorkflow.DetacherDocument(vIds[0], vRef);
-                vModifie = vWorkflow.ModifierDocument(vRef, vIds[3]);
+                vModifie = vWorkflow.ModifierDocument(vRef, string.Join(",", vAIndexer));
+                vValideModifie = vWorkflow.ModifierDocument(vRef, vValide);
             }));
 
             Assert.True(vFusion, vMessage);
             Assert.True(vDetache);
-            Assert.True(vModifie);
             Assert.Null(Relire(vDossier, vIds[1]));
             vWorkflow.RecupererNombreEtVolumeDeDocuments(vRef, out vTotal, out vATraiter, out vVolume);
-            Assert.Equal(4, vTotal);
+            Assert.Equal(6, vTotal);
+            Assert.True(vModifie);
+            Assert.All(vAIndexer.Select(i => Relire(vDossier, i)), d =>
+            {
+                Assert.Equal(Statut.EnAttenteIndexationInterneSansRetourOCR, d.Statut);
+                Assert.Equal("Voir le tiers", d.DocumentBase.Annotation);
+            });
+            Assert.True(vValideModifie);
+            Assert.Equal(WFDocumentSimple.StatutSimplifieValeur.Valide, vStatutAffiche);
+            Assert.Equal(Statut.Valide, Relire(vDossier, vValide).Statut);
         }
     }
 }

@@ -58,13 +58,14 @@ namespace VALVIDEX.Tests.Workflow
         public void ListeDocumentDematerialises_MontreLeLotDuStatutChoisi_EtSonDetailSesDocuments()
         {
             Dossier dossier = Donnees.NouveauDossier();
-            List<WFDocument> documents = Donnees.Deposer(dossier, NatureDocumentGedValeur.FactureAvoirFournisseur, WFDocument.StatutValeur.EnAttenteOCR, 2);
+            List<WFDocument> documents = Donnees.Deposer(dossier, NatureDocumentGedValeur.FactureAvoirFournisseur, WFDocument.StatutValeur.Valide, 2);
             object nombre = null;
             List<WFDocument> detail = null;
 
             Pilote pilote = new Pilote()
                 .Sur<ListeDocumentDematerialises>(f =>
                 {
+                    Pilote.Champ<VALVIDEXComboBox>(f, "cbxStatut").SelectedValue = WFDocumentSimple.StatutSimplifieValeur.Valide;
                     VALVIDEXDataGridView grille = Pilote.Champ<VALVIDEXDataGridView>(f, "dgvListDocDemat");
                     DataGridViewRow ligne = grille.Rows.Cast<DataGridViewRow>().First(r => Equals(r.Cells["referenceDataGridViewTextBoxColumn"].Value, dossier.ReferenceMetier.Nom));
                     nombre = ligne.Cells["nombreDocumentDataGridViewTextBoxColumn"].Value;

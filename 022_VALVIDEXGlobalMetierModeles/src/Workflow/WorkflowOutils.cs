@@ -178,6 +178,7 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
                     return WFDocumentSimple.StatutSimplifieValeur.Relire;
                 case WFDocument.StatutValeur.SaisieManuelle:
                 case WFDocument.StatutValeur.MauvaiseQualite:
+                case WFDocument.StatutValeur.Valide:
                     return WFDocumentSimple.StatutSimplifieValeur.Valide;
                 default:
                     throw new VALVIDEXDataException("Statut Invalide");
@@ -230,7 +231,7 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
         public static WFDocumentSimple.StatutSimplifieValeur TransformeWFdocumentStatut(this LotDeBase pLotBase)
         {
             // This has the same mapping as the WFDocument overload, without the OCR processing
-            // statuses (Index…), and Absent throws here too.
+            // statuses (Index…) but Valide, and Absent throws here too.
             switch (pLotBase.Statut)
             {
                 case WFDocument.StatutValeur.Erreur:
@@ -252,6 +253,8 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
                 case WFDocument.StatutValeur.EnAttenteComptabilisationExterneAvecRetourOCR:
                 case WFDocument.StatutValeur.EnAttenteComptabilisationExterneSansRetourOCR:
                     return WFDocumentSimple.StatutSimplifieValeur.EnAttenteComptabilisationExterne;
+                case WFDocument.StatutValeur.Valide:
+                    return WFDocumentSimple.StatutSimplifieValeur.Valide;
                 default:
                     throw new VALVIDEXDataException("Statut Invalide");
             }
