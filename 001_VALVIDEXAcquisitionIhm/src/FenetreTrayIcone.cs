@@ -180,6 +180,14 @@ namespace VALVIDEX.Acquisition.Ihm
             ToolTipIcon icon = ToolTipIcon.None;
             try
             {
+                // Called from the watchers' and the worker's threads: Mono draws the balloon only when it is
+                // raised on the form's own thread.
+                if (InvokeRequired)
+                {
+                    BeginInvoke(new Action<Notification>(AfficherMessage), pNotification);
+                    return;
+                }
+
                 // The default subject is written into the caller's object.
                 if (String.IsNullOrEmpty(pNotification.Sujet))
                 {

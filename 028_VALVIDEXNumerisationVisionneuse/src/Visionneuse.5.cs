@@ -525,17 +525,24 @@ namespace VALVIDEX.Numerisation.Visionneuse
 
                     // Both rotate buttons share this handler, and the sender picks the direction.
                     // Rotate270 clockwise is a quarter turn to the left. The thumbnail is turned
-                    // too so it matches the page.
+                    // too so it matches the page. Both are turned copies: libgdiplus (Mono) crashes
+                    // turning in place an image it has already drawn.
                     if (sender == btnRotationG)
                     {
-                        scalablePictureBox1.Picture.RotateFlip(RotateFlipType.Rotate270FlipNone);
-                        ((Image)lbImage.Items[lbImage.SelectedIndex]).RotateFlip(RotateFlipType.Rotate270FlipNone);
+                        scalablePictureBox1.Picture = CopieTournee(scalablePictureBox1.Picture, RotateFlipType.Rotate270FlipNone);
+                        lbImage.Items[lbImage.SelectedIndex] = CopieTournee((Image)lbImage.Items[lbImage.SelectedIndex], RotateFlipType.Rotate270FlipNone);
                     }
                     else
                     {
-                        scalablePictureBox1.Picture.RotateFlip(RotateFlipType.Rotate90FlipNone);
-                        ((Image)lbImage.Items[lbImage.SelectedIndex]).RotateFlip(RotateFlipType.Rotate90FlipNone);
+                        scalablePictureBox1.Picture = CopieTournee(scalablePictureBox1.Picture, RotateFlipType.Rotate90FlipNone);
+                        lbImage.Items[lbImage.SelectedIndex] = CopieTournee((Image)lbImage.Items[lbImage.SelectedIndex], RotateFlipType.Rotate90FlipNone);
                     }
+                    // The turned copy is now the page shown; kept in memory, it is also the thumbnail's page.
+                    if (!_estChargementImageEnMemoire)
+                        _imageEnCours.Dispose();
+                    _imageEnCours = scalablePictureBox1.Picture;
+                    if (_estChargementImageEnMemoire)
+                        ((Image)lbImage.Items[lbImage.SelectedIndex]).Tag = _imageEnCours;
                     if (_typeFichier == TypeFichierValeur.FichierTiff)
                     {
                         if (_estChargementImageEnMemoire)
@@ -563,6 +570,17 @@ namespace VALVIDEX.Numerisation.Visionneuse
                 Loggers.Default.Error(ex, "Visionneuse.btnRotationG_Click()");
                 AfficheException.Afficher(ex);
             }
+        }
+
+        /// <summary>
+        /// Copie tournée d'une image, avec son Tag (le chemin ou l'image de la page).
+        /// </summary>
+        private static Image CopieTournee(Image pImage, RotateFlipType pRotation)
+        {
+            Image copie = (Image)pImage.Clone();
+            copie.RotateFlip(pRotation);
+            copie.Tag = pImage.Tag;
+            return copie;
         }
 
         private void btnMonter_Click(object sender, EventArgs e)

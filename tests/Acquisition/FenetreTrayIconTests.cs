@@ -58,6 +58,16 @@ namespace VALVIDEX.Tests.Acquisition
             return Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.GetType().Name == pType && f.Text == pTexte);
         }
 
+        /// <summary>
+        /// Infobulle de ce texte, levée sur le fil de l'icône (celui du test) : sous Mono, une infobulle levée sur un autre fil
+        /// n'est jamais dessinée.
+        /// </summary>
+        private static bool Bulle(string pTexte)
+        {
+            Form bulle = Fenetre("BalloonWindow", pTexte);
+            return bulle != null && !bulle.InvokeRequired;
+        }
+
         [Fact]
         public void Icone_MontreLesNotificationsEtLeRestant_RetenterEcritLaDemande()
         {
@@ -70,7 +80,7 @@ namespace VALVIDEX.Tests.Acquisition
 
                 // Une notification du service pour la session : une infobulle.
                 service.EnvoyerMessage("VALVIDEX-Acquisition", "Fin de l'envoi.", null, VALVIDEXLogLevel.Information);
-                Assert.True(Attendre(() => Fenetre("BalloonWindow", "Fin de l'envoi.") != null));
+                Assert.True(Attendre(() => Bulle("Fin de l'envoi.")));
 
                 // Le rapport d'un export : sa fenêtre.
                 File.WriteAllLines(Path.Combine(Environnement.ProgrammeDataVALVIDEX_acquisition_export, "lot.pltfrm"), new[] { "1;" + Path.Combine(_repertoire, "cible"), "3;DOC1" });
@@ -83,7 +93,7 @@ namespace VALVIDEX.Tests.Acquisition
                 // Deux documents en file, le service en envoie un : le restant.
                 FichiersOutils.GetTempFileName(enFile, "REF." + Environment.UserName + ".tmp", ".xml", true);
                 File.Delete(FichiersOutils.GetTempFileName(enFile, "REF." + Environment.UserName + ".tmp", ".xml", true));
-                Assert.True(Attendre(() => Fenetre("BalloonWindow", "Il reste 1 document en cours d'acquisition.") != null));
+                Assert.True(Attendre(() => Bulle("Il reste 1 document en cours d'acquisition.")));
 
                 // Retenter l'envoi : après l'avertissement, la demande que le service surveille.
                 ToolStripItem retenter = (ToolStripItem)typeof(FenetreTrayIcon).GetField("toollStripRetenterLEnvoi", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(icone);

@@ -31,7 +31,7 @@ namespace VALVIDEX.Tests.Numerisation
         }
 
         [Fact]
-        public void Visionneuse_RangeSupprimeZoomeEtEnregistreUnTiff()
+        public void Visionneuse_RangeSupprimeTourneZoomeEtEnregistreUnTiff()
         {
             string fichier = OutilsIhm.Tiff(OutilsIhm.Repertoire(), "doc.tif", new Size(1000, 2000), new Size(600, 300), new Size(500, 500));
             double zoomInitial = 0, zoomAgrandi = 0;
@@ -50,12 +50,14 @@ namespace VALVIDEX.Tests.Numerisation
                 OutilsIhm.Cliquer(fenetre, "btnDescendre");
                 pages.SelectedIndex = 2;
                 OutilsIhm.Cliquer(fenetre, "btnSupprimer");
+                pages.SelectedIndex = 0;
+                OutilsIhm.Cliquer(fenetre, "btnRotationD");
                 visionneuse.EnregistrerDocument();
                 visionneuse.FermerVisionneuse();
             });
 
             Assert.True(zoomAgrandi > zoomInitial);
-            Assert.Equal(new[] { new Size(600, 300), new Size(1000, 2000) }, OutilsIhm.Pages(fichier));
+            Assert.Equal(new[] { new Size(300, 600), new Size(1000, 2000) }, OutilsIhm.Pages(fichier));
         }
 
         [Fact]
