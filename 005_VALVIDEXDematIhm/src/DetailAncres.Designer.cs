@@ -59,6 +59,8 @@ namespace VALVIDEX.Demat.Ihm
             // 
             // dgvAncreDocument
             // 
+            // No new-row line: anchors are added by btnAjouterAncre, and the code counts the grid's rows as the list's.
+            this.dgvAncreDocument.AllowUserToAddRows = false;
             this.dgvAncreDocument.AllowUserToResizeRows = false;
             this.dgvAncreDocument.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)));
             this.dgvAncreDocument.BackgroundColor = System.Drawing.SystemColors.Control;

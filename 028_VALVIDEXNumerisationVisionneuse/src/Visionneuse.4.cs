@@ -451,6 +451,10 @@ namespace VALVIDEX.Numerisation.Visionneuse
         
         private void PositionPanel(int pNombreLigneAutorise, int pNbLigneGrille)
         {
+            // Under Mono the panels have no size until the viewer is shown (the distance below would be
+            // negative): the panel is positioned once they have one.
+            if (sbcPrincipal.Panel1.Height + sbcPrincipal.Panel2.Height == 0)
+                return;
             if (pNbLigneGrille == 0)
                 pNbLigneGrille = 1;
             else

@@ -23,6 +23,9 @@ namespace VALVIDEX.Tests.Demat
         /// <summary>Textes des boîtes de message du fil du test auxquelles une étape a répondu.</summary>
         public List<string> Messages { get; } = new List<string>();
 
+        /// <summary>Textes des boîtes d'erreur du fil du test, fermées à mesure.</summary>
+        public List<string> Erreurs { get; } = new List<string>();
+
         public Conduite Sur<T>(Action<T> pTraitement) where T : Form
         {
             _etapes.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f => pTraitement((T)f)));
@@ -75,7 +78,11 @@ namespace VALVIDEX.Tests.Demat
                     {
                         Form[] ouvertes = Application.OpenForms.Cast<Form>().ToArray();
                         foreach (Form erreur in ouvertes.Where(f => EstErreur(f) && _erreursFermees.Add(f)))
+                        {
+                            if (!erreur.InvokeRequired)
+                                Erreurs.Add(Texte(erreur));
                             Repondre(erreur, DialogResult.OK);
+                        }
                         Form[] modales = ouvertes.Where(f => !f.InvokeRequired && f.Modal && f.Visible && !EstErreur(f)).ToArray();
                         if (DateTime.Now > limite)
                         {

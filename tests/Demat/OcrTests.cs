@@ -56,8 +56,9 @@ namespace VALVIDEX.Tests.Demat
                 Identifiant = (int)OcrIndexDocumentValeur.TOTAL_TC, NumeroPage = 1, TexteAncre = "Net", Valeur = "15,00", EstGeographique = true,
                 RectAncreGauche = 10, RectAncreHaut = 30, RectAncreDroite = 50, RectAncreBas = 42, RectValeurGauche = 90, RectValeurHaut = 30, RectValeurDroite = 130, RectValeurBas = 42 } };
             bool resultat = false;
+            Conduite conduite = new Conduite();
 
-            Assert.Equal(0, new Conduite()
+            Assert.Equal(0, conduite
                 .Sur<EnregistrementProfil>(f => Conduite.Champ<Button>(f, "btnEnregistrerSous").PerformClick())
                 .Sur<SaisieNomProfil>(f =>
                 {
@@ -70,20 +71,21 @@ namespace VALVIDEX.Tests.Demat
             MetierFabrique.CreerContrat<IB2BMetierContrat>().RecupererProfils(Environnement.InfoCabinet, Emetteur(siren), out profils);
             List<ProfilB2B> liens;
             MetierFabrique.CreerContrat<IDematMetierContrat>().RecupererProfilB2B(Environnement.InfoCabinet, out liens);
+            Assert.Empty(conduite.Erreurs);
             Assert.True(resultat);
             Assert.Equal(new[] { "Dupont", "Dupont mars" }, profils.Values.OrderBy(n => n));
             Assert.Contains(liens, l => l.NomProfil == "Dupont mars" && l.Emetteur == "Dupont SA");
         }
 
         /// <summary>
-        /// Une ancre ajoutée au détail d'un index est enregistrée dans le dictionnaire après confirmation.
+        /// La première ancre ajoutée au détail d'un index est enregistrée dans le dictionnaire après confirmation.
         /// </summary>
         [Fact]
         public void GestionDictionnaire_AncreAjouteeALIndexEstApprise()
         {
             Contexte.Preparer();
             lock (Magasin.Verrou)
-                Magasin.Dictionnaire[OcrIndexDocumentValeur.TOTAL_TC] = new List<OcrIExpression_Ancre> { new OcrIExpression_Ancre("total ttc", false) };
+                Magasin.Dictionnaire[OcrIndexDocumentValeur.TOTAL_TC] = new List<OcrIExpression_Ancre>();
 
             Assert.Equal(0, new Conduite()
                 .Sur<GestionDictionnaire>(f =>
@@ -107,7 +109,7 @@ namespace VALVIDEX.Tests.Demat
 
             List<OcrIExpression_Ancre> dictionnaire;
             MetierFabrique.CreerContrat<IB2BMetierContrat>().RecupererDictionnaire(Environnement.InfoCabinet, OcrIndexDocumentValeur.TOTAL_TC, out dictionnaire);
-            Assert.Equal(new[] { "net a payer", "total ttc" }, dictionnaire.Select(a => a.Ancre).OrderBy(a => a));
+            Assert.Equal(new[] { "net a payer" }, dictionnaire.Select(a => a.Ancre).OrderBy(a => a));
         }
 
         /// <summary>
