@@ -538,11 +538,11 @@ namespace VALVIDEX.Numerisation.Visionneuse
                         lbImage.Items[lbImage.SelectedIndex] = CopieTournee((Image)lbImage.Items[lbImage.SelectedIndex], RotateFlipType.Rotate90FlipNone);
                     }
                     // The turned copy is now the page shown; kept in memory, it is also the thumbnail's page.
-                    if (!_estChargementImageEnMemoire)
+                    if (_estChargementImageEnMemoire)
+                        ((Image)lbImage.Items[lbImage.SelectedIndex]).Tag = scalablePictureBox1.Picture;
+                    else
                         _imageEnCours.Dispose();
                     _imageEnCours = scalablePictureBox1.Picture;
-                    if (_estChargementImageEnMemoire)
-                        ((Image)lbImage.Items[lbImage.SelectedIndex]).Tag = _imageEnCours;
                     if (_typeFichier == TypeFichierValeur.FichierTiff)
                     {
                         if (_estChargementImageEnMemoire)

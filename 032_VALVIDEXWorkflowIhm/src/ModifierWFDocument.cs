@@ -757,7 +757,8 @@ namespace VALVIDEX.Workflow.Ihm
             // and Valide to SaisieManuelle only when the document was in the pipeline and the
             // nature is unchanged. Otherwise they map to Fondre and MauvaiseQualite.
             // A status left as it was, or not offered (nothing selected), is not modified.
-            switch (StatutSelectionne() == _statutInitiale ? StatutSimplifieValeur.PasModifie : StatutSelectionne())
+            StatutSimplifieValeur _statut = StatutSelectionne();
+            switch (_statut == _statutInitiale ? StatutSimplifieValeur.PasModifie : _statut)
             {
                 case StatutSimplifieValeur.PasEncoreEnvoye:
                     pWFdocument.Statut = WFDocument.StatutValeur.Index;

@@ -35,8 +35,8 @@ namespace ServeurVALVIDEX
             lock (Magasin.Verrou)
             {
                 pMessage.IdMessage = Magasin.NouvelId();
-                int vIdUtilisateur = pMessage.IdUtilisateur;
-                pMessage.LoginUtilisateur = Magasin.Utilisateurs.Where(f => f.Utilisateur.Identifiant == vIdUtilisateur).Select(f => f.Utilisateur.Login).FirstOrDefault();
+                FicheUtilisateur vEmetteur = ServeurDroits.Trouver(pMessage.IdUtilisateur);
+                pMessage.LoginUtilisateur = vEmetteur != null ? vEmetteur.Utilisateur.Login : null;
                 if (!pMessage.DateEnvoi.HasValue)
                     pMessage.DateEnvoi = DateTime.Now;
                 // Les fichiers des pièces jointes arrivent ensuite, un à un.

@@ -17,7 +17,7 @@ namespace ServeurVALVIDEX
     /// </summary>
     public class ServeurDroits : MarshalByRefObject, IDroitsMetierContrat, IDroitsMetierProxyContrat
     {
-        private static FicheUtilisateur Trouver(int pIdentifiant)
+        internal static FicheUtilisateur Trouver(int pIdentifiant)
         {
             return Magasin.Utilisateurs.FirstOrDefault(f => f.Utilisateur.Identifiant == pIdentifiant);
         }
