@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 
 namespace HoteInterop
 {
@@ -11,6 +13,8 @@ namespace HoteInterop
     /// Fait la part du programme hôte qui appelle les classes COM de VALVIDEX : trouve la classe par son ProgId
     /// ou son nom complet dans les assemblies de son répertoire, la crée, appelle la méthode par son nom avec les
     /// arguments de la ligne de commande (les paramètres out n'en prennent pas) et affiche ce qu'elle rend.
+    /// Sans argument, lit une session sur l'entrée standard : un appel par ligne, comme sur la ligne de commande
+    /// (les guillemets groupent un argument avec des espaces), une seule instance par classe pour toute la session.
     /// Usage : HoteInterop ProgIdOuNomComplet Methode [arguments...]
     /// </summary>
     public static class Program
@@ -18,9 +22,34 @@ namespace HoteInterop
         [STAThread]
         public static int Main(string[] args)
         {
+            return args.Length == 0 ? Session() : Appeler(args, new Dictionary<Type, object>());
+        }
+
+        /// <summary>
+        /// Appelle chaque ligne de l'entrée standard ; rend le plus grand code de retour des appels.
+        /// </summary>
+        private static int Session()
+        {
+            Dictionary<Type, object> vInstances = new Dictionary<Type, object>();
+            int vCode = 0;
+            string vLigne;
+            while ((vLigne = Console.In.ReadLine()) != null)
+            {
+                string[] vArguments = Regex.Matches(vLigne, "\"([^\"]*)\"|\\S+").Cast<Match>().Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
+                if (vArguments.Length > 0)
+                    vCode = Math.Max(vCode, Appeler(vArguments, vInstances));
+            }
+            return vCode;
+        }
+
+        /// <summary>
+        /// Appelle la méthode args[1] de la classe args[0] sur l'instance de la session, créée au premier appel.
+        /// </summary>
+        private static int Appeler(string[] args, Dictionary<Type, object> pInstances)
+        {
             if (args.Length < 2)
             {
-                Console.Error.WriteLine("Usage : HoteInterop ProgIdOuNomComplet Methode [arguments...]");
+                Console.Error.WriteLine("Usage : HoteInterop ProgIdOuNomComplet Methode [arguments...], ou sans argument un appel par ligne sur l'entrée standard");
                 return 2;
             }
 
@@ -52,7 +81,9 @@ namespace HoteInterop
                 }
             }
 
-            object vInstance = Activator.CreateInstance(vType);
+            object vInstance;
+            if (!pInstances.TryGetValue(vType, out vInstance))
+                pInstances[vType] = vInstance = Activator.CreateInstance(vType);
             object vResultat = vType.InvokeMember(vMethode.Name, BindingFlags.InvokeMethod, null, vInstance, vValeurs);
 
             Console.WriteLine(vResultat);
