@@ -147,19 +147,25 @@ namespace VALVIDEX.Tests.Interop
         [Fact]
         public void EcransDesListesDeLEtatDAvancementEtDuDoublon()
         {
+            string vAutre = Donnees.NouveauDossier().ReferenceMetier.Nom;
             Dossier vDossier = Donnees.NouveauDossier();
             string vRef = vDossier.ReferenceMetier.Nom;
             string vId = Donnees.Deposer(vDossier, NatureDocumentGedValeur.FactureAvoirFournisseur, Statut.EnAttenteOCR, 1)[0].IdDocument;
             WorkflowInterop vWorkflow = new WorkflowInterop();
             var vResultats = new List<bool>();
+            string vReferenceAffichee = null;
 
             // La conduite des écrans de 005 ferme aussi les erreurs que la visionneuse signale sous Xvfb.
             Conduite vConduite = new Conduite()
                 .Sur<ListeAttenteOcr>(f => f.Close())
                 .Sur<ListeAttenteOcr>(f => f.Close())
-                .Sur<ListeDocumentsTraites>(f => f.Close())
-                .Sur<ListeDocumentDematerialises>(f => f.Close())
                 .Sur<EtatAvancementDossier>(f => f.Close())
+                .Sur<ListeDocumentsTraites>(f =>
+                {
+                    vReferenceAffichee = Conduite.Champ<System.Windows.Forms.Label>(f, "lblReference").Text;
+                    f.Close();
+                })
+                .Sur<ListeDocumentDematerialises>(f => f.Close())
                 .Sur<VisualisationDoublon>(f =>
                 {
                     OutilsIhm.Attendre(() => Conduite.Champ<VisionneuseVALVIDEX>(f, "_visionneuseDoublon") != null);
@@ -169,12 +175,13 @@ namespace VALVIDEX.Tests.Interop
             {
                 vResultats.Add(vWorkflow.AfficherListeAttenteOcr());
                 vResultats.Add(vWorkflow.AfficherListeAttenteOcrDossier(vRef));
+                vWorkflow.AfficheEtatAvancementDossier(vAutre);
                 vWorkflow.AfficherListeDocumentsTraites(vRef);
                 vResultats.Add(vWorkflow.AfficheListeDocumentsDematerialisesEnAttenteDeTraitement());
-                vWorkflow.AfficheEtatAvancementDossier(vRef);
                 vResultats.Add(vWorkflow.AfficherDocumentEnDoublon(vRef, vId));
             }));
             Assert.All(vResultats, Assert.True);
+            Assert.Equal(vRef, vReferenceAffichee);
         }
 
         [Fact]

@@ -1044,6 +1044,7 @@ namespace VALVIDEX.Global.Interop.Workflow
         {
             try
             {
+                Environnement.GetReferenceTechnique(pReferenceMetier);
                 ListeDocumentsTraites.Afficher();
             }
             catch (Exception ex)
