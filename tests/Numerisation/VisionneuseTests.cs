@@ -1,6 +1,8 @@
+using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using QAlbum;
 using VALVIDEX.Framework.Commun.Modeles;
@@ -58,6 +60,46 @@ namespace VALVIDEX.Tests.Numerisation
 
             Assert.True(zoomAgrandi > zoomInitial);
             Assert.Equal(new[] { new Size(300, 600), new Size(1000, 2000) }, OutilsIhm.Pages(fichier));
+        }
+
+        [Fact]
+        public void Visionneuse_GardeLeZoomAjusteALaFenetreEtAfficheLaPageA100PourCent()
+        {
+            string fichier = OutilsIhm.Tiff(OutilsIhm.Repertoire(), "doc.tif", new Size(1200, 1600));
+            double zoomAvant = 0, zoomApres = 0, zoomAjuste = 0;
+            int couleurPage = 0, couleurEcran = 0;
+
+            OutilsIhm.AvecReponses(f => false, () =>
+            {
+                VisionneuseVALVIDEX visionneuse = new VisionneuseVALVIDEX();
+                Form fenetre = Ouvrir(visionneuse, fichier);
+                ScalablePictureBox image = OutilsIhm.Champ<ScalablePictureBox>(fenetre, "scalablePictureBox1");
+                // Le zoom enregistré par défaut (0) ajuste la page à la zone d'affichage, encore après un agrandissement.
+                fenetre.Size = new Size(800, 900);
+                zoomAvant = image.Zoom;
+                fenetre.Size += new Size(150, 150);
+                zoomApres = image.Zoom;
+                zoomAjuste = image.ValeurZoom.First();
+
+                // À 100 %, la page 24 bits est dessinée à sa taille réelle : sa couleur se voit au centre de l'écran.
+                couleurPage = ((Bitmap)image.Picture).GetPixel(0, 0).ToArgb();
+                OutilsIhm.Champ<ComboBox>(fenetre, "cbZoom").SelectedItem = 100;
+                Func<int> centre = () =>
+                {
+                    using (Bitmap ecran = new Bitmap(1, 1))
+                    using (Graphics g = Graphics.FromImage(ecran))
+                    {
+                        g.CopyFromScreen(image.PointToScreen(new Point(image.ClientSize.Width / 2, image.ClientSize.Height / 2)), Point.Empty, ecran.Size);
+                        return ecran.GetPixel(0, 0).ToArgb();
+                    }
+                };
+                OutilsIhm.Attendre(() => (couleurEcran = centre()) == couleurPage);
+                visionneuse.FermerVisionneuse();
+            });
+
+            Assert.NotEqual(zoomAvant, zoomApres);
+            Assert.Equal(zoomAjuste, zoomApres);
+            Assert.Equal(couleurPage, couleurEcran);
         }
 
         [Fact]

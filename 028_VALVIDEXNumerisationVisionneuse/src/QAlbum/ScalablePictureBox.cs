@@ -42,6 +42,7 @@ namespace QAlbum
         private readonly PictureBox _pictureBox;
         private Image _image;
         private double _zoom;
+        private bool _zoomAjuste;
         private Form _fenetreZoom;
         private Point _positionFenetreZoom;
 
@@ -51,7 +52,7 @@ namespace QAlbum
             ZoomMin = 1;
             ZoomMax = 100;
             ModeAffichage = ModeAffichageValeur.Reel;
-            _pictureBox = new PictureBox();
+            _pictureBox = new PictureBoxSansTampon();
             _pictureBox.SizeMode = PictureBoxSizeMode.Zoom;
             Controls.Add(_pictureBox);
         }
@@ -214,6 +215,7 @@ namespace QAlbum
                 return;
             }
             Zoom = pAjuster ? ZoomAjuste : Math.Max(ZoomMin, Math.Min(ZoomMax, pZoom));
+            _zoomAjuste = pAjuster;
             if (ChangementZoomEvent != null)
             {
                 ChangementZoomEvent(this, EventArgs.Empty);
@@ -228,10 +230,20 @@ namespace QAlbum
             AutoScrollPosition = new Point((int)(pPoint.X * _zoom / 100) - ClientSize.Width / 2, (int)(pPoint.Y * _zoom / 100) - ClientSize.Height / 2);
         }
 
+        /// <summary>
+        /// Un zoom ajusté à la fenêtre est recalculé pour la nouvelle taille
+        /// </summary>
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            Redimensionner();
+            if (_zoomAjuste && _image != null)
+            {
+                ChangerZoomImage(0, true);
+            }
+            else
+            {
+                Redimensionner();
+            }
         }
 
         /// <summary>
@@ -290,6 +302,17 @@ namespace QAlbum
                     _fenetreZoom.Hide();
                 }
             };
+        }
+
+        /// <summary>
+        /// PictureBox sans double tampon : sous Mono, le tampon reste vide quand une image 24 bits y est dessinée à sa taille réelle (zoom 100 %)
+        /// </summary>
+        private class PictureBoxSansTampon : PictureBox
+        {
+            public PictureBoxSansTampon()
+            {
+                DoubleBuffered = false;
+            }
         }
 
         protected override void Dispose(bool disposing)
