@@ -521,6 +521,14 @@ namespace VALVIDEX.Acquisition.Ihm
                 // the next pass runs at once.
                 if (File.Exists(objFichierNotification.Fichier))
                 {
+                    // A file still held open by its writer is queued again and retried later.
+                    if (!EstFichierDisponible(objFichierNotification.Fichier))
+                    {
+                        PileNotification.Enqueue(objFichierNotification);
+                        Thread.Sleep(5000);
+                        return;
+                    }
+
                     // These strings must equal the full names of Notification and
                     // NotificationCollection. If a type moves to another namespace, nothing is
                     // shown but the file is still deleted.
@@ -579,6 +587,21 @@ namespace VALVIDEX.Acquisition.Ihm
         {
              // Application.Run blocks this thread until the report window is closed.
              Application.Run(new AfficheNotfications(pCollection));
+        }
+
+        private static Boolean EstFichierDisponible(String pFichier)
+        {
+            try
+            {
+                using (FileStream fs = new FileStream(pFichier, FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    return true;
+                }
+            }
+            catch (IOException)
+            {
+                return false;
+            }
         }
 
         #endregion
