@@ -227,6 +227,8 @@ namespace VALVIDEX.Acquisition.Metier.Services
                     // S'il y a des documents en attente.
                     foreach (string nomFichier in ListeXml)
                     {
+                        try
+                        {
                         using (StreamReader SourceDeDonnees = new StreamReader(nomFichier))
                         {
                             KeyValuePair<String, DocumentAEnvoyer> FichierAEnvoyer = new KeyValuePair<string, DocumentAEnvoyer>(nomFichier, (DocumentAEnvoyer)SerialiseurDeDocuments.Deserialize(SourceDeDonnees));
@@ -236,6 +238,11 @@ namespace VALVIDEX.Acquisition.Metier.Services
                                 VALVIDEX.Framework.Supervision.Diagnostics.Loggers.Default.Info("Ajout de {0} dans la pile.", FichierAEnvoyer.Key);
                                 PileAcquisition.Enqueue(FichierAEnvoyer);
                             }
+                        }
+                        }
+                        catch (Exception ExFichier)
+                        {
+                            Loggers.Default.Error(ExFichier, "ServiceAcquisition.InitialiserPileAcquisition() {0}", nomFichier);
                         }
                     }
                 }
@@ -445,7 +452,7 @@ namespace VALVIDEX.Acquisition.Metier.Services
                             NouveauDocument = null;
                             NewName = null;
                             // Tant que le document n'est pas inséré on attend jusqu'a qu'il le soi
-                            while (!InsertionDocumentReussie)
+                            while (!InsertionDocumentReussie && BoucleAcquisition)
                             {
 
                                 //Controle de la date d'envois
@@ -564,6 +571,7 @@ namespace VALVIDEX.Acquisition.Metier.Services
                                                 {
                                                     Loggers.Default.Warning(String.Format("Erreur à l'insertion d'un document : La référence {0} utilisée n'existe pas sur le serveur de document", documentAEnvoyer.DossierCourant.ReferenceTechnique));
                                                     ((IAcquisitionMetierContrat)this).EnvoyerMessage(_cstSujet, string.Format("Erreur à l'insertion d'un document : La référence {0} utilisée n'existe pas sur le serveur de document", documentAEnvoyer.DossierCourant.ReferenceTechnique), documentAEnvoyer.UserNameSession, VALVIDEX.Framework.Supervision.Diagnostics.VALVIDEXLogLevel.Error);
+                                                    Thread.Sleep(30000);
                                                 }
 
 
@@ -572,6 +580,7 @@ namespace VALVIDEX.Acquisition.Metier.Services
                                             {
                                                 Loggers.Default.Warning(String.Format("Problème lors de l'identification à l'utilisateur : {0}", documentAEnvoyer.UtilisateurCourant.NomComplet));
                                                 ((IAcquisitionMetierContrat)this).EnvoyerMessage(_cstSujet, string.Format("Problème lors de l'identification à l'utilisateur : {0}", documentAEnvoyer.UtilisateurCourant.NomComplet), documentAEnvoyer.UserNameSession, VALVIDEX.Framework.Supervision.Diagnostics.VALVIDEXLogLevel.Warning);
+                                                Thread.Sleep(30000);
                                             }
 
                                         }
@@ -587,6 +596,8 @@ namespace VALVIDEX.Acquisition.Metier.Services
                                 }
                             }
                         }
+                        // Arrêt demandé avant l'insertion : le document reste en attente pour le prochain démarrage
+                        if (!InsertionDocumentReussie && !BoucleAcquisition) return;
                         // On supprime les fichiers Physiques des documents à intégrés
                         FichiersOutils.SupprimerFichier(documentAEnvoyer.NomFichierTemporaireAEnvoyer);
                         // Supprime le fichier XML de la pile
@@ -616,12 +627,13 @@ namespace VALVIDEX.Acquisition.Metier.Services
         private static void EcrireInformationImage(DocumentAEnvoyer docAEnvoyer, int i)
         {
             Image Image = null;
+            Bitmap nouvelleImage = null;
             // On récupère le flux via la chaine en paramètre
             using (FileStream Retour = new FileStream((((DocumentAIntegrer)docAEnvoyer.Document).NomFichier), FileMode.Open, FileAccess.Read))
             {
                 Image = System.Drawing.Image.FromStream(Retour);
                 // On créé  une nouvelle image 
-                Bitmap nouvelleImage = new Bitmap(Image.Width, Image.Height);
+                nouvelleImage = new Bitmap(Image.Width, Image.Height);
                 nouvelleImage.SetResolution(Image.HorizontalResolution, Image.VerticalResolution);
                 Graphics contexteGraphic = Graphics.FromImage(nouvelleImage);
                 // Coller l'image dans la nouvelle
@@ -630,8 +642,8 @@ namespace VALVIDEX.Acquisition.Metier.Services
                 // On Met dans le coin haut gauche le nom de la personne qui a envoyé le document.
                 contexteGraphic.DrawString(Path.GetFileName(((DocumentAIntegrer)docAEnvoyer.Document).NomFichier) + " " + i.ToString() + " Envoyé par : " + docAEnvoyer.UtilisateurCourant.Login + " à : " + DateTime.Now.ToString("T"), new System.Drawing.Font("Courrier New", 12), Brushes.Black, new PointF(10, 10));
                 Image.Dispose();
-                nouvelleImage.Save(((DocumentAIntegrer)docAEnvoyer.Document).NomFichier, ImageFormat.Tiff);
             }
+            nouvelleImage.Save(((DocumentAIntegrer)docAEnvoyer.Document).NomFichier, ImageFormat.Tiff);
         }
 
         /// <summary>Événement appelé lors du démarrage du BackGroundWorker d'Export.</summary>
@@ -1002,7 +1014,8 @@ namespace VALVIDEX.Acquisition.Metier.Services
         #region interface Idisposable
         public void Dispose()
         {
-            this.BackGroundAcquisition.DoWork -= new DoWorkEventHandler(this.BackGroundAcquisition_DoWork);
+            if (this.BackGroundAcquisition != null)
+                this.BackGroundAcquisition.DoWork -= new DoWorkEventHandler(this.BackGroundAcquisition_DoWork);
         }
 
         #endregion interface Idisposable
