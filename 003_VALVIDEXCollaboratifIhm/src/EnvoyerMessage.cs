@@ -202,9 +202,9 @@ namespace VALVIDEX.Collaboratif.Ihm
                     // of "Envoyé" has to stay written as the escape \'e9.
                     lSB.Append("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1036{\\fonttbl{\\f0\\fnil\\fcharset0 Microsoft Sans Serif;}}\r\n");
                     lSB.Append("\\viewkind4\\uc1\\pard\\f0\\fs17 \\par//-------------------------------------------------\\par\r\n");
-                    lSB.Append("\\b\\fs17 De :\\b0\\fs17  " + MessageOrigine.LoginUtilisateur + "\\par\r\n");
+                    lSB.Append("\\b\\fs17 De :\\b0\\fs17  " + EchapperRtf(MessageOrigine.LoginUtilisateur) + "\\par\r\n");
                     lSB.Append("\\b\\fs17 Envoy\\'e9 \\b0\\fs17 : " + MessageOrigine.DateEnvoiValeur + "\\par\r\n");
-                    lSB.Append("\\b\\fs17 Objet :\\b0\\fs17  " + MessageOrigine.Objet + "\\par\r\n");
+                    lSB.Append("\\b\\fs17 Objet :\\b0\\fs17  " + EchapperRtf(MessageOrigine.Objet) + "\\par\r\n");
                     lSB.Append("\\par\r\n");
                     lSB.Append("\\par\r\n");
                     lSB.Append("}\r\n");
@@ -264,6 +264,15 @@ namespace VALVIDEX.Collaboratif.Ihm
                 tbxObjet.Focus();
             }
 
+        }
+
+        private static String EchapperRtf(String pTexte)
+        {
+            if (pTexte == null)
+            {
+                return String.Empty;
+            }
+            return pTexte.Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}");
         }
 
         private void btnAnnuler_Click(object sender, EventArgs e)
