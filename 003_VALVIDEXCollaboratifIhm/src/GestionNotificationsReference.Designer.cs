@@ -148,7 +148,7 @@ namespace VALVIDEX.Collaboratif.Ihm
       // 
       this.btnAnnuler.Action = VALVIDEX.Framework.Win.Composants.ImagesActions.TypeActionValeur.Annuler;
       this.btnAnnuler.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-      this.btnAnnuler.DialogResult = System.Windows.Forms.DialogResult.Yes;
+      this.btnAnnuler.DialogResult = System.Windows.Forms.DialogResult.Cancel;
       this.btnAnnuler.ImageIndex = 1;
       this.btnAnnuler.Location = new System.Drawing.Point(516, 465);
       this.btnAnnuler.Name = "btnAnnuler";
