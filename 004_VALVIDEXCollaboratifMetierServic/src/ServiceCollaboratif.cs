@@ -58,6 +58,7 @@ namespace VALVIDEX.Collaboratif.Metier.Services
 				//Premier appel pour creer le message
 				if (ServiceProxyCollaboratif.InsererMessage(pInfoCabinet, ref pMessage))
 				{
+					result = true;
 					// Attachments are uploaded only after the message exists, because each one is
 					// stamped with the IdMessage returned by the first call.
 					if (pMessage.pListePiecesJointes.Count > 0)
@@ -120,7 +121,7 @@ namespace VALVIDEX.Collaboratif.Metier.Services
 			}
 
 			// Stays false when the remote insertion of the message returns false; with no
-			// attachments it also stays false even though the message was created.
+			// attachments it is true once the message was created.
 			return result;
 		}
 
