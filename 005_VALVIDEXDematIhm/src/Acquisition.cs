@@ -76,6 +76,10 @@ namespace VALVIDEX.Demat.Ihm
         /// True between a mouse press and release on the grid.
         /// </summary>
         private Boolean _estEnCoursDeSelection;
+        /// <summary>
+        /// True when the pending list could not be read at load, so it is not overwritten.
+        /// </summary>
+        private Boolean _listeEnAttenteIllisible;
 
         private IMetierContratBase _serviceDemat;
         private IMetierContratBase _serviceWorkflow;
@@ -388,7 +392,12 @@ namespace VALVIDEX.Demat.Ihm
                 CompteLesDocuments();
                 SupprimerFichiersInutiles(listeDesDocument);
                 }
-            catch (XmlException) { }
+            catch (XmlException ex)
+                {
+                _listeEnAttenteIllisible = true;
+                Loggers.Default.Error(ex, "Acquisition.Acquisition_Load(...)");
+                AfficheException.Afficher(ex);
+                }
             this.dgvDocuments.SelectionChanged += new EventHandler(this.dgvDocuments_SelectionChanged);
             this.dgvDocuments_SelectionChanged(sender, e);
             }
@@ -739,9 +748,9 @@ namespace VALVIDEX.Demat.Ihm
                                 Loggers.Default.Error(ex, "AcquisitionMetierContrat.EnvoyerDocument");
                                 serviceAquisition = false;
                                 docEnvoye = false;
-                                // The index is not advanced, so the same document is taken again
-                                // on the next pass. The service state is tested anew at the top of
-                                // that pass.
+                                // The document is skipped and left in the list. The service state
+                                // is tested anew at the top of the next pass.
+                                compteurDocNonVise++;
                                 continue;
                                 }
                             if (docEnvoye)
@@ -750,6 +759,8 @@ namespace VALVIDEX.Demat.Ihm
                                     SupprimerDocumentEnAttenteDeValidation(_blDocument[compteurDocNonVise].NomFichier);
                                     _blDocument.RemoveAt(compteurDocNonVise);
                                 });
+                            else
+                                compteurDocNonVise++;
                             }
                         }
                     else
@@ -930,7 +941,7 @@ namespace VALVIDEX.Demat.Ihm
                 switch (nombreDePages)
                     {
                     case 0:
-                        aPartirDeLaPage = -1;
+                        aPartirDeLaPage = 0;
                         break;
 
                     case 1:
@@ -992,7 +1003,8 @@ namespace VALVIDEX.Demat.Ihm
                 if (!FusionnerDetacherDocument.DetacherImage(doc.NomFichier, aPartirDeLaPage, maxPage, out lstFichierDetache))
                     {
                     MessageOutil.VALVIDEXInformation("OPERATION IMPOSSIBLE:\nLe détachement d'un document n'est possible que sur un document de format TIF");
-                    doc.NomFichier = ficherASupprimer;
+                    if (!string.IsNullOrEmpty(ficherASupprimer))
+                        doc.NomFichier = ficherASupprimer;
                     SupprimerFichier(fichierCree);
                     }
                 else
@@ -1212,6 +1224,9 @@ namespace VALVIDEX.Demat.Ihm
 
         private void EnregistrerDocumentsEnAttenteDeValidation()
             {
+            // An unreadable pending list is kept as is rather than replaced by a partial one.
+            if (_listeEnAttenteIllisible)
+                return;
             try
                 {
                 // The whole file is rebuilt from the current list on every save. Optional
