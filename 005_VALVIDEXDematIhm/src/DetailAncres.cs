@@ -20,6 +20,7 @@ namespace VALVIDEX.Demat.Ihm
         private List<OcrIExpression_Ancre> _listeAncre;
         private List<OcrIExpression_Ancre> _listeDesAncres; //liste des ancre affiché dans le dataGird;
         private List<OcrIExpression_Ancre> _listDesAncreInitiale;//liste des ancre de l'initialisation
+        private List<string> _listDesTextesAncreInitiale;//texte de chaque ancre à l'initialisation
         
         #endregion
 
@@ -94,6 +95,7 @@ namespace VALVIDEX.Demat.Ihm
             // The two lists are new lists, but they share the same anchor objects, so the snapshot
             // keeps which items were there at load time while the grid list is edited freely.
             _listDesAncreInitiale = new List<OcrIExpression_Ancre>(_listeAncre);
+            _listDesTextesAncreInitiale = _listeAncre.ConvertAll(a => a.Ancre);
             _listeDesAncres = new List<OcrIExpression_Ancre>(_listeAncre);
 
             VALVIDEXBindingList<OcrIExpression_Ancre> ancre = new VALVIDEXBindingList<OcrIExpression_Ancre>(_listeDesAncres);
@@ -174,8 +176,8 @@ namespace VALVIDEX.Demat.Ihm
             bool sauvegarde = false;
 
             // A change counts only if a non-empty initial anchor is gone from the grid list, or
-            // the second loop finds a non-empty anchor not in the snapshot. Empty anchors never
-            // trigger a save.
+            // the second loop finds a non-empty anchor not in the snapshot, or the text of a kept
+            // initial anchor differs from its text at load. New empty anchors never trigger a save.
             foreach (OcrIExpression_Ancre ocrIExpression_Ancre in _listDesAncreInitiale)
             {
                 if (!_listeDesAncres.Contains(ocrIExpression_Ancre)&&!string.IsNullOrEmpty(ocrIExpression_Ancre.Ancre))
@@ -189,6 +191,17 @@ namespace VALVIDEX.Demat.Ihm
                 foreach (OcrIExpression_Ancre ocrIExpression_Ancre in _listeDesAncres)
                 {
                     if (!string.IsNullOrEmpty(ocrIExpression_Ancre.Ancre) && !_listDesAncreInitiale.Contains(ocrIExpression_Ancre))
+                    {
+                        sauvegarde = true;
+                        break;
+                    }
+                }
+            }
+            if (!sauvegarde)
+            {
+                for (int i = 0; i < _listDesAncreInitiale.Count; i++)
+                {
+                    if (_listeDesAncres.Contains(_listDesAncreInitiale[i]) && (_listDesAncreInitiale[i].Ancre ?? string.Empty) != (_listDesTextesAncreInitiale[i] ?? string.Empty))
                     {
                         sauvegarde = true;
                         break;
