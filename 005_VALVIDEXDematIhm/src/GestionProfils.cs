@@ -320,6 +320,10 @@ namespace VALVIDEX.Demat.Ihm
             Loggers.Default.Debug("Le profil {0} du tiers {1} doit être supprimé", profilAsupprimer.IdProfil, _tierSelectionne.Nom);
             ServiceOCR.SupprimerProfil(Environnement.InfoCabinet, profilAsupprimer.IdProfil);
           }
+          _listeProfil.RemoveAll(delegate(ProfilsAsupprimer profil) { return _listeProfilAsupprimer.Contains(profil); });
+          _listeProfilAsupprimer.Clear();
+          dgvProfilAsupprimer.DataSource = null;
+          dgvProfilAsupprimer.DataSource = new VALVIDEXBindingList<ProfilsAsupprimer>(_listeProfilAsupprimer);
           dgvProfils.DataSource = null;
           dgvProfils.DataSource = _listeProfil;
         }
