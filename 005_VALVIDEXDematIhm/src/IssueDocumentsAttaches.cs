@@ -27,6 +27,7 @@ namespace VALVIDEX.Demat.Ihm
         private IMetierContratBase _serviceGed;
         private VisionneuseVALVIDEX _visionneuse;
         private bool _checkedChangeEnCours;
+        private List<DocumentAttache> _docsTraites = new List<DocumentAttache>();
         
         private IGedMetierContrat ServiceGed {
             get {
@@ -125,6 +126,7 @@ namespace VALVIDEX.Demat.Ihm
                 this.dgvDocs.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 // Column indexes follow the designer order: 0 Identifiant, 1 renvoyer, 2
                 // conserver, 3 supprimer.
+                _checkedChangeEnCours = true;
                 switch (this.dgvDocs.CurrentCell.ColumnIndex)
                 {
                     case 1: //A renvoyer en saisie
@@ -163,6 +165,7 @@ namespace VALVIDEX.Demat.Ihm
                     default:
                         break;
                 }
+                _checkedChangeEnCours = false;
             }
         }
         
@@ -201,6 +204,10 @@ namespace VALVIDEX.Demat.Ihm
                     // processed, and the dialog stays open.
                     foreach (DocumentAttache doc in _blDocument)
                     {
+                        if (_docsTraites.Contains(doc))
+                        {
+                            continue;
+                        }
                         documentGed = doc.DocumentGed;
                         if(doc.AConserverSansEcriture)
                         {
@@ -217,6 +224,7 @@ namespace VALVIDEX.Demat.Ihm
                         {
                             servWorkflow.AjouterDocument(Environnement.InfoCabinet, Environnement.UtilisateurCourant, documentGed, _statut, true) ;
                         }
+                        _docsTraites.Add(doc);
                     }
                     toutvalide = true;
                 }
