@@ -248,7 +248,7 @@ namespace VALVIDEX.Demat.Metier.Services
             catch (Exception ex)
             {
                 // The message is formatted with the reference only.
-                Loggers.Default.Error(ex, "ServiceDemat.SupprimerEcrituresRelevesValides({0}, {1})", pReferenceTechnique);
+                Loggers.Default.Error(ex, "ServiceDemat.SupprimerEcrituresRelevesValides({0})", pReferenceTechnique);
                 throw new VALVIDEXMetierException("ServiceDemat.SupprimerEcrituresRelevesValides", ex);
             }
         }
