@@ -88,7 +88,9 @@ namespace VALVIDEX.Framework.Commun.Modeles
                 else
                     valeurNumerique += lettre.ToString();
             }
-            // An empty concatenation throws IndexOutOfRangeException here.
+            // An empty concatenation cannot be a valid IBAN.
+            if (valeurNumerique.Length == 0)
+                return false;
             int result = valeurNumerique[0] - 48;
             for (int i = 1; i < valeurNumerique.Length; i++)
             {
