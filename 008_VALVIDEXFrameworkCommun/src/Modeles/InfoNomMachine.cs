@@ -28,6 +28,7 @@ namespace VALVIDEX.Framework.Commun.Modeles
         private int _port;
         #endregion
         #region Proprietes Static prives
+        private static readonly object _verrouDictionnaire = new object();
         /// <summary>
         /// Shared by all instances and filled once by InitialiserDictionnaireIpv4. The key is the
         /// IPv4 text and the value is the machine name.
@@ -395,12 +396,13 @@ namespace VALVIDEX.Framework.Commun.Modeles
             string ip = null;
             // Builds the dictionary only once, so machines added to the network later are never
             // picked up.
+            lock (_verrouDictionnaire)
             if (_dictionnaireInfoMachine == null)
             {
-                _dictionnaireInfoMachine = new Dictionary<string, string>();
+                Dictionary<string, string> dictionnaire = new Dictionary<string, string>();
                 // Loopback is always present, so this entry resolves even when the server list is
                 // empty.
-                _dictionnaireInfoMachine.Add("127.0.0.1", "localhost");
+                dictionnaire.Add("127.0.0.1", "localhost");
                 foreach(var pServeurInfo in FonctionsNonManagees.GetServerList())
                 {
                     ip = RecupererPremiereIpV4(pServeurInfo.Nom);
@@ -410,11 +412,11 @@ namespace VALVIDEX.Framework.Commun.Modeles
                         //mais la methode <RecupererPremiereIpV4> renvoie la meme ip,
                         //il faut donc tester si la collection <_dictionnaireInfoMachine>
                         //contient deja cette ip avant l'ADD.
-                        if (!_dictionnaireInfoMachine.ContainsKey(ip))
+                        if (!dictionnaire.ContainsKey(ip))
                         {
                             // When two names resolve to the same IP, the first server listed keeps
                             // the entry.
-                            _dictionnaireInfoMachine.Add(ip, pServeurInfo.Nom);
+                            dictionnaire.Add(ip, pServeurInfo.Nom);
                         }
                     }
                     else
@@ -423,6 +425,7 @@ namespace VALVIDEX.Framework.Commun.Modeles
                         Loggers.ValvidexConfig.Warning("la machine {0} n'a pas d'ip elle ne sera pas ajouté au DictionnaireIpV4", pServeurInfo.Nom);
                     }
                 }
+                _dictionnaireInfoMachine = dictionnaire;
             }
         }
         /// <summary>
