@@ -40,6 +40,7 @@ namespace VALVIDEX.Framework.Commun.Modeles
     /// <summary>
     /// Base d'une notification.
     /// </summary>
+    [Serializable]
     public class NotificationBase
     {
         /// <summary>
