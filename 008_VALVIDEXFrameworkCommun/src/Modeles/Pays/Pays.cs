@@ -14,6 +14,7 @@ namespace VALVIDEX.Framework.Commun.Modeles.Pays
         /// is never reset afterwards.
         /// </summary>
         static Dictionary<enumListePays, Pays> _dictionnaire_Pays;
+        private static readonly object _verrouDictionnaire_Pays = new object();
         /// <summary>
         /// Permet de retrouver un pays à partir de son code
         /// </summary>
@@ -23,14 +24,17 @@ namespace VALVIDEX.Framework.Commun.Modeles.Pays
             // touches the property never pays for creating the entries.
             get
             {
-                // This null test is the only guard. Once the field holds a dictionary, even a
+                // This null test is made under the lock. Once the field holds a dictionary, even a
                 // partly filled one, InitialiserDictionnairePays is never called again.
-                if (_dictionnaire_Pays == null)
+                lock (_verrouDictionnaire_Pays)
                 {
-                    // The table is filled in place, so the field is already non-null when the
-                    // first entry is added. If an Add throws partway, later reads return the
-                    // entries added before the failure and do not retry.
-                    InitialiserDictionnairePays();
+                    if (_dictionnaire_Pays == null)
+                    {
+                        // The table is filled in place, so the field is already non-null when the
+                        // first entry is added. If an Add throws partway, later reads return the
+                        // entries added before the failure and do not retry.
+                        InitialiserDictionnairePays();
+                    }
                 }
 
                 // Every caller gets the same dictionary instance, so the Pays objects it holds are
