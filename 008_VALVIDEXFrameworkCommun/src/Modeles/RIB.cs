@@ -173,9 +173,13 @@ namespace VALVIDEX.Framework.Commun.Modeles
                 }
                 else if (Char.IsNumber(l_charNumero))
                 {
-                    // Characters that are neither letters nor digits are dropped, which shortens
-                    // the converted string.
+                    // Characters that are neither letters nor digits make the account number
+                    // invalid.
                     l_convertisseurLettre2Chiffre.Append(l_charNumero);
+                }
+                else
+                {
+                    return false;
                 }
             }
             string rib = pCodeBanque + pCodeGuichet + l_convertisseurLettre2Chiffre?.ToString() + pCleRIB;
@@ -183,10 +187,11 @@ namespace VALVIDEX.Framework.Commun.Modeles
             // half within Int32 range and keeps the weighted sum from overflowing.
             int l_numSur6Premier = Convert.ToInt32(l_convertisseurLettre2Chiffre.ToString().Substring(0, 6));
             int l_numSur5Dernier = Convert.ToInt32(l_convertisseurLettre2Chiffre.ToString().Substring(6, 5));
-            // Convert.ToInt32 throws on non-numeric bank, branch or key text, so invalid input can
-            // raise an exception instead of returning false.
-            return (rib.Length >= 21) && CalculerCleRIB(Convert.ToInt32(pCodeBanque), Convert.ToInt32(pCodeGuichet),
-                l_numSur6Premier, l_numSur5Dernier) == Convert.ToInt32(pCleRIB);
+            // Non-numeric bank, branch or key text makes the RIB invalid.
+            int l_codeBanque, l_codeGuichet, l_cle;
+            return (rib.Length >= 21) && int.TryParse(pCodeBanque, out l_codeBanque) && int.TryParse(pCodeGuichet, out l_codeGuichet)
+                && int.TryParse(pCleRIB, out l_cle) && CalculerCleRIB(l_codeBanque, l_codeGuichet,
+                l_numSur6Premier, l_numSur5Dernier) == l_cle;
         } 
         #endregion
     }
