@@ -45,9 +45,9 @@ namespace VALVIDEX.Framework.Commun.Modeles
                                               string pValeurRecherchee)
         {
             XmlNode resultNode = null;
-            // Assumes the document root element is the second child, as when an XML declaration
-            // comes first; with no declaration this picks the wrong node or throws.
-            XmlNode noeudParent = this.ChildNodes[1];
+            // Uses the document root element, whether or not an XML declaration
+            // comes first.
+            XmlNode noeudParent = this.DocumentElement;
             noeudParent.CreateNavigator();
             string cheminNoeud = (pXpathNoeudParent ?? string.Empty) + "/" + (pNomNoeud ?? string.Empty);
             // Removes every occurrence of the root name, not just the leading one, so a child
