@@ -29,12 +29,7 @@ namespace VALVIDEX.Framework.Commun.Outils.Sync
         {
             get
             {
-                // Taking the reader lock here only copies the lock object's own SyncRoot, which is
-                // a fresh object per lock instance, so each call returns a different object.
-                using (VALVIDEXReaderLock readerLock = new VALVIDEXReaderLock(_lockListe))
-                {
-                    _syncRoot = readerLock.SyncRoot;
-                }
+                // The same object is returned for the lifetime of the collection.
                 return _syncRoot;
             }
         }
@@ -160,11 +155,11 @@ namespace VALVIDEX.Framework.Commun.Outils.Sync
         /// <returns>Un objet IEnumerator</returns>
         public IEnumerator<T> GetEnumerator()
         {
-            // The lock is released as soon as the enumerator is returned, so iteration runs
-            // unprotected and a concurrent Add or Remove can invalidate it.
+            // Iteration runs over a copy taken under the lock, so a concurrent Add or Remove
+            // does not affect it.
             IEnumerator<T> result = null;
             using (new VALVIDEXReaderLock(_lockListe))
-                result = _liste.GetEnumerator();
+                result = _liste.ToList().GetEnumerator();
             return result;
         }
 
@@ -172,7 +167,7 @@ namespace VALVIDEX.Framework.Commun.Outils.Sync
         {
             System.Collections.IEnumerator result = null;
             using (new VALVIDEXReaderLock(_lockListe))
-                result = _liste.GetEnumerator();
+                result = _liste.ToList().GetEnumerator();
             return result;
         }
 
