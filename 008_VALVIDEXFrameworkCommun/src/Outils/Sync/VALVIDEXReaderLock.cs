@@ -5,7 +5,7 @@ namespace VALVIDEX.Framework.Commun.Outils.Sync
 {
     public class VALVIDEXReaderLock : VALVIDEXLock, IDisposable
     {
-        public VALVIDEXReaderLock() : base() { }
+        public VALVIDEXReaderLock() : base() { _lock.AcquireReaderLock(_delai); }
         /// <summary>
         /// Same timeout rule as the writer lock: after 10000 ms an ApplicationException is thrown
         /// instead of returning without the lock.
