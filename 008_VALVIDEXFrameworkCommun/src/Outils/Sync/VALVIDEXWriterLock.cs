@@ -5,7 +5,7 @@ namespace VALVIDEX.Framework.Commun.Outils.Sync
 {
     public class VALVIDEXWriterLock : VALVIDEXLock, IDisposable
     {
-        public VALVIDEXWriterLock() : base() { }
+        public VALVIDEXWriterLock() : base() { _lock.AcquireWriterLock(_delai); }
         /// <summary>
         /// Blocks up to _delai milliseconds; on timeout ReaderWriterLock throws
         /// ApplicationException and nothing is acquired, so Dispose is never reached.
