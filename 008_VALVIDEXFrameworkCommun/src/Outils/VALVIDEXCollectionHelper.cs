@@ -173,8 +173,8 @@ namespace VALVIDEX.Framework.Commun.Outils
 
             foreach (PropertyDescriptor prop in vReflexion)
             {
-                if (prop.PropertyType == typeof(Nullable<DateTime>))
-                    vTable.Columns.Add(prop.Name, typeof(DateTime)).AllowDBNull = true;
+                if (Nullable.GetUnderlyingType(prop.PropertyType) != null)
+                    vTable.Columns.Add(prop.Name, Nullable.GetUnderlyingType(prop.PropertyType)).AllowDBNull = true;
                 else
                     vTable.Columns.Add(prop.Name, prop.PropertyType);
             }
