@@ -73,9 +73,8 @@ namespace VALVIDEX.Framework.Commun.Outils
                             _Noeud.AppendChild(pXmlDocument.CreateElement(pValeur));                            
                         }
                         
-                        // This is set as soon as the parent is found, whether the child already
-                        // existed, was just created, or is still absent.
-                        _bExist = true;
+                        // This is set when the child already existed or was just created.
+                        _bExist = _Enfant != null || pAcreer;
                     }
                 }
             }
