@@ -12,10 +12,12 @@ namespace VALVIDEX.Framework.Data.Firebird
   /// </summary>
   public class FirebirdDataDistantProvider : FirebirdDataProvider, IDataDistantContratBase
   {
+    private readonly string _modeleChaineDeConnexion;
+
     public FirebirdDataDistantProvider(string pChaineDeConnexion)
       : base(pChaineDeConnexion)
     {
-
+      _modeleChaineDeConnexion = ChaineDeConnexion;
     }
 
     public bool TestConnexion(string pParametreConnexion)
@@ -115,16 +117,15 @@ namespace VALVIDEX.Framework.Data.Firebird
 
     /// <summary>
     /// ChaineDeConnexion is used as a format string and the parameter fills its placeholder, e.g.
-    /// "database={0}" with "srv:db.fdb" gives "database=srv:db.fdb". The result replaces the
-    /// template, so a second call with another parameter has no placeholder left and keeps the
-    /// first value.
+    /// "database={0}" with "srv:db.fdb" gives "database=srv:db.fdb". The template given at
+    /// construction is kept, so each call with another parameter formats it afresh.
     /// </summary>
     private void InitialiserChaineDeConnexion(string pParametreConnexion)
     {
       // A null or empty parameter leaves the connection string unchanged, placeholder included.
       if (!String.IsNullOrEmpty(pParametreConnexion))
       {
-        ChaineDeConnexion = String.Format(ChaineDeConnexion, pParametreConnexion);
+        ChaineDeConnexion = String.Format(_modeleChaineDeConnexion, pParametreConnexion);
       }
     }
   }
