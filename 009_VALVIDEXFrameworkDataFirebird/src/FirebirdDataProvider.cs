@@ -972,9 +972,9 @@ namespace VALVIDEX.Framework.Data.Firebird
                                 break;
 
                             case "Generateur":
-                                // Unlike the other object kinds, generators are read only when
-                                // Générateurs is requested explicitly. Tous does not include them.
-                                if (pTypeInitialisation == DataInitialisationValeur.Générateurs)
+                                // Like the other object kinds, generators are read when the type
+                                // is Tous or Générateurs.
+                                if (!((pTypeInitialisation != DataInitialisationValeur.Tous) && (pTypeInitialisation != DataInitialisationValeur.Générateurs)))
                                 {
                                     LireCommandesXml(aNoeud.InnerXml, aCommandesAExecuter, pAssembly, "Sql.Générateurs.{0}.sql", ';', null, GenerateurExiste);
                                 }                                
@@ -1778,7 +1778,7 @@ namespace VALVIDEX.Framework.Data.Firebird
         public void SupprimerProceduresStockees()
         {
             // Drops every stored procedure, then recreates the procedures from this assembly's
-            // scripts. Generators and triggers are not rebuilt here because the type is Tous.
+            // scripts. Missing generators and triggers are also created because the type is Tous.
             Loggers.Default.Info("FirebirdDataProvider.SupprimerProceduresStockees");
             try
             {
