@@ -21,6 +21,15 @@ namespace VALVIDEX.Framework.Images
 			_OriginalImg = Img;
 		}
 		
+		~ConversionNoirEtBlanc()
+		{
+			if(_GreyDat != IntPtr.Zero)
+			{
+				Marshal.FreeHGlobal(_GreyDat);
+				_GreyDat = IntPtr.Zero;
+			}
+		}
+		
 		public void SetImage(Bitmap Image)
 		{
 			_OriginalImg = Image;
@@ -162,7 +171,7 @@ namespace VALVIDEX.Framework.Images
 			// Luminosity compresses the 0..255 grey range into 255-|L| levels. For example, L=55
 			// gives a factor of 1.275, so 255 maps to 200+55=255 and 0 maps to 55, which lightens
 			// the result. L=-55 adds no offset, so 255 maps to 200, which darkens it.
-			float factor = 255F / (255 - Math.Abs(_Luminosity));
+			float factor = 255F / (255 - Math.Abs((int)_Luminosity));
 			byte LtmpOffset = _Luminosity<0?(byte)0:(byte)_Luminosity;
 			byte* LuminosityMap = stackalloc byte[256];
 			for(int i = 0; i < 256; i++)
@@ -225,7 +234,7 @@ namespace VALVIDEX.Framework.Images
 			byte* pBWRow = (byte*)BWImgData.Scan0.ToPointer();
 			byte* pGrDat = (byte*)_GreyDat.ToPointer();
 			byte mask;
-			double factor = (255 - Math.Abs(_Luminosity))/255.0;
+			double factor = (255 - Math.Abs((int)_Luminosity))/255.0;
 			
 			for(int y = 0; y < _Height; y++)
 			{
@@ -258,7 +267,7 @@ namespace VALVIDEX.Framework.Images
 			byte* pBWRow = (byte*)BWImgData.Scan0.ToPointer();
 			byte* pGrDat = (byte*)_GreyDat.ToPointer();
 			byte mask;
-			double factor = (255 - Math.Abs(_Luminosity))/255.0;
+			double factor = (255 - Math.Abs((int)_Luminosity))/255.0;
 			
 			for(int y = 0; y < _Height; y++)
 			{
