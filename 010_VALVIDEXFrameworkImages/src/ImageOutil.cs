@@ -1436,10 +1436,10 @@ namespace VALVIDEX.Framework.Images
         public static bool FusionnerImagesExterne(List<string> pListeImages, string pRepertoireFusion, out string pNomFichierFinal)
         {
             pNomFichierFinal = string.Empty;
+            List<String> vLstTemp = new List<String>();
             try
             {                
                 Loggers.Default.Debug("ImageOutil.FusionnerImagesExterne({0})", pRepertoireFusion);
-                List<String> vLstTemp = new List<String>();
                 Guid vGuid = Guid.NewGuid();
                 // The inputs are renamed to base+1.tiff, base+2.tiff and so on, so the tool gets a
                 // numbered sequence in list order. The loop at the end moves them back to their
@@ -1472,9 +1472,22 @@ namespace VALVIDEX.Framework.Images
             }
             catch (Exception ex)
             {
-                // Errors are only logged. The outcome then depends solely on whether the output
-                // file exists and is larger than 50 bytes.
+                // Errors are logged and any input still under its temporary name is moved back.
+                // The outcome then depends solely on whether the output file exists and is larger
+                // than 50 bytes.
                 Loggers.Default.Error(ex, "ImageOutil.FusionnerImagesExterne({0}, {1})",pListeImages[0], pRepertoireFusion);
+                for (int j = 0; j < vLstTemp.Count; j++)
+                {
+                    try
+                    {
+                        if (System.IO.File.Exists(vLstTemp[j]) && !System.IO.File.Exists(pListeImages[j]))
+                            System.IO.File.Move(vLstTemp[j], pListeImages[j]);
+                    }
+                    catch (Exception exRetour)
+                    {
+                        Loggers.Default.Error(exRetour, "ImageOutil.FusionnerImagesExterne({0}, {1})", vLstTemp[j], pListeImages[j]);
+                    }
+                }
             }
             return VerifierDocumentNonCorrompu(pNomFichierFinal);      
         }

@@ -112,6 +112,10 @@ namespace VALVIDEX.Tests.Images
             string fusion;
             Assert.True(ImageOutil.FusionnerImages(parties, _repertoire, out fusion));
             Assert.Equal(3, ImageOutil.RecupererNombreDePageDocument("tif", fusion));
+
+            // L'outil de fusion externe manque ici : la fusion échoue et les parties retrouvent leur nom.
+            Assert.False(ImageOutil.FusionnerImagesExterne(parties, _repertoire, out fusion));
+            Assert.True(parties.TrueForAll(File.Exists));
         }
 
         [Fact]
