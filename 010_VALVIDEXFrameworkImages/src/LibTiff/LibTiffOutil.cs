@@ -53,6 +53,7 @@ namespace VALVIDEX.Framework.Images.LibTiff
 
                     tiff.WriteRawStrip(0, pFlux, pFlux.Length);
                 }
+                bRet = true;
             }
             catch (Exception ex)
             {
@@ -117,6 +118,7 @@ namespace VALVIDEX.Framework.Images.LibTiff
                     fluxImage = RecupererTiffImageData(image, true);
                     File.WriteAllBytes(string.Format("{0}\\{1}.02.tiff", pDestination, fileName), fluxImage);
                 }
+                bRet = true;
             }
             catch (Exception ex)
             {
@@ -208,6 +210,7 @@ namespace VALVIDEX.Framework.Images.LibTiff
                         File.Move(listNomFichier, pImageSource);
                         Array.ForEach(Directory.GetFiles(tempPath), File.Delete);
                         Directory.Delete(tempPath);
+                        bRet = true;
                     }
                 }
 
@@ -441,9 +444,9 @@ namespace VALVIDEX.Framework.Images.LibTiff
                 threshold = 128;
                 for (int x = 0; x < width; x++)
                 {
-                    // Offsets +1..+3 read the bytes after blue in a BGRA layout (green, red,
-                    // alpha), so alpha counts toward the sum and blue does not.
-                    if ((Pixels[rowSrc + 1] + Pixels[rowSrc + 2] + Pixels[rowSrc + 3]) > maxLuminance)
+                    // Offsets +0..+2 read blue, green and red in a BGRA layout; alpha is not
+                    // counted.
+                    if ((Pixels[rowSrc + 0] + Pixels[rowSrc + 1] + Pixels[rowSrc + 2]) > maxLuminance)
                     {
                         pixel += (byte)threshold;
                     }
