@@ -174,9 +174,9 @@ namespace VALVIDEX.Framework.Images.PDFSharp
                                         {
                                             Console.WriteLine("[{0}] - {1}", pair.Key, pair.Value);
                                         }
-                                        // The indexer throws when /Filter is absent, and the catch
-                                        // below then ends the whole extraction.
-                                        Console.WriteLine(dictionary4.Elements["/Filter"].ToString());
+                                        // The indexer returns null when /Filter is absent, which
+                                        // prints as an empty line.
+                                        Console.WriteLine(dictionary4.Elements["/Filter"]);
                                         // The counter advances once per image, not per page, so a
                                         // page holding two images uses two keys of pDicoPage.
                                         pageCount++;
@@ -184,7 +184,11 @@ namespace VALVIDEX.Framework.Images.PDFSharp
                                         // missing keys and false values both mean keep.
                                         if(!pDicoPage.ContainsKey(pageCount) || !pDicoPage[pageCount])
                                         {
-                                            listeImages.Add(ExporterImage(document, dictionary4, ref count, pRepertoireDestination));
+                                            string cheminImage = ExporterImage(document, dictionary4, ref count, pRepertoireDestination);
+                                            if (cheminImage != null)
+                                            {
+                                                listeImages.Add(cheminImage);
+                                            }
                                         }
                                         else
                                         {
@@ -283,8 +287,8 @@ namespace VALVIDEX.Framework.Images.PDFSharp
                         ExporterImage(image, Path.Combine(pRepertoireDestination, nomFichier));
                         break;
 
-                    // With any other filter nothing is written and nomFichier stays empty, so the
-                    // returned path is just the destination folder.
+                    // With any other filter nothing is written and nomFichier stays empty, so
+                    // null is returned.
                     default:
                         break;
                 }
@@ -292,6 +296,10 @@ namespace VALVIDEX.Framework.Images.PDFSharp
             catch (Exception ex)
             {
                 Loggers.Default.Error(ex, "PDFSharpOutil.ExporterImage(pPdfOrigine, image, count, {1})", pRepertoireDestination);
+            }
+            if (String.IsNullOrEmpty(nomFichier))
+            {
+                return null;
             }
             return Path.Combine(pRepertoireDestination, nomFichier);
         }
