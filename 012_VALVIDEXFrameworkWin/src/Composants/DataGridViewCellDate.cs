@@ -104,10 +104,15 @@ namespace VALVIDEX.Framework.Win.Composants {
 					return _dataGridView;
 				}
 				set {
+					// The handler is detached from the previous grid before being attached to the new
+					// one, so a control reused by the grid keeps a single subscription.
+					if (_dataGridView != null) {
+						_dataGridView.CellValidating -= new DataGridViewCellValidatingEventHandler(dataGridView_CellValidating);
+					}
 					_dataGridView = value;
-					// The handler is attached each time the grid is assigned and is never removed,
-					// so a control reused by the grid adds one more subscription per assignment.
-					_dataGridView.CellValidating += new DataGridViewCellValidatingEventHandler(dataGridView_CellValidating);
+					if (_dataGridView != null) {
+						_dataGridView.CellValidating += new DataGridViewCellValidatingEventHandler(dataGridView_CellValidating);
+					}
 				}
 			}
             
