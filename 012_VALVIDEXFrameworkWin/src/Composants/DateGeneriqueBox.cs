@@ -375,16 +375,16 @@ namespace VALVIDEX.Framework.Win.Composants
             // Pads the candidate with zeros to the digit count of _max. With _max 31 and empty
             // text, the padding is 1: typing 4 tests 40 and is refused, typing 3 tests 30 and is
             // kept. Then "3" followed by 2 tests 32 and is refused. On a full field the padding is
-            // negative, so no scaling is applied.
+            // negative and the digit is refused.
             int _complement = _max.ToString().Length - (1 + _tbxBox.Text.Length);
             int nouvelleValeur = Int32.Parse(_tbxBox.Text + pValeur);
             
-            if (_complement != 0)
+            if (_complement > 0)
             {
                 nouvelleValeur *= (int)Math.Pow(10, _complement);
             }
 
-            if (_max >= nouvelleValeur)
+            if (_complement >= 0 && _max >= nouvelleValeur)
             {
                 _tbxBox.Text = _tbxBox.Text + pValeur;
                 // Keeps the caret after the digit just added.
