@@ -28,9 +28,9 @@ namespace VALVIDEX.Framework.Win.Composants {
                         if (_indexLignePourTestObligatoire == -1) {
                             throw new ArgumentException("IndexLignePourTestObligatoire n'a pas été initialisé avant l'appel à EstCorrectementRempli");
                         }
-                        // The cell value is cast to string, so a non-string value throws; null or
+                        // The cell value is converted to string; null, database null or
                         // empty counts as not filled.
-                        return !string.IsNullOrEmpty((string)_dgv.Rows[_indexLignePourTestObligatoire].Cells[Index].Value);
+                        return !string.IsNullOrEmpty(Convert.ToString(_dgv.Rows[_indexLignePourTestObligatoire].Cells[Index].Value));
                     }
                 }
             }
