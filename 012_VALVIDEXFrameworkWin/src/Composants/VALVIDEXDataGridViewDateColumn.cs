@@ -33,9 +33,9 @@ namespace VALVIDEX.Framework.Win.Composants {
 						if ( _indexLignePourTestObligatoire == -1 ) {
 							throw new ArgumentException("IndexLignePourTestObligatoire n'a pas été initialisé avant l'appel à EstCorrectementRempli");
 						}
-						// The value is cast to string; an empty or null cell fails the
-						// requirement, other non-string values throw.
-						return  !string.IsNullOrEmpty((string)_dgv.Rows[_indexLignePourTestObligatoire].Cells[Index].Value) ;
+						// The value is converted to string; an empty, null or database null cell fails the
+						// requirement.
+						return  !string.IsNullOrEmpty(Convert.ToString(_dgv.Rows[_indexLignePourTestObligatoire].Cells[Index].Value)) ;
 					}
                 }
             }
