@@ -522,6 +522,7 @@ namespace VALVIDEX.Framework.Win.Composants {
         /// </summary>
         private void VALVIDEXDateLeave(object pSender, EventArgs pArg) {
             DateGeneriqueBox.TypeDateValeur m = DateGeneriqueBox.TypeDateValeur.Jour;
+            bool lectureSeule = LectureSeule;
             try {
                 m = DateGeneriqueBox.TypeDateValeur.Jour;
                 // Empty means the month and year are empty, and also the day when there is a day
@@ -548,7 +549,7 @@ namespace VALVIDEX.Framework.Win.Composants {
                     throw new Exception("Un champ est vide");
                 }
                 // The control is locked during the checks, so that typing cannot change the fields
-                // while the message is shown. Both exit paths unlock it.
+                // while the message is shown. Both exit paths restore its former state.
                 LectureSeule = true;
 
                 if (_dgbMois.strValeurDate == "00") {
@@ -591,7 +592,7 @@ namespace VALVIDEX.Framework.Win.Composants {
                 }
                 
                 DeselectAll();
-                LectureSeule = false;
+                LectureSeule = lectureSeule;
             }catch (Exception e) {
                 MessageOutil.VALVIDEXAttention(e.Message);
                 DeselectAll();
@@ -609,7 +610,7 @@ namespace VALVIDEX.Framework.Win.Composants {
                         _dgbAnnee.Selectionne();
                         break;
                 }
-                LectureSeule = false;
+                LectureSeule = lectureSeule;
             }
         }
         
@@ -713,7 +714,7 @@ namespace VALVIDEX.Framework.Win.Composants {
         [Browsable(true)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         [Category("*VALVIDEX")]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         [EditorBrowsable(EditorBrowsableState.Always)]
         [Description(@"Permet d'empêcher la saisie dans le controle.")]
         public Boolean LectureSeule {
