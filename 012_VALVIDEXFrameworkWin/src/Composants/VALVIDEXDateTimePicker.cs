@@ -72,6 +72,8 @@ namespace VALVIDEX.Framework.Win.Composants {
 			// is visible.
 			if ( Value == DateTime.MinValue && (int)e.KeyCode >= (int)Keys.NumPad0 && (int)e.KeyCode <= (int)Keys.NumPad9 )  {
 				Format = _oldFormat;
+				CustomFormat = _oldCustomFormat;
+				_bIsNull = false;
 			}
 			base.OnKeyDown(e);
 			// Delete empties the picker; it runs after the base handling so that handling cannot
