@@ -61,7 +61,9 @@ namespace VALVIDEX.Framework.Win.Composants {
         /// disabled while the list was open.
         /// </summary>
         private void _lbDevise_LostFocus(object sender, EventArgs e) {
-            SelectedIndex = _lbDevise.SelectedItems[0].Index;
+            if (_lbDevise.SelectedItems.Count > 0) {
+                SelectedIndex = _lbDevise.SelectedItems[0].Index;
+            }
             _lbDevise.Visible = false;
             Parent.Controls.Remove(_lbDevise);
             Enabled = true;
@@ -181,10 +183,9 @@ namespace VALVIDEX.Framework.Win.Composants {
             _lbDevise.BringToFront();
             // gestion de la selection dans la liste
             ListViewItem li;
-            // The current row is found by its country name, so two currencies with the same Pays
-            // resolve to the first of them.
+            // The current row is found by its index, which matches SelectedIndex.
             if (SelectedIndex != -1 && SelectedItem is Devise) {
-                li = _lbDevise.FindItemWithText(((Devise)SelectedItem).Pays);
+                li = _lbDevise.Items[SelectedIndex];
             } else {
                 li = _lbDevise.Items[0];
             }
