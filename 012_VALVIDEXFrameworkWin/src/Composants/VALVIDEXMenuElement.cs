@@ -38,9 +38,11 @@ namespace VALVIDEX.Framework.Win.Composants
                     var ancienneAction = ImagesActions.RecupereCarac(_Action);
                     var nouvelleAction = ImagesActions.RecupereCarac(value);                    
 
-                    // Sets the shared action image list on the whole owning strip, so the item
-                    // must already sit on one when this runs.
-                    Parent.ImageList = ImagesActions.LstImagesDesActions;
+                    // Sets the shared action image list on the whole owning strip, when the item
+                    // already sits on one.
+                    ToolStrip support = Parent ?? Owner;
+                    if (support != null)
+                        support.ImageList = ImagesActions.LstImagesDesActions;
                     ImageIndex = nouvelleAction.ImageIndex;
                     ImageAlign = ContentAlignment.MiddleCenter;
                     // The caption is replaced only while it still holds the default text or the
