@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using VALVIDEX.Framework.Win.Composants;
 using Xunit;
@@ -40,6 +42,8 @@ namespace VALVIDEX.Tests.Win
                 OnKeyDown(e);
                 return !e.SuppressKeyPress;
             }
+
+            public void Quitter() { OnLostFocus(EventArgs.Empty); }
         }
 
         [Fact]
@@ -73,6 +77,25 @@ namespace VALVIDEX.Tests.Win
 
             Assert.True(montant.Taper("12.3", Keys.D4));
             Assert.False(montant.Taper("12.34", Keys.D5));
+
+            // Quitté sous une culture au point décimal, le montant garde sa valeur ; sans décimale, zéro reste 0.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                montant.Text = "12.5";
+                montant.Quitter();
+                Assert.Equal(12.5m, montant.Valeur);
+
+                montant.TypeMontant = VALVIDEXMontant.TypeMontantValeur.SansDecimal;
+                montant.Text = "0";
+                montant.Quitter();
+                Assert.Equal(0m, montant.Valeur);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -95,9 +95,9 @@ namespace VALVIDEX.Framework.Win.Composants
 			{
 				decimal _valeurDefinie;
 				
-				// The dot is turned into the culture's currency separator, so "12.5" parses on a
-				// comma-decimal culture; text that cannot be parsed gives null.
-				if (Decimal.TryParse(this.Text.Replace('.',CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator[0]), out _valeurDefinie))
+				// A dot or a comma is turned into the culture's currency separator, so "12.5" and
+				// "12,5" parse on either culture; text that cannot be parsed gives null.
+				if (Decimal.TryParse(this.Text.Replace(',', '.').Replace('.',CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator[0]), out _valeurDefinie))
 				{
 					return _valeurDefinie;
 				}
@@ -196,9 +196,8 @@ namespace VALVIDEX.Framework.Win.Composants
 				else
 				{
 					Clipboard.SetText(this.SelectedText);
-					// Every occurrence of the selected text is removed, not just the selection;
-					// cutting "1" from "11" leaves an empty box.
-					Text = Text.Replace(SelectedText, string.Empty);
+					// Only the selected characters are removed from the text.
+					Text = Text.Remove(SelectionStart, SelectionLength);
 				}
 			}
 		}
@@ -251,8 +250,8 @@ namespace VALVIDEX.Framework.Win.Composants
 		private void MontantControlLostFocus(object sender, EventArgs e)
 		{
 			decimal _resultat;
-			// The dot is swapped back to a comma before parsing, the reverse of the focus step.
-			if (decimal.TryParse(Text.Replace('.', ','), out _resultat))
+			// The dot or comma is swapped to the culture's decimal separator before parsing, the reverse of the focus step.
+			if (decimal.TryParse(Text.Replace(',', '.').Replace('.', CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0]), out _resultat))
 			{
 				Clear();
 				TextAlign = HorizontalAlignment.Right;
@@ -264,9 +263,8 @@ namespace VALVIDEX.Framework.Win.Composants
 				if (_type == TypeMontantValeur.SansDecimal)
 				{
 					StringBuilder _str = new StringBuilder();
-					_str.Append("#");
-					// The "#" format drops decimals by rounding; a value of 0 shows as an empty
-					// string.
+					_str.Append("0");
+					// The "0" format drops decimals by rounding; a value of 0 shows as "0".
 					this.Text = _resultat.ToString(_str.ToString());
 				}
 				else
