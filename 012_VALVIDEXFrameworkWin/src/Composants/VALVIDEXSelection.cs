@@ -99,8 +99,8 @@ namespace VALVIDEX.Framework.Win.Composants{
 		/// permet de savoir si le controle est en lecture seul ou pas
 		/// </summary>
 		public bool LectureSeule {
-			get { return this.Enabled; }
-			set { this.Enabled = value; }
+			get { return !this.Enabled; }
+			set { this.Enabled = !value; }
 		}
 		#endregion
 	}
