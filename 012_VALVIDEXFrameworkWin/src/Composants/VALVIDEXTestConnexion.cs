@@ -22,6 +22,7 @@ namespace VALVIDEX.Framework.Win.Composants
         StringBuilder _info;
         Ping _ping;
         int _pingCompteur;
+        bool _pingEnCours;
         AutoResetEvent _resetEvent;
 
         IContainer components;
@@ -110,10 +111,12 @@ namespace VALVIDEX.Framework.Win.Composants
                 bufferInfo,
                 optionInfo,
                 _resetEvent);
+            _pingEnCours = true;
         }
 
         void _ping_PingCompleted(object sender, PingCompletedEventArgs e)
         {
+            _pingEnCours = false;
             try
             {
                 // Cancellation and errors end the series at once, without waiting for the eight
@@ -339,7 +342,7 @@ namespace VALVIDEX.Framework.Win.Composants
         {
             // Ping and TCP test append to the same _info buffer, so a ping is not started while
             // the TCP test runs.
-            if (!bckgTestConnexion.IsBusy)
+            if (!bckgTestConnexion.IsBusy && !_pingEnCours)
             {
                 DebutPing();
             }
