@@ -157,6 +157,11 @@ namespace VALVIDEX.Framework.Win.Composants
 			set
 			{
 				// An empty or null message drops the tooltip reference.
+				if (this._toolTip != null)
+				{
+					this._toolTip.RemoveAll();
+					this._toolTip.Dispose();
+				}
 				if (!String.IsNullOrEmpty(value))
 				{
 					// On a donné un texte
