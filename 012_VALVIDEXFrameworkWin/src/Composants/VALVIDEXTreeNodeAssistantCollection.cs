@@ -210,12 +210,12 @@ namespace VALVIDEX.Framework.Win.Composants
         #region ICollection Members
 
         /// <summary>
-        /// The cast throws InvalidCastException unless the target array's element type accepts
+        /// The copy throws unless the target array's element type accepts
         /// VALVIDEXTreeNodeAssistant.
         /// </summary>
         public void CopyTo(Array array, int index)
         {
-            _liste.CopyTo((VALVIDEXTreeNodeAssistant[])array, index);
+            ((ICollection)_liste).CopyTo(array, index);
         }
 
         public bool IsSynchronized
