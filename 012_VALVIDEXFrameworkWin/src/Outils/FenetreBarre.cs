@@ -187,6 +187,7 @@ namespace VALVIDEX.Framework.Win.Outils {
             // Closing is refused until RunWorkerCompleted sets _onPeutFermer, so the dialog cannot
             // be closed while tasks are still running.
             e.Cancel = !_onPeutFermer;
+            if (e.Cancel) return;
             Load -= FenetreBarre_Load;
             if (_backgroungWorker == null) {
                 Loggers.Default.Warning("Le backgroungWorker de la barre est null");
