@@ -193,12 +193,17 @@ namespace VALVIDEX.Ged.Ihm
                     // The merge writes its result into the target folder, then it is copied under
                     // the user's name with the first document's extension. The merged file joins
                     // the cleanup list, so only the copy remains. If the merge returns false, no
-                    // file is saved, the temporary files are still deleted, and the dialog still
-                    // closes with OK.
-                    if (ckbFusion.Checked && FusionnerDetacherDocument.FusionnerListeDocument(listeFichierTemporaire, tbxRepertoire.Text, false, false, out nomFichierFusion))
+                    // file is saved, the temporary files are still deleted, and the dialog stays
+                    // open with a message.
+                    bool fusionReussie = true;
+                    if (ckbFusion.Checked)
                     {
-                        File.Copy(nomFichierFusion, Path.Combine(tbxRepertoire.Text, tbxNomDocument.Text) + '.' + _listeDocAClasser[0].TypeFlux);
-                        listeFichierTemporaire.Add(nomFichierFusion);
+                        fusionReussie = FusionnerDetacherDocument.FusionnerListeDocument(listeFichierTemporaire, tbxRepertoire.Text, false, false, out nomFichierFusion);
+                        if (fusionReussie)
+                        {
+                            File.Copy(nomFichierFusion, Path.Combine(tbxRepertoire.Text, tbxNomDocument.Text) + '.' + _listeDocAClasser[0].TypeFlux);
+                            listeFichierTemporaire.Add(nomFichierFusion);
+                        }
                     }
 
                     foreach (var fichier in listeFichierTemporaire)
@@ -213,7 +218,14 @@ namespace VALVIDEX.Ged.Ihm
                         }
                     }
                            
-                    DialogResult = System.Windows.Forms.DialogResult.OK;
+                    if (fusionReussie)
+                    {
+                        DialogResult = System.Windows.Forms.DialogResult.OK;
+                    }
+                    else
+                    {
+                        MessageOutil.VALVIDEXInformation("La fusion des documents a échoué. Aucun fichier n'a été enregistré.");
+                    }
                 }
             }
             catch (Exception ex)

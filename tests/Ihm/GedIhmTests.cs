@@ -54,6 +54,23 @@ namespace VALVIDEX.Tests.Ihm
             Assert.Equal("contenu2", File.ReadAllText(Directory.GetFiles(repertoire, documents[0].IdDocument + "-*.TXT")[0]));
             Assert.Equal("contenu3", File.ReadAllText(Directory.GetFiles(repertoire, documents[1].IdDocument + "-*.TXT")[0]));
             Assert.Equal(3, Directory.GetFiles(repertoire).Length);
+
+            // Des documents texte ne se fusionnent pas : l'échec est dit et la fenêtre reste ouverte, sans rien écrire.
+            Pilote pilote = new Pilote()
+                .Sur<ClassementManuel>(f =>
+                {
+                    Pilote.Champ<VALVIDEXTextBox>(f, "tbxRepertoire").Text = repertoire;
+                    Pilote.Champ<VALVIDEXTextBox>(f, "tbxNomDocument").Text = "fusion";
+                    Pilote.Champ<VALVIDEXRadioButton>(f, "rdbTousLesDocs").Checked = true;
+                    Pilote.Champ<VALVIDEXCheckBox>(f, "ckbFusion").Checked = true;
+                    Pilote.Champ<VALVIDEXButton>(f, "btnEnvoyer").PerformClick();
+                })
+                .SurMessage()
+                .SurMessage()
+                .Sur<ClassementManuel>(f => f.Close());
+            Assert.Equal(0, pilote.Executer(() => ClassementManuel.Afficher(documents)));
+            Assert.StartsWith("La fusion des documents a échoué.", pilote.Messages[1]);
+            Assert.Equal(3, Directory.GetFiles(repertoire).Length);
             Directory.Delete(repertoire, true);
         }
     }
