@@ -293,7 +293,10 @@ namespace VALVIDEX.Ged.Metier.Services
                 // that started the call. Dictionary.Add throws if that key is already present.
                 // Each BeginInserer needs exactly one EndInserer, or its entry stays in the
                 // dictionary for the life of the service.
-                _threadEnCoursExecution.Add(oIAyncResult.GetHashCode(),oDelegueAsyncInserer);
+                lock (_threadEnCoursExecution)
+                {
+                    _threadEnCoursExecution.Add(oIAyncResult.GetHashCode(),oDelegueAsyncInserer);
+                }
                 return oIAyncResult;
             }
             catch (Exception e)
@@ -319,8 +322,12 @@ namespace VALVIDEX.Ged.Metier.Services
                 // The indexer throws KeyNotFoundException if this result was already ended or did
                 // not come from BeginInserer. The exception is then wrapped in
                 // VALVIDEXMetierException below.
-                AsyncInserer<T> asyncInserer = (AsyncInserer<T>)_threadEnCoursExecution[nIndexAsyncResult];
-                _threadEnCoursExecution.Remove(nIndexAsyncResult);
+                AsyncInserer<T> asyncInserer;
+                lock (_threadEnCoursExecution)
+                {
+                    asyncInserer = (AsyncInserer<T>)_threadEnCoursExecution[nIndexAsyncResult];
+                    _threadEnCoursExecution.Remove(nIndexAsyncResult);
+                }
                 // EndInvoke copies back the ref document as DeposerFlux left it, including a
                 // TypeFlux set to "Tif" and whatever the server filled in.
                 return asyncInserer.EndInvoke(ref pDocument, pAsyncResultat);
@@ -534,7 +541,10 @@ namespace VALVIDEX.Ged.Metier.Services
                     pFlux, pRenvoyerDocumentALOcr, pModifierSeulementLeFlux, pCallback, pEtat);
                 // Stored under the IAsyncResult hash code for the same reason as in BeginInserer.
                 // EndModifier must be called exactly once with this result.
-                _threadEnCoursExecution.Add(oIAyncResult.GetHashCode(), oDelegueAsyncModifier);
+                lock (_threadEnCoursExecution)
+                {
+                    _threadEnCoursExecution.Add(oIAyncResult.GetHashCode(), oDelegueAsyncModifier);
+                }
                 return oIAyncResult;
             }
             catch (Exception e)
@@ -561,8 +571,12 @@ namespace VALVIDEX.Ged.Metier.Services
                 int nIndexAsyncResult = pAsyncResultat.GetHashCode();
                 // Throws KeyNotFoundException if the result was already ended or did not come from
                 // BeginModifier.
-                AsyncModifier<T> asyncModifier = (AsyncModifier<T>)_threadEnCoursExecution[nIndexAsyncResult];
-                _threadEnCoursExecution.Remove(nIndexAsyncResult);
+                AsyncModifier<T> asyncModifier;
+                lock (_threadEnCoursExecution)
+                {
+                    asyncModifier = (AsyncModifier<T>)_threadEnCoursExecution[nIndexAsyncResult];
+                    _threadEnCoursExecution.Remove(nIndexAsyncResult);
+                }
                 return asyncModifier.EndInvoke(ref pDocument, pAsyncResultat);
             }
             catch (Exception e)
