@@ -104,7 +104,8 @@ namespace VALVIDEX.Global.CacheDocument
                 this._repertoireCachePermanent = System.IO.Path.Combine(Path.GetTempPath(), "CacheVALVIDEX");
                 this._repertoireCacheTemporaire = System.IO.Path.Combine(Path.GetTempPath(), "CacheVALVIDEXTemp");
                 // The temporary folder is emptied at every start when automatic purge is enabled.
-                // This also clears the dictionary, before the permanent files are reloaded below.
+                // This also drops the temporary entries from the dictionary, before the permanent
+                // files are reloaded below.
                 ViderRepertoireCache(_repertoireCacheTemporaire, false);
                 if (!Directory.Exists(this._repertoireCachePermanent))
                 {
@@ -773,10 +774,20 @@ namespace VALVIDEX.Global.CacheDocument
                     {
                         Directory.Delete(repertoire, true);
                     }
-                    // The whole dictionary is cleared whichever folder was emptied, and the count
-                    // is reset to 0.
-                    DictionnaireFichierCache.Clear();
-                    _cptFichierCachePermanent = DictionnaireFichierCache.Count;
+                    // Only the entries of the emptied folder are removed, and the count is reset
+                    // to 0 when the permanent folder is emptied.
+                    bool repertoirePermanent = string.Equals(pRepertoire, _repertoireCachePermanent, StringComparison.OrdinalIgnoreCase);
+                    foreach (string cle in new List<string>(DictionnaireFichierCache.Keys))
+                    {
+                        if (DictionnaireFichierCache[cle].FichierCachePermanent == repertoirePermanent)
+                        {
+                            DictionnaireFichierCache.Remove(cle);
+                        }
+                    }
+                    if (repertoirePermanent)
+                    {
+                        _cptFichierCachePermanent = 0;
+                    }
                     if (!Directory.Exists(pRepertoire))
                     {
                         Directory.CreateDirectory(pRepertoire);
@@ -801,17 +812,17 @@ namespace VALVIDEX.Global.CacheDocument
             {
                 ListeDocuments listeDocs = pInformation as ListeDocuments;
                 Loggers.Default.Debug("Thread Cache Document --> {0}", Thread.CurrentThread.Name);
-                // Documents are fetched one after another, each waiting until the previous one is
-                // in the dictionary and finished downloading.
+                // Documents are fetched one after another, each waiting until the previous one has
+                // finished downloading or was dropped after a failure.
                 for(int i = 0; i < listeDocs.NbDocument; i++)
                 {
                     RecupererDocument(listeDocs.Document[i], listeDocs.IdDocument[i], listeDocs.Extension[i]);
                     //Attendre que le fichier soit entierement téléchargé pour télécharger le fichier suivant
-                    while (!DictionnaireFichierCache.ContainsKey(listeDocs.IdDocument[i])
-                        || DictionnaireFichierCache[listeDocs.IdDocument[i]].EnCoursDeTelechargement)
+                    Document docAttendu;
+                    while (DictionnaireFichierCache.TryGetValue(listeDocs.IdDocument[i], out docAttendu)
+                        && docAttendu.EnCoursDeTelechargement)
                     {
-                        // If a download fails, its entry is removed and is not added again, so
-                        // this wait continues indefinitely.
+                        // If a download fails, its entry is removed, which ends this wait.
                         Thread.Sleep(500);
                     }
                 }

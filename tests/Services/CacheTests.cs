@@ -53,6 +53,9 @@ namespace VALVIDEX.Tests.Services
             // La fin d'affichage vient dès que le fichier de configuration existe, avant que son écriture soit finie.
             OutilsIhm.Attendre(() => File.ReadAllText(configImage).TrimEnd().EndsWith("/>"));
             Assert.Contains("ResolutionXMin", File.ReadAllText(configImage));
+            // Vider le seul cache temporaire garde les documents du cache permanent.
+            Cache.InstanceCacheDocument.ViderRepertoireCache(false, true);
+            Assert.True(Cache.InstanceCacheDocument.DocumentTelecharge(id));
             Cache.InstanceCacheDocument.SupprimerDocumentDuCache(id);
             Directory.Delete(repertoire, true);
         }
