@@ -120,6 +120,11 @@ namespace VALVIDEX.Global.Ralbenex
 
             }
 
+            if (enc != Encoding.UTF8 && estUtf8Valide(fileNameX))
+            {
+                enc = Encoding.UTF8;
+            }
+
             if (enc == Encoding.UTF8)
             {
                 File.Move(fileNameX, fileName);
@@ -140,6 +145,19 @@ namespace VALVIDEX.Global.Ralbenex
             }
 
             Loggers.Default.Debug("readFileAsUtf8 effectué");
+        }
+
+        private static bool estUtf8Valide(string fichier)
+        {
+            try
+            {
+                new UTF8Encoding(false, true).GetString(File.ReadAllBytes(fichier));
+                return true;
+            }
+            catch (DecoderFallbackException)
+            {
+                return false;
+            }
         }
     }
 }
