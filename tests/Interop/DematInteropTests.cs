@@ -55,6 +55,8 @@ namespace VALVIDEX.Tests.Interop
             Assert.Equal("VIR DUPONT", vLibelle);
             Assert.Equal(250.5, vCredit);
             Assert.False(vDemat.DepilerListeEcritures(out vAnnee, out vMois, out vJour, out vAnneeVal, out vMoisVal, out vJourVal, out vLibelle, out vDebit, out vCredit, out vPage, out vX1, out vY1, out vX2, out vY2));
+            // Une lecture suivante, à une date de période invalide, échoue : la liste de la précédente ne lui sert pas.
+            Assert.False(vDemat.InitialiserListeEcriture(vRef, "REL1", out vSoldeDebut, out vSoldeFin, 31, 2, 2023, 31, 1, 2024));
             vDemat.SupprimerEcrituresRelevesValides(vRef);
 
             Donnees.Deposer(vDossier, NatureDocumentGedValeur.FactureAvoirFournisseur, WFDocument.StatutValeur.EnAttenteOCR, 2);

@@ -342,6 +342,7 @@ namespace VALVIDEX.Global.Interop.Demat
             int pDateFinPer_Jour, int pDateFinPer_Mois, int pDateFinPer_Annee)
         {
             pSoldeDebut = pSoldeFin = 0;
+            ListeEcritures = null;
 
             try
             {
@@ -371,8 +372,8 @@ namespace VALVIDEX.Global.Interop.Demat
                 if (OkPourLaRecup == true)
                 {
                     // The queue is only replaced when the year extrapolation succeeds. Otherwise
-                    // ListeEcritures keeps whatever it held before this call, and the return value
-                    // below reflects that.
+                    // ListeEcritures stays null as set at the start of this call, and the return
+                    // value below reflects that.
                     ListeEcritures = new Queue<cEcriture>(resultat.Ecritures);
 
                     if (resultat.InformationsComplementaires.SoldeDebut.HasValue)
