@@ -1535,6 +1535,10 @@ namespace VALVIDEX.Global.Interop.Workflow
                 // or read again. Only the first match is removed.
                 if (_listeWFDocuments[i].IdDocument == pE.Document.IdDocument)
                 {
+                    if (i < _position)
+                    {
+                        _position--;
+                    }
                     _listeWFDocuments.RemoveAt(i);
                     return;
                 }
