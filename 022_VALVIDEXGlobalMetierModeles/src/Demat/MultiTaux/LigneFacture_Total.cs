@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace VALVIDEX.Global.Metier.Modeles.Demat.MultiTaux
 {
@@ -37,7 +38,7 @@ namespace VALVIDEX.Global.Metier.Modeles.Demat.MultiTaux
 		public override Boolean Equals(Object obj)
 		{
 			LigneFacture_Total vOther = obj as LigneFacture_Total;
-			return (vOther != null) && (HT == vOther.HT) && (TVA == vOther.TVA) && (TTC == vOther.TTC);
+			return (vOther != null) && EqualityComparer<MTmot>.Default.Equals(HT, vOther.HT) && EqualityComparer<MTmot>.Default.Equals(TVA, vOther.TVA) && EqualityComparer<MTmot>.Default.Equals(TTC, vOther.TTC);
 		}
 
 		public override Int32 GetHashCode()
