@@ -30,13 +30,14 @@ namespace VALVIDEX.Global.Metier.Modeles.Demat.MultiTaux
 			get { return _valeur; }
 			set
 			{
-				if (value != _valeur)
-					OnPropertyChanged("Valeur");
+				Boolean valeurModifiee = value != _valeur;
 
 				_valeur = value;
 				// Chaine is rewritten from Valeur on every set. The OCR text is therefore replaced
 				// by the decimal's ToString form, which follows the current culture.
 				Chaine = _valeur.ToString();
+				if (valeurModifiee)
+					OnPropertyChanged("Valeur");
 			}
 		}
 
