@@ -323,11 +323,11 @@ public class Utilisateur : ModeleBase, IEquatable<Utilisateur>
     }
 
     /// <summary>
-    /// This hash comes from the base type and not from the login.
+    /// This hash comes from the login, matching the equality rule.
     /// </summary>
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        return (_login == null) ? 0 : _login.GetHashCode();
     }
 
     public override string ToString()
