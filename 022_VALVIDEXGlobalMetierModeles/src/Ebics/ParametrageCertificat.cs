@@ -86,12 +86,12 @@ public class ParametrageCertificat
     #endregion
 
     /// <summary>
-    /// Joins all six fields with spaces, password included, so the result carries the password text
-    /// wherever it is written.
+    /// Joins all six fields with spaces, the password being replaced by a mask so its text is not
+    /// written.
     /// </summary>
     public override string ToString()
     {
-        return String.Format("{0} {1} {2} {3} {4} {5}", NomCourant, MotDePasse, NomEmetteur, DepartementEmetteur, LocaliteEmetteur, PaysEmetteur);
+        return String.Format("{0} {1} {2} {3} {4} {5}", NomCourant, "****", NomEmetteur, DepartementEmetteur, LocaliteEmetteur, PaysEmetteur);
     }
 }
 }
