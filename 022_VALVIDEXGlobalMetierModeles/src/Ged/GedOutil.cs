@@ -239,10 +239,15 @@ namespace VALVIDEX.Global.Metier.Modeles.Ged
         /// <returns>true si corrompu</returns>
         public static bool TesterFichierEstCorrompu(string pNomFichier)
         {
-            // True whenever the extension-based type and the content-based type differ. A .docx or
-            // .xlsx file always counts as corrupt here, because content detection never returns
-            // DOC or XLS. Two Inconnu results compare equal, so they count as not corrupt.
-            return RecupererTypeFlux(pNomFichier) != RecupererTypeFluxReel(pNomFichier);
+            // True whenever the extension-based type and the content-based type differ. A Word or
+            // Excel file is not compared, because content detection never returns DOC or XLS.
+            // Two Inconnu results compare equal, so they count as not corrupt.
+            DocumentGedBase.TypeDeFluxValeur typeFlux = RecupererTypeFlux(pNomFichier);
+            if (typeFlux == DocumentGedBase.TypeDeFluxValeur.DOC || typeFlux == DocumentGedBase.TypeDeFluxValeur.XLS)
+            {
+                return false;
+            }
+            return typeFlux != RecupererTypeFluxReel(pNomFichier);
         }
 
         #endregion
