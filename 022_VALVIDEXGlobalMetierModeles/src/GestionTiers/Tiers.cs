@@ -175,7 +175,10 @@ namespace VALVIDEX.Global.Metier.Modeles.GestionTiers
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                return (Id * 397) ^ (Nom != null ? Nom.GetHashCode() : 0);
+            }
         }
 
         public bool Equals(Tiers pTiers)
