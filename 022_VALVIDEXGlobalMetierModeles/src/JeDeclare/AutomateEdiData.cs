@@ -43,9 +43,10 @@ namespace VALVIDEX.Global.Metier.Modeles.JeDeclare
 
             if (String.IsNullOrEmpty(this.VersionFichierConfig))
             {
-                this.TraiterProcedureTDFC = false;
-                this.TraiterProcedureTVA = false;
-                this.TraiterProcedurePAIEMENT = false;
+                this.TraiterProcedureTDFC = true;
+                this.TraiterProcedureTVA = true;
+                this.TraiterProcedurePAIEMENT = true;
+                this.TraiterProcedureREQUETE = true;
                 this.VersionFichierConfig = "1.0.0.0";
 
                 lModifie = true;
