@@ -39,7 +39,7 @@ namespace VALVIDEX.Global.Metier.Modeles.OCR
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Ancre == null ? 0 : StringComparer.CurrentCulture.GetHashCode(Ancre);
         }
 
         public OcrIExpression_Ancre(string pAncre, bool pEstRegEx)
