@@ -369,8 +369,7 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
         
 
         /// <summary>
-        /// Maps stored integers to TraiteValeur. Values outside -2..2, including the value of
-        /// EnCoursOCR, return Erreur.
+        /// Maps stored integers to TraiteValeur. Values outside -2..3 return Erreur.
         /// </summary>
         public static WFDocument.TraiteValeur TransformeIntEnTraiteValeur(int pValeur)
         {
@@ -390,6 +389,9 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
 
                 case 2:
                     return WFDocument.TraiteValeur.Traite;
+
+                case 3:
+                    return WFDocument.TraiteValeur.EnCoursOCR;
 
                 default:
                     return WFDocument.TraiteValeur.Erreur;
