@@ -63,6 +63,17 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
 
             return (string.Compare(other.ToString(), this.ToString()) == 0);
         }
+
+        public override bool Equals(object obj)
+        {
+            return Equals(obj as WFDocumentRecherche);
+        }
+
+        public override int GetHashCode()
+        {
+            string cle = this.ToString();
+            return cle == null ? 0 : StringComparer.CurrentCulture.GetHashCode(cle);
+        }
         #endregion
     }
 }
