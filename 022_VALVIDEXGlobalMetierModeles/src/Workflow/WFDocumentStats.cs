@@ -65,10 +65,10 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
             {
                 if(_datePassageOcr.HasValue && _dateEntreeOcr.HasValue)
                 {
-                    // This computes entry ticks minus start ticks. For example, entry at 10:00:05
-                    // and start at 10:00:00 gives +5 s; if the start comes after entry the result
+                    // This computes start ticks minus entry ticks. For example, entry at 10:00:00
+                    // and start at 10:00:05 gives +5 s; if the start comes before entry the result
                     // is negative.
-                    _tempsAttenteOcr = new System.TimeSpan(_dateEntreeOcr.Value.Ticks).Subtract(new System.TimeSpan(_datePassageOcr.Value.Ticks));
+                    _tempsAttenteOcr = new System.TimeSpan(_datePassageOcr.Value.Ticks).Subtract(new System.TimeSpan(_dateEntreeOcr.Value.Ticks));
                     VALVIDEX.Framework.Supervision.Diagnostics.Loggers.Default.Debug("##--TempsAttenteOcr: {0}s Worker:{1}", _tempsAttenteOcr.Value, _idWorker);
                                     
                 }
