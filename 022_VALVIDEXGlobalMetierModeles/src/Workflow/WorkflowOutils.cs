@@ -87,12 +87,12 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
                             case WFDocument.TraiteValeur.Inconnu:
                                 break;
                             case WFDocument.TraiteValeur.EnAttenteIndexation:
-                                // pOcrExecute.Value throws InvalidOperationException when OCR is
-                                // null and the document is waiting to be indexed or booked.
-                                ret = pOcrExecute.Value ? WFDocument.StatutValeur.EnAttenteIndexationInterneAvecRetourOCR : WFDocument.StatutValeur.EnAttenteIndexationInterneSansRetourOCR;
+                                // A null OCR flag leaves the status Inconnu when the document is
+                                // waiting to be indexed or booked.
+                                ret = !pOcrExecute.HasValue ? WFDocument.StatutValeur.Inconnu : pOcrExecute.Value ? WFDocument.StatutValeur.EnAttenteIndexationInterneAvecRetourOCR : WFDocument.StatutValeur.EnAttenteIndexationInterneSansRetourOCR;
                                 break;
                             case WFDocument.TraiteValeur.EnAttenteComptabilisation:
-                                ret = pOcrExecute.Value ? WFDocument.StatutValeur.EnAttenteComptabilisationInterneAvecRetourOCR : WFDocument.StatutValeur.EnAttenteComptabilisationInterneSansRetourOCR;
+                                ret = !pOcrExecute.HasValue ? WFDocument.StatutValeur.Inconnu : pOcrExecute.Value ? WFDocument.StatutValeur.EnAttenteComptabilisationInterneAvecRetourOCR : WFDocument.StatutValeur.EnAttenteComptabilisationInterneSansRetourOCR;
                                 break;
                             // EnCoursOCR does not depend on OCR being done, so a null OCR flag is
                             // accepted here.
@@ -113,10 +113,10 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
                             case WFDocument.TraiteValeur.Inconnu:
                                 break;
                             case WFDocument.TraiteValeur.EnAttenteIndexation:
-                                ret = pOcrExecute.Value ? WFDocument.StatutValeur.EnAttenteIndexationExterneAvecRetourOCR : WFDocument.StatutValeur.EnAttenteIndexationExterneSansRetourOCR;                                
+                                ret = !pOcrExecute.HasValue ? WFDocument.StatutValeur.Inconnu : pOcrExecute.Value ? WFDocument.StatutValeur.EnAttenteIndexationExterneAvecRetourOCR : WFDocument.StatutValeur.EnAttenteIndexationExterneSansRetourOCR;
                                 break;
                             case WFDocument.TraiteValeur.EnAttenteComptabilisation:
-                                ret = pOcrExecute.Value ? WFDocument.StatutValeur.EnAttenteComptabilisationExterneAvecRetourOCR : WFDocument.StatutValeur.EnAttenteComptabilisationExterneSansRetourOCR;                                
+                                ret = !pOcrExecute.HasValue ? WFDocument.StatutValeur.Inconnu : pOcrExecute.Value ? WFDocument.StatutValeur.EnAttenteComptabilisationExterneAvecRetourOCR : WFDocument.StatutValeur.EnAttenteComptabilisationExterneSansRetourOCR;
                                 break;
                             case WFDocument.TraiteValeur.EnCoursOCR:
                                 ret = WFDocument.StatutValeur.EnCoursOCR;
