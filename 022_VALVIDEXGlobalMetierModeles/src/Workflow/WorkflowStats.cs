@@ -177,8 +177,9 @@ namespace VALVIDEX.Global.Metier.Modeles.Workflow
         {
             if (pAutreStats == null)
                 return (false);
-            // Equality looks only at DateStats, so two week-based stats, whose date is left at
-            // default, are always equal even when their weeks differ.
+            // Week-based stats, whose date is left at default, are also compared by year and week.
+            if (pAutreStats.DateStats.Year == 1)
+                return (pAutreStats.DateStats.Equals(this.DateStats) && pAutreStats.Annee == this.Annee && pAutreStats.NumeroSemaine == this.NumeroSemaine);
             return (pAutreStats.DateStats.Equals(this.DateStats));
         }
 
