@@ -536,9 +536,9 @@ namespace VALVIDEX.Numerisation.ModuleDeScan
         #region Méthodes
         void IDisposable.Dispose()
         {
-            // This frees the event buffer allocated in InitTwain. It runs when the form is
-            // disposed through an IDisposable-typed reference.
-            Marshal.FreeHGlobal(this._evtmsg.EventPtr);
+            // This runs when the form is disposed through an IDisposable-typed reference. It goes
+            // through the form's own dispose, which frees the event buffer allocated in InitTwain.
+            this.Dispose();
         }
 
         private bool ChercherScanner(ParamametrageScanner pParamScan)
@@ -615,6 +615,15 @@ namespace VALVIDEX.Numerisation.ModuleDeScan
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                Finish();
+            }
+            if (this._evtmsg.EventPtr != IntPtr.Zero)
+            {
+                Marshal.FreeHGlobal(this._evtmsg.EventPtr);
+                this._evtmsg.EventPtr = IntPtr.Zero;
             }
             base.Dispose(disposing);
         }
@@ -973,7 +982,7 @@ namespace VALVIDEX.Numerisation.ModuleDeScan
                     {
                         // If no default source exists, the DSM is closed again so no half-open
                         // session remains.
-                        rc = DSMparent(_appid, IntPtr.Zero, TwDG.Control, TwDAT.Parent, TwMSG.CloseDSM, ref pHwndp);
+                        DSMparent(_appid, IntPtr.Zero, TwDG.Control, TwDAT.Parent, TwMSG.CloseDSM, ref pHwndp);
                     }
                 }
                 // IntialisationOK is set only when both calls succeed. If an exception is thrown,
@@ -1105,7 +1114,7 @@ namespace VALVIDEX.Numerisation.ModuleDeScan
                     // Each SetScannerValue result replaces the previous one, so this test sees
                     // only the Y resolution. An earlier mandatory failure has already shown an
                     // error and closed the source.
-                    if (lRc != TwRC.Success)
+                    if (lRc != TwRC.Success && lRc != TwRC.CheckStatus)
                     {
                         return false;
                     }
@@ -1321,7 +1330,13 @@ namespace VALVIDEX.Numerisation.ModuleDeScan
                         MessageOutil.VALVIDEXErreur("erreur durant la création de l'image " + errcheck.ToString());
                     }
 
-                    lImageList.Add((Bitmap)lMi.Invoke(null, new object[] { lImg }));
+                    using (Bitmap lBmpDib = (Bitmap)lMi.Invoke(null, new object[] { lImg }))
+                    {
+                        // The GDI+ bitmap reads its pixels from the DIB, so a copy is kept before the DIB is freed.
+                        lImageList.Add(lBmpDib.Clone(new Rectangle(0, 0, lBmpDib.Width, lBmpDib.Height), lBmpDib.PixelFormat));
+                    }
+                    GlobalUnlock(lHbitmap);
+                    GlobalFree(lHbitmap);
                 } while (lTwPendingXfers.Count != 0);
                 // Reset discards any transfers still pending once the loop has ended.
                 DSpxfer(_appid, _srcds, TwDG.Control, TwDAT.PendingXfers, TwMSG.Reset, lTwPendingXfers);
