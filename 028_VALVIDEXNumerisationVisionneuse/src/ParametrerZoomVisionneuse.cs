@@ -103,6 +103,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
                 // isn't a listed multiple of 5 leaves nothing selected.
                 this.cbZoom.SelectedItem = valeurZoomVisionneuse;
             }
+            this.cbZoom.SelectedIndexChanged += new System.EventHandler(this.cbZoom_SelectedIndexChanged);
             this.chkChargement.Checked = Properties.Settings.Default.ChargementImageEnMemoire;
             this.chkAnnotations.Checked = Properties.Settings.Default.AffichageAutoAnnotation;
             this.chkConcerverZoom.Checked = Properties.Settings.Default.ConserverZoomPage;
