@@ -114,6 +114,8 @@ namespace VALVIDEX.Numerisation.Visionneuse
         /// </summary>
         private int _indexCheminUtilise = -1;
         private string _reference = "-sansreference-";
+        /// <summary>Set by AjouterUnDocument when the workflow refuses a document.</summary>
+        private bool _echecWorkflow = false;
         #endregion
 
         #region Propriétés
@@ -684,7 +686,10 @@ namespace VALVIDEX.Numerisation.Visionneuse
 
                             Barre vBarre = new Barre(this.Text);
                             vBarre.Ajouter("Validation de la sélection", new Barre.FonctionBarre(AjouterUnDocument), vParam);
+                            _echecWorkflow = false;
                             vBarre.Lancer();
+                            if (_echecWorkflow)
+                            { return; }
                         }
                     }
                     else
@@ -876,6 +881,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
                                 vCollectionSelect.Lot))
                     {
                         MessageOutil.VALVIDEXAttention("Impossible d'ajouter le document dans le workflow.");
+                        _echecWorkflow = true;
                         // A failure stops the loop. Documents already added stay in the lot, and
                         // the remaining ones are not sent.
                         return;
