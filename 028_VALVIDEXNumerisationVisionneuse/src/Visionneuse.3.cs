@@ -809,6 +809,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
             {
                 Loggers.Default.Error(ex, "Visionneuse.AfficherMiniature()");
                 AfficheException.Afficher(ex);
+                throw;
             }
         }
 
@@ -864,6 +865,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
             catch (Exception ex)
             {
                 Loggers.Default.Error(ex, "Visionneuse.PreparerAfficherMiniature()");
+                throw;
             }
         }
         #endregion
