@@ -269,6 +269,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
                     {
                         lbImage.Items.Insert(_indexImage, RecupererMiniature(nomFichierAjouter));
                         _listeFichier.Insert(_indexImage, nomFichierAjouter);
+                        _indexImage++;
                     }
 
                     // With a single page, the thumbnail panel is collapsed.
@@ -555,7 +556,15 @@ namespace VALVIDEX.Numerisation.Visionneuse
                         }
                         else
                         {
-                            scalablePictureBox1.Picture.Save((string)((Image)lbImage.Items[lbImage.SelectedIndex]).Tag, ImageFormat.Tiff);
+                            string _cheminPage = (string)((Image)lbImage.Items[lbImage.SelectedIndex]).Tag;
+                            using (MemoryStream _flux = new MemoryStream())
+                            {
+                                scalablePictureBox1.Picture.Save(_flux, ImageFormat.Tiff);
+                                _imageEnCours.Dispose();
+                                File.WriteAllBytes(_cheminPage, _flux.ToArray());
+                            }
+                            _imageEnCours = Image.FromFile(_cheminPage);
+                            scalablePictureBox1.Picture = _imageEnCours;
                         }
                     }
                     scalablePictureBox1.Picture = scalablePictureBox1.Picture;

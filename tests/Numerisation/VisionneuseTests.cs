@@ -131,6 +131,7 @@ namespace VALVIDEX.Tests.Numerisation
         {
             string images = OutilsIhm.Repertoire();
             using (Bitmap page = OutilsIhm.Page(150, 160)) { page.Save(Path.Combine(images, "1.png"), ImageFormat.Png); }
+            using (Bitmap page = OutilsIhm.Page(170, 180)) { page.Save(Path.Combine(images, "2.png"), ImageFormat.Png); }
             string fichier = OutilsIhm.Tiff(OutilsIhm.Repertoire(), "doc.tif", new Size(1000, 2000), new Size(600, 300));
 
             OutilsIhm.AvecScanner(images, true, () => OutilsIhm.AvecReponses(f =>
@@ -143,6 +144,11 @@ namespace VALVIDEX.Tests.Numerisation
                 {
                     return false;
                 }
+                else
+                {
+                    OutilsIhm.Champ<RadioButton>(f, "rdbTypeScannerChargeur").Checked = true;
+                    OutilsIhm.Champ<RadioButton>(f, "rdbMultiPage").Checked = true;
+                }
                 f.BeginInvoke(new MethodInvoker(() => OutilsIhm.Cliquer(f, "btnNumeriser")));
                 return true;
             }, () =>
@@ -154,7 +160,8 @@ namespace VALVIDEX.Tests.Numerisation
                 visionneuse.FermerVisionneuse();
             }));
 
-            Assert.Equal(new[] { new Size(1000, 2000), new Size(150, 160), new Size(600, 300) }, OutilsIhm.Pages(fichier));
+            // Les pages numérisées gardent leur ordre.
+            Assert.Equal(new[] { new Size(1000, 2000), new Size(150, 160), new Size(170, 180), new Size(600, 300) }, OutilsIhm.Pages(fichier));
         }
 
         [Fact]
