@@ -43,6 +43,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
         private Screen _ecranSecondaire;
 
         private EventWaitHandle[] _events;
+        private Visionneuse _visionneuseADisposer;
 
         public event VisionneuseVALVIDEX.ChangementTypeImageEventHandler ChangementTypeImageEvent;
 
@@ -233,7 +234,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
                     FonctionsNonManagees.SetWindowPos(paireParentDeplace.Key, IntPtr.Zero, paireParentDeplace.Value.X, paireParentDeplace.Value.Y, 0,
                         0, FonctionsNonManagees.SWPValeur.SWP_NOSIZE|FonctionsNonManagees.SWPValeur.SWP_NOZORDER|FonctionsNonManagees.SWPValeur.SWP_NOACTIVATE);
                 }
-                proprietesFenetreAssociee.ListeParentAReplacer.Clear();
+                lock (proprietesFenetreAssociee.ListeParentAReplacer) { proprietesFenetreAssociee.ListeParentAReplacer.Clear(); }
             }
         }
 
@@ -456,7 +457,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
                     uint i;
                     // Pour fonctionner avec le nouveau scanner
                     IntPtr zzPrincipale = FonctionsNonManagees.GetWindow(FenetreVisionneuse.Handle, FonctionsNonManagees.GetWindow_Cmd.GW_HWNDNEXT);
-                    while (!FonctionsNonManagees.IsWindowVisible(zzPrincipale))
+                    while (zzPrincipale != IntPtr.Zero && !FonctionsNonManagees.IsWindowVisible(zzPrincipale))
                     {
                         zzPrincipale = FonctionsNonManagees.GetWindow(zzPrincipale, FonctionsNonManagees.GetWindow_Cmd.GW_HWNDNEXT);
                     }
@@ -916,6 +917,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
                         // Messages are pumped for the associated window handle read here, before
                         // the viewer is told to close.
                         IntPtr pointeurVisionneuse = _visionneuse.HandleFenetreAssociee;
+                        _visionneuseADisposer = _visionneuse;
                         _visionneuse.Invoke(new DelegueUnEvent(_visionneuse.FermerVisionneuse), _events[0]);
                         Thread monthread3 = new Thread(DisposerVisionneuse);
                         monthread3.Start();
@@ -937,7 +939,12 @@ namespace VALVIDEX.Numerisation.Visionneuse
                                 // window's procedure.
                                 FonctionsNonManagees.SendMessage(msg.Value.HWnd, msg.Value.Msg, msg.Value.WParam, msg.Value.LParam);
                             }
-                            foreach (KeyValuePair<IntPtr, Point> d in _fenetresAssociees.Peek().ListeParentAReplacer)
+                            KeyValuePair<IntPtr, Point>[] parentsDeplaces;
+                            lock (_fenetresAssociees.Peek().ListeParentAReplacer)
+                            {
+                                parentsDeplaces = _fenetresAssociees.Peek().ListeParentAReplacer.ToArray();
+                            }
+                            foreach (KeyValuePair<IntPtr, Point> d in parentsDeplaces)
                             {
                                 do
                                 {
@@ -971,8 +978,19 @@ namespace VALVIDEX.Numerisation.Visionneuse
         /// </summary>
         private void DisposerVisionneuse()
         {
-            WaitHandle.WaitAll(_events);
-            _visionneuse.Invoke(new DelegueSansParametres(_visionneuse.Dispose));
+            Visionneuse visionneuse = _visionneuseADisposer;
+            try
+            {
+                WaitHandle.WaitAll(_events);
+                if (visionneuse != null)
+                {
+                    visionneuse.Invoke(new DelegueSansParametres(visionneuse.Dispose));
+                }
+            }
+            catch (Exception exception)
+            {
+                Loggers.Default.Error(exception, "VisionneuseVALVIDEX.DisposerVisionneuse()");
+            }
         }
 
         /// <summary>
