@@ -163,8 +163,8 @@ namespace VALVIDEX.Serveur.Ihm
         /// <returns>Retourne true si la version est correcte</returns>
         public static bool Afficher(bool pForcerAffichage)
         {
-            // The result is true only when the dialog was shown and closed with DialogResult.OK.
-            // When no display is needed, false is returned.
+            // The result is true when the dialog was shown and closed with DialogResult.OK.
+            // When no display is needed, true is returned.
             bool bVersionCorrecte = false;
             try
             {
@@ -177,6 +177,10 @@ namespace VALVIDEX.Serveur.Ihm
                         {
                             bVersionCorrecte = true;
                         }
+                    }
+                    else
+                    {
+                        bVersionCorrecte = true;
                     }
                 }
             }
