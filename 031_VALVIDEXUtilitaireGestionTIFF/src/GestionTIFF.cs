@@ -10,8 +10,8 @@ using System.Windows.Media.Imaging;
 namespace VALVIDEX.Utilitaire.GestionTIFF
 {
     /// <summary>
-    /// Static helpers behind the three command modes; every public method swallows its own
-    /// exceptions, so the process exits normally even when nothing was written.
+    /// Static helpers behind the three command modes; the page count swallows its own
+    /// exceptions, while a failed split or merge ends the process with exit code 1.
     /// </summary>
     class GestionTIFF
     {
@@ -133,12 +133,13 @@ namespace VALVIDEX.Utilitaire.GestionTIFF
                     swFichierSortie.Close();
                     swFichierSortie.Dispose();
                 }
+                Environment.ExitCode = 1;
             }            
         }
 
         /// <summary>
         /// The list file is deleted once read, so a second run with the same list finds nothing and
-        /// the failure is silently swallowed.
+        /// the process exits with code 1.
         /// </summary>
         public static void FusionnerTiff(string pNomFichierFinal, string pNomFichierSource)
         {
@@ -186,7 +187,7 @@ namespace VALVIDEX.Utilitaire.GestionTIFF
             }
             catch (Exception)
             {
-                
+                Environment.ExitCode = 1;
             }
         }
 
