@@ -478,12 +478,12 @@ namespace VALVIDEX.Workflow.Ihm
                     listeLignesSelectionne.Sort();
 
                     liste = null;
-                    ServiceWorkflow.RechercheDocumentEnAttenteOcr(Environnement.InfoCabinet, _lotAttenteOcr, out liste);
+                    bool rechercheOk = ServiceWorkflow.RechercheDocumentEnAttenteOcr(Environnement.InfoCabinet, _lotAttenteOcr, out liste);
 
                     // The grid is rebound only when the number of documents changed. Clearing
                     // DataSource first makes the grid drop the rows of the old list before binding
                     // the new one.
-                    if (liste.Count != _bindingListe.Count)
+                    if (rechercheOk && liste != null && liste.Count != _bindingListe.Count)
                     {
                         dgvDetailLot.DataSource = null;
                         _bindingListe = new VALVIDEXBindingList<WFDocument>(liste);
@@ -509,7 +509,10 @@ namespace VALVIDEX.Workflow.Ihm
 
                             foreach (int val in listeLignesSelectionne)
                             {
-                                dgvDetailLot.Rows[val].Selected = true;
+                                if (val < dgvDetailLot.Rows.Count)
+                                {
+                                    dgvDetailLot.Rows[val].Selected = true;
+                                }
                             }
 
                             // Row 0 is deselected unless it is the lowest shifted index. For
