@@ -544,6 +544,14 @@ namespace VALVIDEX.Workflow.Ihm
 
         private void bckwEtatAvancement_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                // The timer is held while the error is shown, so failing refreshes do not stack popups.
+                timerAvancement.Stop();
+                AfficheException.Afficher(e.Error);
+                timerAvancement.Start();
+                return;
+            }
             IniEtatAvancementDossier();
         }
         #endregion
