@@ -90,15 +90,20 @@ namespace VALVIDEX.Workflow.Ihm
 
 
         /// <summary>
-        /// Sums three independent comparisons, so results can cancel out: a lower reference with a
-        /// higher folder may return 0. This differs from CompareTo, which stops at the first
-        /// difference and ignores case.
+        /// Compares business reference, then folder, then document type, stopping at the first
+        /// difference. This differs from CompareTo, which ignores case.
         /// </summary>
         public int Compare(InformationLot x, InformationLot y)
         {
             int result = string.Compare(x.ReferenceMetier, y.ReferenceMetier);
-            result += string.Compare(x.Dossier, y.Dossier);
-            result += string.Compare(x.NatureDocument, y.NatureDocument);
+            if(result == 0)
+            {
+                result = string.Compare(x.Dossier, y.Dossier);
+            }
+            if(result == 0)
+            {
+                result = string.Compare(x.NatureDocument, y.NatureDocument);
+            }
 
             return result;
         }
