@@ -548,6 +548,7 @@ namespace VALVIDEX.Workflow.Ihm
                 else
                 {
                     timRefresh.Stop();
+                    InitialiseListeAttenteOCR();
                 }
             }
             catch (Exception exception)

@@ -34,8 +34,9 @@ namespace VALVIDEX.Tests.Workflow
             Dossier autre = Donnees.NouveauDossier();
             Donnees.Deposer(autre, NatureDocumentGedValeur.ReleveBancaire, WFDocument.StatutValeur.EnAttenteOCR, 1);
             Donnees.Deposer(autre, NatureDocumentGedValeur.ReleveBancaire, WFDocument.StatutValeur.EnAttenteIndexationInterneSansRetourOCR, 1);
+            Dossier vide = Donnees.NouveauDossier();
             List<LotEnAttenteOcr> tous = null, unSeul = null;
-            string total = null;
+            string total = null, rafraichi = null;
 
             Pilote pilote = new Pilote()
                 .Sur<ListeAttenteOcr>(f => { tous = Lignes<LotEnAttenteOcr>(Pilote.Champ<DataGridView>(f, "dgvListeAttenteOcr")); f.Close(); })
@@ -44,14 +45,23 @@ namespace VALVIDEX.Tests.Workflow
                     unSeul = Lignes<LotEnAttenteOcr>(Pilote.Champ<DataGridView>(f, "dgvListeAttenteOcr"));
                     total = Pilote.Champ<VALVIDEXTextBox>(f, "tbxTotalBox").Text;
                     f.Close();
+                })
+                .Sur<ListeAttenteOcr>(f =>
+                {
+                    // Ouverte vide, la liste montre au rafraîchissement les lots arrivés depuis.
+                    Donnees.Deposer(vide, NatureDocumentGedValeur.FactureAvoirFournisseur, WFDocument.StatutValeur.EnAttenteOCR, 3);
+                    Pilote.Champ<VALVIDEXButton>(f, "btnRafraîchirListeAttOCR").PerformClick();
+                    rafraichi = Pilote.Champ<VALVIDEXTextBox>(f, "tbxTotalBox").Text;
+                    f.Close();
                 });
-            Assert.Equal(0, pilote.Executer(() => { ListeAttenteOcr.Afficher(); ListeAttenteOcr.Afficher(dossier.ReferenceTechnique); }));
+            Assert.Equal(0, pilote.Executer(() => { ListeAttenteOcr.Afficher(); ListeAttenteOcr.Afficher(dossier.ReferenceTechnique); ListeAttenteOcr.Afficher(vide.ReferenceTechnique); }));
 
             Assert.Contains(tous, l => l.ReferenceMetier.Nom == dossier.ReferenceMetier.Nom && l.NombreDocuments == 2);
             Assert.Contains(tous, l => l.ReferenceMetier.Nom == autre.ReferenceMetier.Nom && l.NombreDocuments == 1);
             LotEnAttenteOcr lot = Assert.Single(unSeul);
             Assert.Equal(dossier.ReferenceMetier.Nom, lot.ReferenceMetier.Nom);
             Assert.Equal("2", total);
+            Assert.Equal("3", rafraichi);
         }
 
         [Fact]
