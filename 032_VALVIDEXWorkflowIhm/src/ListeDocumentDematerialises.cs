@@ -293,6 +293,8 @@ namespace VALVIDEX.Workflow.Ihm
                 InitialiseDocuments();
                 dgvListDocDemat.SelectRow(selection);
             }
+            else
+                InitialiseDocuments();
         }
 
         private void cbxStatut_SelectedValueChanged(object sender, EventArgs e)
