@@ -556,7 +556,7 @@ namespace VALVIDEX.Collaboratif.Ihm
             // 
             this.btnAnnuler.Action = ImagesActions.TypeActionValeur.Annuler;
             this.btnAnnuler.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
-            this.btnAnnuler.DialogResult = DialogResult.Yes;
+            this.btnAnnuler.DialogResult = DialogResult.Cancel;
             this.btnAnnuler.ImageIndex = 1;
             this.btnAnnuler.Location = new Point(1056, 493);
             this.btnAnnuler.Name = "btnAnnuler";
