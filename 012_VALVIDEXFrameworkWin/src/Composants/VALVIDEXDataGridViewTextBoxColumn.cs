@@ -33,8 +33,8 @@ namespace VALVIDEX.Framework.Win.Composants
                         {
                             throw new ArgumentException("IndexLignePourTestObligatoire n'a pas été initialisé avant l'appel à EstCorrectementRempli");
                         }
-                        // A null or empty cell value counts as not filled.
-                        return !String.IsNullOrEmpty((string)g.Rows[_indexLignePourTestObligatoire].Cells[Index].Value);
+                        // A null, database null or empty cell value counts as not filled.
+                        return !String.IsNullOrEmpty(Convert.ToString(g.Rows[_indexLignePourTestObligatoire].Cells[Index].Value));
                     }
                 }                
                 return true;
