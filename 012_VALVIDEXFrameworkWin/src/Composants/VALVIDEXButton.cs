@@ -61,6 +61,11 @@ namespace VALVIDEX.Framework.Win.Composants
 			set 
 			{
 				// A null or empty message drops the tooltip, so OnClick then has nothing to reset.
+				if (_toolTip != null)
+				{
+					_toolTip.RemoveAll();
+					_toolTip.Dispose();
+				}
 				if (!String.IsNullOrEmpty(value))
 				{
 					_toolTip = new ToolTip();
