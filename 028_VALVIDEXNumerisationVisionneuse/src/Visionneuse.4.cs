@@ -38,7 +38,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
         /// The thumbnail is cached next to the image under the same path with "valvidex" appended,
         /// so "page1.tif" gives "page1.tifvalvidex". In memory mode the thumbnail's Tag holds the
         /// full image, and that image's Tag holds the path. Otherwise the thumbnail's Tag holds the
-        /// path. SupprimerPage depends on this layout. Any failure is logged and null is returned.
+        /// path. SupprimerPage depends on this layout. Any failure is logged and passed on.
         /// </summary>
         private Image RecupererMiniature(String pImage)
         {
@@ -70,6 +70,7 @@ namespace VALVIDEX.Numerisation.Visionneuse
             catch (Exception e) 
             {
                 Loggers.Default.Error(e, "Visionneuse.RecupererMiniature({0})",pImage);
+                throw;
             }
 
             return retour;
