@@ -216,6 +216,7 @@ namespace VALVIDEX.Droits.Ihm
             catch (Exception vEx)
             {
                 Loggers.Default.Error(vEx, "Login.btnOK_Click()");
+                DialogResult = DialogResult.None;
             }
         }
 
