@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace VALVIDEX.Global.Metier.Modeles.Demat.MultiTaux
 {
@@ -32,8 +33,8 @@ namespace VALVIDEX.Global.Metier.Modeles.Demat.MultiTaux
 		public override Boolean Equals(Object obj)
 		{
 			LigneFacture_Detail vOther = obj as LigneFacture_Detail;
-			// The MTmot words are compared by reference with ==, not by value.
-			return (vOther != null) && (HT == vOther.HT) && (TVA == vOther.TVA) && (TX == vOther.TX);
+			// The MTmot words are compared by value.
+			return (vOther != null) && EqualityComparer<MTmot>.Default.Equals(HT, vOther.HT) && EqualityComparer<MTmot>.Default.Equals(TVA, vOther.TVA) && EqualityComparer<MTmot>.Default.Equals(TX, vOther.TX);
 		}
 
 		public override Int32 GetHashCode()
