@@ -31,6 +31,10 @@ namespace VALVIDEX.Tests.Metier
 
             simple.ATraiteEnEntreprise = null;
             Assert.Equal(WFDocument.StatutValeur.Absent, simple.Statut);
+
+            // Sans retour OCR connu, un document en attente d'indexation a un statut inconnu ; la valeur stockée 3 est l'OCR en cours.
+            Assert.Equal(WFDocument.StatutValeur.Inconnu, new WFDocumentSimple { Traite = WFDocument.TraiteValeur.EnAttenteIndexation, ATraiteEnEntreprise = false }.Statut);
+            Assert.Equal(WFDocument.TraiteValeur.EnCoursOCR, WFDocument.TransformeIntEnTraiteValeur(3));
         }
 
         [Fact]
@@ -63,11 +67,14 @@ namespace VALVIDEX.Tests.Metier
                 string fauxPdf = Path.Combine(dossier, "image.pdf");
                 File.WriteAllText(pdf, "%PDF-1.4");
                 File.WriteAllBytes(fauxPdf, new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10 });
+                string docx = Path.Combine(dossier, "lettre.docx");
+                File.WriteAllBytes(docx, new byte[] { (byte)'P', (byte)'K', 3, 4 });
 
                 Assert.Equal(DocumentGedBase.TypeDeFluxValeur.TIFF, GedOutil.RecupererTypeFlux("scan.TIF"));
                 Assert.False(GedOutil.TesterFichierEstCorrompu(pdf));
                 Assert.Equal(DocumentGedBase.TypeDeFluxValeur.PNG, GedOutil.RecupererTypeFluxReel(fauxPdf));
                 Assert.True(GedOutil.TesterFichierEstCorrompu(fauxPdf));
+                Assert.False(GedOutil.TesterFichierEstCorrompu(docx));
             }
             finally
             {
@@ -107,6 +114,12 @@ namespace VALVIDEX.Tests.Metier
                 facture.Ligne1.TVA.Valeur = 20;
                 facture.Ligne2.HT.Valeur = 50;
                 facture.Ligne2.TVA.Valeur = 10;
+                // Une facture relue avec les mêmes montants est la même facture.
+                MTFacture relue = new MTFacture(1);
+                relue.Ligne1.HT.Valeur = 100;
+                relue.Ligne1.TVA.Valeur = 20;
+                relue.Ligne2.HT.Valeur = 50;
+                relue.Ligne2.TVA.Valeur = 10;
 
                 Assert.Equal(19.6m, taux.Valeur);
                 Assert.Equal("19,60", taux.Chaine);
@@ -115,6 +128,7 @@ namespace VALVIDEX.Tests.Metier
                 Assert.Equal(150m, facture.LigneTotal.HT.Valeur);
                 Assert.Equal(30m, facture.LigneTotal.TVA.Valeur);
                 Assert.Equal(180m, facture.LigneTotal.TTC.Valeur);
+                Assert.Equal(facture, relue);
             }
             finally
             {
