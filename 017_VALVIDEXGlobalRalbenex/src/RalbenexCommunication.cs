@@ -41,7 +41,7 @@ namespace VALVIDEX.Global.Ralbenex
         public bool DeposerFichierEDI(string pRepertoireEtNomFichier, string pNumCollab, out int pNumChrono, out string pMessage)
         {
             long tailleFichier = 0;
-            byte[] toto;
+            byte[] contenuFichier;
             string checksum;
             string nomFichier = string.Empty;
             int numChrono = 0;
@@ -63,17 +63,14 @@ namespace VALVIDEX.Global.Ralbenex
                 using (FileStream fsFichier = new FileStream(pRepertoireEtNomFichier, FileMode.Open, FileAccess.Read))
                 {
                     //Recuperation du Tableau de bytes du fichier
-                    toto = new byte[fsFichier.Length];
-                    fsFichier.Read(toto, 0, (int)fsFichier.Length);
+                    contenuFichier = new byte[fsFichier.Length];
+                    fsFichier.Read(contenuFichier, 0, (int)fsFichier.Length);
                     checksum = CryptageOutil.CalculerMd5(fsFichier);
-
-                    //conversion tableau pour WS
-                    toto = Convert.FromBase64String(Convert.ToBase64String(toto));
                 }
 
                 Loggers.Default.Debug("NomFichier:{0}, tailleFichier:{1}, Checksum:{2}, NumCollab:{3}", nomFichier, tailleFichier, checksum, pNumCollab);
 
-                pMessage = ServiceWebFiduDepot.DeposerFichierSansControle(nomFichier, tailleFichier, toto, checksum, pNumCollab, out numChrono);
+                pMessage = ServiceWebFiduDepot.DeposerFichierSansControle(nomFichier, tailleFichier, contenuFichier, checksum, pNumCollab, out numChrono);
 
                 Loggers.Default.Debug("Envoie effectué");
 

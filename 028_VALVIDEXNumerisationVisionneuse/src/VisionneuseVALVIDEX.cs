@@ -454,18 +454,18 @@ namespace VALVIDEX.Numerisation.Visionneuse
                     // Without an associated window, the first visible window after the viewer in Z
                     // order is looked up. It is touched only when Membre1 of both
                     // GetWindowThreadProcessId results matches.
-                    uint i;
+                    uint idProcVisionneuse;
                     // Pour fonctionner avec le nouveau scanner
-                    IntPtr zzPrincipale = FonctionsNonManagees.GetWindow(FenetreVisionneuse.Handle, FonctionsNonManagees.GetWindow_Cmd.GW_HWNDNEXT);
-                    while (zzPrincipale != IntPtr.Zero && !FonctionsNonManagees.IsWindowVisible(zzPrincipale))
+                    IntPtr fenetrePrincipale = FonctionsNonManagees.GetWindow(FenetreVisionneuse.Handle, FonctionsNonManagees.GetWindow_Cmd.GW_HWNDNEXT);
+                    while (fenetrePrincipale != IntPtr.Zero && !FonctionsNonManagees.IsWindowVisible(fenetrePrincipale))
                     {
-                        zzPrincipale = FonctionsNonManagees.GetWindow(zzPrincipale, FonctionsNonManagees.GetWindow_Cmd.GW_HWNDNEXT);
+                        fenetrePrincipale = FonctionsNonManagees.GetWindow(fenetrePrincipale, FonctionsNonManagees.GetWindow_Cmd.GW_HWNDNEXT);
                     }
-                    uint idProcZZ = FonctionsNonManagees.GetWindowThreadProcessId(zzPrincipale).Membre1;
-                    i = FonctionsNonManagees.GetWindowThreadProcessId(FenetreVisionneuse.Handle).Membre1;
-                    if (idProcZZ == i)
+                    uint idProcPrincipale = FonctionsNonManagees.GetWindowThreadProcessId(fenetrePrincipale).Membre1;
+                    idProcVisionneuse = FonctionsNonManagees.GetWindowThreadProcessId(FenetreVisionneuse.Handle).Membre1;
+                    if (idProcPrincipale == idProcVisionneuse)
                     {
-                        FonctionsNonManagees.SetWindowPos(zzPrincipale, IntPtr.Zero, 0, 0, 0, 0,
+                        FonctionsNonManagees.SetWindowPos(fenetrePrincipale, IntPtr.Zero, 0, 0, 0, 0,
                             FonctionsNonManagees.SWPValeur.SWP_NOZORDER | FonctionsNonManagees.SWPValeur.SWP_NOMOVE |
                             FonctionsNonManagees.SWPValeur.SWP_NOSIZE);
                     }
