@@ -1,6 +1,6 @@
-// Stand-in for the partner tax portals that VALVIDEX files declarations to: JeDeclare (020, SOAP operation
-// DeposeInterchange of CommunicationV2Service), Ralbenex (017, DeposerFichierSansControle of WSFlux) and ASPOne
-// (019 ASPOneCommunication, Authentification then DeposeInterchange). The real portals are SOAP web services on
+// Stand-in for the partner tax portals that VALVIDEX files declarations to: JeDeclare (VALVIDEX.Global.JeDeclare, SOAP operation
+// DeposeInterchange of CommunicationV2Service), Ralbenex (VALVIDEX.Global.Ralbenex, DeposerFichierSansControle of WSFlux) and ASPOne
+// (VALVIDEX.Global's ASPOneCommunication, Authentification then DeposeInterchange). The real portals are SOAP web services on
 // the internet; this small HttpListener on 127.0.0.1 takes each SOAP call, keeps the filed document (in Depots,
 // and as a file in its folder when one is given) and answers as the code expects: JeDeclare "00" with a deposit
 // number ("06" when the password is empty), Ralbenex OK_FIC_RECU with a chrono number, ASPOne a token for a

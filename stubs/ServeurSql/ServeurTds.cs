@@ -1,4 +1,4 @@
-// Stand-in for the SQL Server that receives the usage statistics (034_part, procedure dbo.Log_AddStat).
+// Stand-in for the SQL Server that receives the usage statistics (Persistance, procedure dbo.Log_AddStat).
 // SQL Server is not on these machines: this small TDS listener on 127.0.0.1 answers the pre-login and
 // login of System.Data.SqlClient (no encryption), takes the stored-procedure calls (RPC) it is sent,
 // keeps the procedure name and its parameter values, and answers one row affected.

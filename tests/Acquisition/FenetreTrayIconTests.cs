@@ -18,7 +18,7 @@ using Xunit;
 namespace VALVIDEX.Tests.Acquisition
 {
     /// <summary>
-    /// L'icône de l'acquisition (001) dans le processus des tests, sous Xvfb : la clé de lancement qu'elle lit dans la
+    /// L'icône de l'acquisition (VALVIDEX.Acquisition.Ihm) dans le processus des tests, sous Xvfb : la clé de lancement qu'elle lit dans la
     /// configuration est, le temps du test, un dossier temporaire où le service d'acquisition écrit ses notifications.
     /// </summary>
     public class FenetreTrayIconTests : IDisposable

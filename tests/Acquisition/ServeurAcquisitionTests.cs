@@ -23,7 +23,7 @@ using Xunit;
 namespace VALVIDEX.Tests.Acquisition
 {
     /// <summary>
-    /// Le service d'acquisition (023) lancé par mono-service depuis une copie du dossier bin des programmes, avec la
+    /// Le service d'acquisition (VALVIDEX.Global.ServeurAcquisition) lancé par mono-service depuis une copie du dossier bin des programmes, avec la
     /// configuration livrée dont la clé de lancement est un dossier temporaire et le serveur celui de remplacement des tests.
     /// </summary>
     public class ServeurAcquisitionTests : IDisposable

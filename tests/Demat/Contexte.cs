@@ -20,7 +20,7 @@ using VALVIDEX.Tests.Serveur;
 namespace VALVIDEX.Tests.Demat
 {
     /// <summary>
-    /// Données des tests des écrans de dématérialisation (005) contre le serveur de remplacement démarré dans le processus.
+    /// Données des tests des écrans de dématérialisation (VALVIDEX.Demat.Ihm) contre le serveur de remplacement démarré dans le processus.
     /// </summary>
     internal static class Contexte
     {

@@ -13,7 +13,7 @@ using Xunit;
 namespace VALVIDEX.Tests.Ihm
 {
     /// <summary>
-    /// Écrans des droits (007) contre le serveur VALVIDEX de remplacement, démarré dans le processus.
+    /// Écrans des droits (VALVIDEX.Droits.Ihm) contre le serveur VALVIDEX de remplacement, démarré dans le processus.
     /// </summary>
     [Collection("Fenetres")]
     public class DroitsIhmTests

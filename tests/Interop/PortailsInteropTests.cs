@@ -10,7 +10,7 @@ using Xunit;
 namespace VALVIDEX.Tests.Interop
 {
     /// <summary>
-    /// Dépôts de déclarations par les classes COM de 019, sur les portails de remplacement (même port que PortailsTests).
+    /// Dépôts de déclarations par les classes COM de VALVIDEX.Global, sur les portails de remplacement (même port que PortailsTests).
     /// </summary>
     [Collection("Portails")]
     public class PortailsInteropTests : IDisposable

@@ -155,7 +155,7 @@ namespace VALVIDEX.Tests.Interop
             var vResultats = new List<bool>();
             string vReferenceAffichee = null;
 
-            // La conduite des écrans de 005 ferme aussi les erreurs que la visionneuse signale sous Xvfb.
+            // La conduite des écrans de VALVIDEX.Demat.Ihm ferme aussi les erreurs que la visionneuse signale sous Xvfb.
             Conduite vConduite = new Conduite()
                 .Sur<ListeAttenteOcr>(f => f.Close())
                 .Sur<ListeAttenteOcr>(f => f.Close())

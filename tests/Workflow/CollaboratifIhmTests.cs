@@ -18,7 +18,7 @@ using Xunit;
 namespace VALVIDEX.Tests.Workflow
 {
     /// <summary>
-    /// Écrans du collaboratif (003) contre le serveur VALVIDEX de remplacement, démarré dans le processus.
+    /// Écrans du collaboratif (VALVIDEX.Collaboratif.Ihm) contre le serveur VALVIDEX de remplacement, démarré dans le processus.
     /// </summary>
     [Collection("Fenetres")]
     public class CollaboratifIhmTests

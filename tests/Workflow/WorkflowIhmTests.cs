@@ -16,7 +16,7 @@ using Xunit;
 namespace VALVIDEX.Tests.Workflow
 {
     /// <summary>
-    /// Écrans du workflow (032) contre le serveur VALVIDEX de remplacement, démarré dans le processus.
+    /// Écrans du workflow (VALVIDEX.Workflow.Ihm) contre le serveur VALVIDEX de remplacement, démarré dans le processus.
     /// </summary>
     [Collection("Fenetres")]
     public class WorkflowIhmTests
