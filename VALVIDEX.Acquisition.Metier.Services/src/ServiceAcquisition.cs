@@ -229,16 +229,16 @@ namespace VALVIDEX.Acquisition.Metier.Services
                     {
                         try
                         {
-                        using (StreamReader SourceDeDonnees = new StreamReader(nomFichier))
-                        {
-                            KeyValuePair<String, DocumentAEnvoyer> FichierAEnvoyer = new KeyValuePair<string, DocumentAEnvoyer>(nomFichier, (DocumentAEnvoyer)SerialiseurDeDocuments.Deserialize(SourceDeDonnees));
-                            // On ajoute les document qui ne sont pas déja present dans la pile d'acquisition
-                            if (!PileAcquisition.Contains(FichierAEnvoyer))
+                            using (StreamReader SourceDeDonnees = new StreamReader(nomFichier))
                             {
-                                VALVIDEX.Framework.Supervision.Diagnostics.Loggers.Default.Info("Ajout de {0} dans la pile.", FichierAEnvoyer.Key);
-                                PileAcquisition.Enqueue(FichierAEnvoyer);
+                                KeyValuePair<String, DocumentAEnvoyer> FichierAEnvoyer = new KeyValuePair<string, DocumentAEnvoyer>(nomFichier, (DocumentAEnvoyer)SerialiseurDeDocuments.Deserialize(SourceDeDonnees));
+                                // On ajoute les document qui ne sont pas déja present dans la pile d'acquisition
+                                if (!PileAcquisition.Contains(FichierAEnvoyer))
+                                {
+                                    VALVIDEX.Framework.Supervision.Diagnostics.Loggers.Default.Info("Ajout de {0} dans la pile.", FichierAEnvoyer.Key);
+                                    PileAcquisition.Enqueue(FichierAEnvoyer);
+                                }
                             }
-                        }
                         }
                         catch (Exception ExFichier)
                         {
