@@ -1442,7 +1442,7 @@ namespace VALVIDEX.Framework.Images
                 Loggers.Default.Debug("ImageOutil.FusionnerImagesExterne({0})", pRepertoireFusion);
                 Guid vGuid = Guid.NewGuid();
                 // The inputs are renamed to base+1.tiff, base+2.tiff and so on, so the tool gets a
-                // numbered sequence in list order. The loop at the end moves them back to their
+                // numbered sequence in list order. The loop in finally moves them back to their
                 // original names.
                 string vNom =  System.IO.Path.Combine(Path.GetDirectoryName(pRepertoireFusion), vGuid.ToString());
                 pNomFichierFinal = System.IO.Path.Combine(Path.GetDirectoryName(pRepertoireFusion), Guid.NewGuid().ToString() + ".tiff");
@@ -1465,17 +1465,17 @@ namespace VALVIDEX.Framework.Images
                     vProc.Start();
                     vProc.WaitForExit();
                 }
-                for (int j = 0; j < vLstTemp.Count; j ++)
-                { 
-                    System.IO.File.Move(vLstTemp[j], pListeImages[j]);
-                }
             }
             catch (Exception ex)
             {
-                // Errors are logged and any input still under its temporary name is moved back.
-                // The outcome then depends solely on whether the output file exists and is larger
-                // than 50 bytes.
+                // Errors are only logged. The outcome then depends solely on whether the output
+                // file exists and is larger than 50 bytes.
                 Loggers.Default.Error(ex, "ImageOutil.FusionnerImagesExterne({0}, {1})",pListeImages[0], pRepertoireFusion);
+            }
+            finally
+            {
+                // Every input still under its temporary name is moved back, after a merge or a
+                // failure alike.
                 for (int j = 0; j < vLstTemp.Count; j++)
                 {
                     try
