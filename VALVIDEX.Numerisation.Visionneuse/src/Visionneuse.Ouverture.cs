@@ -831,16 +831,12 @@ namespace VALVIDEX.Numerisation.Visionneuse
                         splitButtonContainer1.IsCollapsed = true;
                     }
 
-                    // The file name is recorded even when no thumbnail comes back, so this list
-                    // and the thumbnail list can differ in length.
+                    // The file name is recorded before the thumbnail is read, so after a failed
+                    // read this list and the thumbnail list differ in length.
                     _listeFichier.Add(pNomFichierImage);
 
                     image = RecupererMiniature(pNomFichierImage);
-
-                    if (image != null)
-                    {
-                        lbImage.Items.Add(image);
-                    }
+                    lbImage.Items.Add(image);
 
                     AfficherPremiereImage();
 
