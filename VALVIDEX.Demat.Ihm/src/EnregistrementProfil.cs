@@ -640,8 +640,9 @@ namespace VALVIDEX.Demat.Ihm
             try
             {
                 // Half the window width after a 20 px margin: a width of 1084 gives 532 per
-                // viewer.
+                // viewer, at the window's full height.
                 _tailleVisionneuses.Width = (Size.Width - 20) / 2;
+                _tailleVisionneuses.Height = Size.Height;
                 if (_documentEnCours != null && DoubleVisionneuse)
                 {
                     if (_visionneuseDocReference != null)

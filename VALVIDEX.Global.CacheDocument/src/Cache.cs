@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
@@ -26,23 +27,23 @@ namespace VALVIDEX.Global.CacheDocument
     {
         private static object _jetonDictionnaire = new object();
         private static Cache _instanceCacheDocument = null;
-        private static Dictionary<string, Document> _dictionnaireFichierCache = null;
+        private static ConcurrentDictionary<string, Document> _dictionnaireFichierCache = null;
         private string _repertoireCachePermanent;
         private string _repertoireCacheTemporaire;
         private int _cptFichierCachePermanent;
         private const string _xmlConfigImage = "ConfigImage.xml";
 
-        internal static Dictionary<string, Document> DictionnaireFichierCache
+        internal static ConcurrentDictionary<string, Document> DictionnaireFichierCache
         {
             get
             {
-                // The lock covers only creating the dictionary. Reads and writes on the returned
-                // instance from the download and display threads are not serialised by it.
+                // The lock covers only creating the dictionary. The list, download and display
+                // threads then read and write the concurrent dictionary itself.
                 lock (_jetonDictionnaire)
                 {
                     if (_dictionnaireFichierCache == null)
                     {
-                        _dictionnaireFichierCache = new Dictionary<string, Document>();
+                        _dictionnaireFichierCache = new ConcurrentDictionary<string, Document>();
                     }
                     return _dictionnaireFichierCache;
                 }
@@ -127,7 +128,7 @@ namespace VALVIDEX.Global.CacheDocument
                     string nomFichier = Path.GetFileNameWithoutExtension(fichier);
                     // An entry rebuilt from disk takes the file's last access time as its age for
                     // eviction, counts as permanent, and has no stream to download.
-                    DictionnaireFichierCache.Add(nomFichier, new Document(nomFichier, System.IO.File.GetLastAccessTime(fichier), fichier, true, false, null));
+                    DictionnaireFichierCache.TryAdd(nomFichier, new Document(nomFichier, System.IO.File.GetLastAccessTime(fichier), fichier, true, false, null));
                     Loggers.Default.Debug("##->DictionnaireFichierCache.Add({0}) [{1}]", nomFichier, Thread.CurrentThread.Name);
                     _cptFichierCachePermanent++;
                 }
@@ -196,7 +197,7 @@ namespace VALVIDEX.Global.CacheDocument
                                                         System.IO.File.Exists(DictionnaireFichierCache[pIdDocument].NomFichierComplet));
                 if (documentIdentifieComplet && resultat == false)
                 {
-                   DictionnaireFichierCache.Remove(pIdDocument);
+                   DictionnaireFichierCache.TryRemove(pIdDocument, out _);
                 }
                 Loggers.Default.Debug("CacheDocument.DocumentPresentDansCache({0}): [{1}] [{2}] ", pIdDocument, documentIdentifieComplet, Thread.CurrentThread.Name);
             }
@@ -241,16 +242,16 @@ namespace VALVIDEX.Global.CacheDocument
         {
             try
             {
-                if (!DocumentPresentDansCache(pIdDocument))
+                // The entry is added before the thread starts, so a second request for the
+                // same id sees it as present and disposes its duplicate stream.
+                if (!DocumentPresentDansCache(pIdDocument) &&
+                    DictionnaireFichierCache.TryAdd(pIdDocument, new Document(pIdDocument, System.DateTime.Now, Path.Combine(_repertoireCachePermanent, pIdDocument + "." + pExtension), true, true, pDocument)))
                 {
-                    // The entry is added before the thread starts, so a second request for the
-                    // same id sees it as present and disposes its duplicate stream.
-                    DictionnaireFichierCache.Add(pIdDocument, new Document(pIdDocument, System.DateTime.Now, Path.Combine(_repertoireCachePermanent, pIdDocument + "." + pExtension), true, true, pDocument));
                     Loggers.Default.Debug("##->DictionnaireFichierCache.Add({0}) [{1}]", pIdDocument, Thread.CurrentThread.Name);
 
                     // The permanent count is raised at once, so TelechargerDocument's eviction
                     // loop already counts this document.
-                    _cptFichierCachePermanent++;
+                    Interlocked.Increment(ref _cptFichierCachePermanent);
 
                     Thread monThreadDoc = new Thread(new ParameterizedThreadStart(TelechargerDocument));
                     monThreadDoc.Name = "Thread_ChargerFlux";
@@ -280,9 +281,9 @@ namespace VALVIDEX.Global.CacheDocument
                 // never removes them.
                 string nomComplet = Path.Combine(_repertoireCacheTemporaire, pNomFichier);
                 string nomFichier = Path.GetFileNameWithoutExtension(pNomFichier);
-                if (!DocumentPresentDansCache(nomFichier))
+                if (!DocumentPresentDansCache(nomFichier) &&
+                    DictionnaireFichierCache.TryAdd(nomFichier, new Document(nomFichier, System.DateTime.Now, nomComplet, false, true, pDocument)))
                 {
-                    DictionnaireFichierCache.Add(nomFichier, new Document(nomFichier, System.DateTime.Now, nomComplet, false, true, pDocument));
                     Loggers.Default.Debug("##->DictionnaireFichierCache.Add({0}) [{1}]", nomFichier, Thread.CurrentThread.Name);
                     Thread monThreadDoc = new Thread(new ParameterizedThreadStart(TelechargerDocument));
                     monThreadDoc.Start(nomFichier);
@@ -373,10 +374,10 @@ namespace VALVIDEX.Global.CacheDocument
                     {
                         System.IO.Directory.Delete(DictionnaireFichierCache[pIdDocument].RepertoireImagette, true);
                     }
-                    DictionnaireFichierCache.Remove(pIdDocument);
+                    DictionnaireFichierCache.TryRemove(pIdDocument, out _);
                     // The count is lowered even for a temporary-folder entry that was never
                     // counted, so it can drift from the number of permanent files.
-                    _cptFichierCachePermanent--;
+                    Interlocked.Decrement(ref _cptFichierCachePermanent);
                 }
             }
             catch (Exception ex)
@@ -437,8 +438,8 @@ namespace VALVIDEX.Global.CacheDocument
                     }
                     
                     //Supprime de la liste
-                    DictionnaireFichierCache.Remove(NomASupprimer);
-                    _cptFichierCachePermanent--;
+                    DictionnaireFichierCache.TryRemove(NomASupprimer, out _);
+                    Interlocked.Decrement(ref _cptFichierCachePermanent);
                 }
                 Loggers.Default.Debug("Téléchargement du document " + idDocument);
                 // The copy goes to a "~"-prefixed file first and is renamed only once complete, so
@@ -781,7 +782,7 @@ namespace VALVIDEX.Global.CacheDocument
                     {
                         if (DictionnaireFichierCache[cle].FichierCachePermanent == repertoirePermanent)
                         {
-                            DictionnaireFichierCache.Remove(cle);
+                            DictionnaireFichierCache.TryRemove(cle, out _);
                         }
                     }
                     if (repertoirePermanent)

@@ -49,14 +49,14 @@ namespace VALVIDEX.Global.Ralbenex
 
             try
             {
+                readFileAsUtf8(pRepertoireEtNomFichier);
                 // recupération des informations du fichier
                 using (FileStream fsFichier = new FileStream(pRepertoireEtNomFichier, FileMode.Open, FileAccess.Read))
                 {
-                    // This size is read before readFileAsUtf8 rewrites the file, so it is the size
-                    // of the file as first found on disk.
+                    // This size is read after readFileAsUtf8 has rewritten the file, so it is the
+                    // size of the bytes sent.
                     tailleFichier = fsFichier.Length;
                 }
-                readFileAsUtf8(pRepertoireEtNomFichier);
                 nomFichier = Path.GetFileName(pRepertoireEtNomFichier);
 
                 //Recuperation du Tableau de bytes du fichier

@@ -506,8 +506,11 @@ namespace VALVIDEX.Numerisation.Visionneuse
             // its own exceptions, so none are rethrown at this point.
             lDelegateAffichage.EndInvoke(pAr);
             // The callback runs off the UI thread, so the redraw is marshalled with Invoke. That
-            // call waits until the UI thread has run it.
-            Invoke(new MethodInvoker(() => { scalablePictureBox1.Refresh(); }));
+            // call waits until the UI thread has run it, and is skipped once the viewer is closed.
+            if (!(this.Disposing || this.IsDisposed))
+            {
+                Invoke(new MethodInvoker(() => { scalablePictureBox1.Refresh(); }));
+            }
         }
 
 
@@ -624,7 +627,8 @@ namespace VALVIDEX.Numerisation.Visionneuse
         /// <param name="pEnregistrerSous">Si true, lors de l'enregistrement du document GED, le document est considéré comme une création</param>
         /// <param name="pAsynchrone">Si true, les opérations de sauvegarde GED sont faite en asynchrone</param>
         /// <param name="pRenvoyerDocumentALOCr">Si true, le document est renvoyé à l'OCR lors de la sauvegarde asynchrone</param>
-        private void SauvegarderDocument(bool pEnregistrerSous, bool pAsynchrone, bool pRenvoyerDocumentALOCr)
+        /// <returns>False si la sauvegarde a échoué (erreur affichée)</returns>
+        private bool SauvegarderDocument(bool pEnregistrerSous, bool pAsynchrone, bool pRenvoyerDocumentALOCr)
         {
             try
             {
@@ -728,7 +732,9 @@ namespace VALVIDEX.Numerisation.Visionneuse
             {
                 Loggers.Default.Error(exc, "Visionneuse.SauvegarderDocument()");
                 MessageOutil.VALVIDEXErreur("Erreur à la sauvegarde du document : " + exc.Message);
+                return false;
             }
+            return true;
         }
         #endregion
         #region Public
@@ -737,10 +743,12 @@ namespace VALVIDEX.Numerisation.Visionneuse
         /// </summary>
         public void EnregistrerDocument()
         {
-            SauvegarderDocument(false, false, false);
             // SauvegarderDocument shows its own errors instead of throwing, so this flag is
-            // cleared once the call returns.
-            _modificationEffectuee = false;
+            // cleared only when it reports success.
+            if (SauvegarderDocument(false, false, false))
+            {
+                _modificationEffectuee = false;
+            }
         }
         /// <summary>
         /// Sauvegarder l'image dans le répertoire sélectionné

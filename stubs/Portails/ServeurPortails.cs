@@ -30,6 +30,8 @@ namespace Portails
         public string TypeProcedure { get; set; }
         /// <summary>Numéro d'habilitation (ASPOne) ou somme MD5 annoncée (Ralbenex).</summary>
         public string Complement { get; set; }
+        /// <summary>Taille annoncée du fichier (Ralbenex).</summary>
+        public long Taille { get; set; }
     }
 
     public class ServeurPortails
@@ -104,6 +106,7 @@ namespace Portails
                 case "DeposerFichierSansControle": // Ralbenex
                     DepotRecu fichier = Garder("Ralbenex", valeur("numCollab"), valeur("nomFichier"), Convert.FromBase64String(valeur("contenu")),
                                                null, null, valeur("checksum"));
+                    fichier.Taille = long.Parse(valeur("taille"));
                     reponse = new XElement(ns + "DeposerFichierSansControleResponse",
                                            new XElement(ns + "DeposerFichierSansControleResult", "OK_FIC_RECU"),
                                            new XElement(ns + "numChrono", fichier.Numero));

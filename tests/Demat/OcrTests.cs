@@ -78,6 +78,31 @@ namespace VALVIDEX.Tests.Demat
         }
 
         /// <summary>
+        /// Avec une seule visionneuse, celle du profil appris sur le document, la fenêtre garde sa hauteur et ne la dépasse pas.
+        /// </summary>
+        [Fact]
+        public void EnregistrementProfil_UneVisionneuse_GardeLaHauteurDeLaFenetre()
+        {
+            Dossier dossier = Contexte.Preparer();
+            DocumentGedBase document = Contexte.Deposer(dossier);
+            string siren = "5521" + new System.Random().Next(10000, 99999);
+            Apprendre(dossier, document, siren, "Dupont");
+            int hauteur = 0, hauteurMaximale = 0;
+
+            new Conduite()
+                .Sur<EnregistrementProfil>(f =>
+                {
+                    hauteur = f.Height;
+                    hauteurMaximale = f.MaximumSize.Height;
+                    f.Close();
+                })
+                .Executer(() => EnregistrementProfil.Afficher(-1, document, "Dupont SA", null, siren, null, null, null, dossier.ReferenceTechnique.Nom, false));
+
+            Assert.InRange(hauteur, 100, Screen.PrimaryScreen.Bounds.Height);
+            Assert.Equal(hauteur, hauteurMaximale);
+        }
+
+        /// <summary>
         /// La première ancre ajoutée au détail d'un index est enregistrée dans le dictionnaire après confirmation.
         /// </summary>
         [Fact]

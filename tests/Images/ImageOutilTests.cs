@@ -4,8 +4,10 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using BitMiracle.LibTiff.Classic;
+using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using VALVIDEX.Framework.Images;
+using VALVIDEX.Framework.Images.PDFSharp;
 using Xunit;
 
 namespace VALVIDEX.Tests.Images
@@ -167,6 +169,28 @@ namespace VALVIDEX.Tests.Images
             {
                 Assert.Equal(50, Math.Max(resultat.Width, resultat.Height));
                 Assert.Equal(ImageFormat.Jpeg.Guid, resultat.RawFormat.Guid);
+            }
+        }
+
+        [Fact]
+        public void ExtraireImages_ImageFlateDuPdf_DonneUneImageLisible()
+        {
+            string pdf = Path.Combine(_repertoire, "scan.pdf");
+            using (PdfDocument document = new PdfDocument())
+            {
+                using (XGraphics dessin = XGraphics.FromPdfPage(document.AddPage()))
+                {
+                    dessin.DrawImage(XImage.FromFile(CreerImageCouleur("page.png", 64, 48, ImageFormat.Png)), 0, 0);
+                }
+                document.Save(pdf);
+            }
+
+            Assert.True(PDFSharpOutil.ExtraireImages(pdf, _repertoire, new Dictionary<int, bool>(), false));
+            using (Bitmap image = new Bitmap(Directory.GetFiles(_repertoire, "scan-000.*")[0]))
+            {
+                Assert.Equal(new Size(64, 48), image.Size);
+                Assert.Equal(Color.DarkBlue.ToArgb(), image.GetPixel(0, 0).ToArgb());
+                Assert.Equal(Color.Orange.ToArgb(), image.GetPixel(63, 47).ToArgb());
             }
         }
 

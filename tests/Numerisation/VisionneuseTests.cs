@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using QAlbum;
 using VALVIDEX.Framework.Commun.Modeles;
@@ -60,6 +62,29 @@ namespace VALVIDEX.Tests.Numerisation
 
             Assert.True(zoomAgrandi > zoomInitial);
             Assert.Equal(new[] { new Size(300, 600), new Size(1000, 2000) }, OutilsIhm.Pages(fichier));
+        }
+
+        [Fact]
+        public void EnregistrerDocument_EnEchec_GardeLaModification()
+        {
+            string fichier = Path.Combine(OutilsIhm.Repertoire(), "page.png");
+            using (Bitmap page = OutilsIhm.Page(150, 160)) { page.Save(fichier, ImageFormat.Png); }
+            bool modifie = false;
+
+            List<string> messages = OutilsIhm.AvecReponses(f => false, () =>
+            {
+                VisionneuseVALVIDEX visionneuse = new VisionneuseVALVIDEX();
+                Form fenetre = Ouvrir(visionneuse, fichier);
+                OutilsIhm.Cliquer(fenetre, "btnRotationD");
+                // Le fichier a disparu du disque : la sauvegarde échoue.
+                File.Delete(fichier);
+                visionneuse.EnregistrerDocument();
+                modifie = visionneuse.ModificationEffectuee;
+                visionneuse.FermerVisionneuse();
+            });
+
+            Assert.True(modifie);
+            Assert.Contains(messages, m => m.StartsWith("Erreur à la sauvegarde du document"));
         }
 
         [Fact]
@@ -203,6 +228,36 @@ namespace VALVIDEX.Tests.Numerisation
             // Le document modifié se lit encore dans le workflow.
             WFDocument lu;
             Assert.True(MetierFabrique.CreerContrat<IWorkflowMetierContrat>().RecupererDocument(Environnement.InfoCabinet, dossier.ReferenceTechnique, document.IdDocument, out lu));
+        }
+
+        [Fact]
+        public void FermerVisionneuse_PendantLaLectureDUneZone_LaLectureSeTermineSansLaFenetre()
+        {
+            Dossier dossier = OutilsIhm.DossierCourant();
+            DocumentGedBase document = DocumentGedBase.Creer(NatureDocumentGedValeur.AutreDocument);
+            document.ReferenceTechnique = dossier.ReferenceTechnique;
+            document.TypeFlux = "tif";
+            using (FileStream flux = File.OpenRead(OutilsIhm.Tiff(OutilsIhm.Repertoire(), "doc.tif", new Size(1000, 2000))))
+            {
+                Assert.True(MetierFabrique.CreerContrat<IGedMetierContrat>().DeposerFlux(Environnement.InfoCabinet, Environnement.UtilisateurCourant, ref document, flux, null));
+            }
+            ManualResetEvent lectureCommencee = new ManualResetEvent(false), fenetreFermee = new ManualResetEvent(false);
+
+            OutilsIhm.AvecReponses(f => false, () =>
+            {
+                VisionneuseVALVIDEX visionneuse = new VisionneuseVALVIDEX();
+                visionneuse.OuvrirDocument(dossier.ReferenceTechnique, document.IdDocument, false, false);
+                Form fenetre = OutilsIhm.Champ<Form>(visionneuse, "_visionneuse");
+                OutilsIhm.Attendre(() => fenetre.Visible && !(bool)fenetre.GetType().GetProperty("DocumentEnCoursDeChargement").GetValue(fenetre));
+                visionneuse.RecupererValeurZone = (id, reference, page, zone) => { lectureCommencee.Set(); fenetreFermee.WaitOne(); return "lu"; };
+                visionneuse.SelectionnerZone(new Rectangle(10, 10, 50, 20), new Rectangle(100, 10, 50, 20), 1, false, false, true, false);
+                Assert.True(lectureCommencee.WaitOne(5000));
+                visionneuse.FermerVisionneuse();
+                fenetreFermee.Set();
+            });
+
+            // La fin de la lecture, sur un fil du pool, ne touche plus la fenêtre fermée : le processus continue.
+            Thread.Sleep(500);
         }
     }
 }

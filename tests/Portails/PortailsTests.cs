@@ -67,6 +67,11 @@ namespace VALVIDEX.Tests.Portails
             Assert.Equal(Path.GetFileName(_fichier), depot.NomFichier);
             Assert.Equal("12", depot.Compte);
             Assert.Equal(_declaration, depot.Contenu);
+
+            // Un fichier en UTF-16 est réécrit en UTF-8 avant l'envoi : la taille annoncée est celle des octets envoyés.
+            File.WriteAllText(_fichier, "UNB+UNOC:3+SOCIÉTÉ+DGFIP'\r\n", Encoding.Unicode);
+            Assert.True(new RalbenexCommunication().DeposerFichierEDI(_fichier, "12", out chrono, out message));
+            Assert.Equal(_serveur.Depots[1].Contenu.Length, _serveur.Depots[1].Taille);
         }
     }
 }

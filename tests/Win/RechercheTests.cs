@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using VALVIDEX.Framework.Win.Composants;
 using VALVIDEX.Framework.Win.Outils;
@@ -35,6 +36,24 @@ namespace VALVIDEX.Tests.Win
             Assert.Equal(2, liste.Count);
             Assert.Equal(3, liste.NombreObjetsOrigine);
             Assert.Equal(1, liste.Find("Nom", "bois", StringSearchModeValeur.Contains));
+        }
+
+        [Fact]
+        public void VALVIDEXBindingList_RemplacementEtVidageHorsFiltre_RestentAuFiltreSuivant()
+        {
+            VALVIDEXBindingList<Personne> liste = Liste();
+            List<KeyValuePair<VALVIDEXBindingListFilterDelegate<Personne>, object>> filtres = new List<KeyValuePair<VALVIDEXBindingListFilterDelegate<Personne>, object>> {
+                new KeyValuePair<VALVIDEXBindingListFilterDelegate<Personne>, object>((p, v) => p.Age >= (int)v, 30) };
+            liste.ApplyFilters(filtres);
+
+            liste[1] = new Personne { Nom = "Petit", Age = 52 };
+            liste.ApplyFilters(filtres);
+            Assert.Equal(new[] { "Martin", "Petit" }, liste.Select(p => p.Nom));
+
+            liste.Clear();
+            liste.ApplyFilters(filtres);
+            Assert.Empty(liste);
+            Assert.Equal(0, liste.NombreObjetsOrigine);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using BitMiracle.LibTiff.Classic;
 using VALVIDEX.Framework.Images.LibTiff;
 using VALVIDEX.Framework.Supervision.Diagnostics;
 using PdfSharp.Pdf;
@@ -283,8 +284,10 @@ namespace VALVIDEX.Framework.Images.PDFSharp
                         break;
 
                     case "/FlateDecode":
-                        nomFichier = string.Format("{0}-{1:000}.{2}", Path.GetFileNameWithoutExtension(pPdfOrigine.FullPath), pCount++, @"png");
-                        ExporterImage(image, Path.Combine(pRepertoireDestination, nomFichier));
+                        // Flate data holds the bare pixel rows, so they are unpacked and wrapped
+                        // in a TIFF built from the image's dimensions.
+                        nomFichier = string.Format("{0}-{1:000}.{2}", Path.GetFileNameWithoutExtension(pPdfOrigine.FullPath), pCount++, @"tif");
+                        Exporter_ImageFlate(image, Path.Combine(pRepertoireDestination, nomFichier));
                         break;
 
                     // With any other filter nothing is written and nomFichier stays empty, so
@@ -344,6 +347,37 @@ namespace VALVIDEX.Framework.Images.PDFSharp
             catch (Exception ex)
             {
                 Loggers.Default.Error(ex, "PDFSharpOutil.ExporterImage(pImage, {0}, {1})", pNomFichier, pRepertoireDestination);
+            }
+        }
+
+        /// <summary>
+        /// Writes the unpacked pixel rows of a Flate image as a TIFF. The number of samples per
+        /// pixel follows from the row length: 3 for RGB, 1 for gray or black and white.
+        /// </summary>
+        private static void Exporter_ImageFlate(PdfSharp.Pdf.PdfDictionary pImage, string pNomFichier)
+        {
+            try
+            {
+                byte[] pixels = pImage.Stream.UnfilteredValue;
+                int height = pImage.Elements.GetInteger("/Height");
+                int width = pImage.Elements.GetInteger("/Width");
+                int numBitsPerComponent = pImage.Elements.GetInteger("/BitsPerComponent");
+                int echantillons = pixels.Length / height / ((width * numBitsPerComponent + 7) / 8);
+                using (Tiff tiff = Tiff.Open(pNomFichier, "w"))
+                {
+                    tiff.SetField(TiffTag.IMAGEWIDTH, width);
+                    tiff.SetField(TiffTag.IMAGELENGTH, height);
+                    tiff.SetField(TiffTag.BITSPERSAMPLE, numBitsPerComponent);
+                    tiff.SetField(TiffTag.SAMPLESPERPIXEL, echantillons);
+                    tiff.SetField(TiffTag.PHOTOMETRIC, echantillons == 3 ? Photometric.RGB : Photometric.MINISBLACK);
+                    tiff.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
+                    tiff.SetField(TiffTag.ROWSPERSTRIP, height);
+                    tiff.WriteEncodedStrip(0, pixels, pixels.Length);
+                }
+            }
+            catch (Exception ex)
+            {
+                Loggers.Default.Error(ex, "PDFSharpOutil.Exporter_ImageFlate(pImage, {0})", pNomFichier);
             }
         }
 

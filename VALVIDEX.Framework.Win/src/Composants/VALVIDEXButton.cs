@@ -202,12 +202,9 @@ namespace VALVIDEX.Framework.Win.Composants
 			get { return _fenetreAssociee; }
 			set 
 			{ 
-				// Only design-time assignments are stored; at run time the setter does nothing. An
-				// empty string is kept as null.
-				if (this.DesignMode)
-				{
-					_fenetreAssociee = String.IsNullOrEmpty(value) ? null : value; 
-				}
+				// Stored at design time and at run time, where the form's generated code assigns
+				// it. An empty string is kept as null.
+				_fenetreAssociee = String.IsNullOrEmpty(value) ? null : value; 
 			}
 		}
 

@@ -19,7 +19,8 @@ namespace VALVIDEX.Framework.Win.Outils
 
         /// <summary>
         /// Master copy of every item, kept apart from the filtered view. ApplyFilters rebuilds the
-        /// view from it, and adds and removes made outside filtering are mirrored into it.
+        /// view from it, and adds, removes, replacements and clears made outside filtering are
+        /// mirrored into it.
         /// </summary>
         private IList<T> _originalSource;
         private bool _isFiltering;
@@ -101,9 +102,9 @@ namespace VALVIDEX.Framework.Win.Outils
         }
         private void ApplyFilters()
         {
-            // While true, OnListChanged forwards nothing and RemoveItem leaves _originalSource
-            // alone, so rebuilding the view neither floods bound controls nor shrinks the master
-            // copy.
+            // While true, OnListChanged forwards nothing and RemoveItem and ClearItems leave
+            // _originalSource alone, so rebuilding the view neither floods bound controls nor
+            // shrinks the master copy.
             _isFiltering = true;
 
             try
@@ -112,8 +113,8 @@ namespace VALVIDEX.Framework.Win.Outils
                 if (this.Count != _originalSource.Count)
                 {
                     // The view is refilled only when its count differs from the master copy; equal
-                    // counts are taken to mean it already holds every item. ClearItems does not go
-                    // through RemoveItem, so the master copy survives.
+                    // counts are taken to mean it already holds every item. While filtering,
+                    // ClearItems leaves the master copy alone.
                     ClearItems();
                     foreach (T item in _originalSource)
                     {
@@ -298,6 +299,32 @@ namespace VALVIDEX.Framework.Win.Outils
                     _originalSource.Remove(this[index]);
             }
             base.RemoveItem(index);
+        }
+        /// <summary>
+        /// Vide la liste
+        /// </summary>
+        protected override void ClearItems()
+        {
+            // Outside filtering the master copy is emptied too, as RemoveItem does for one item.
+            if (!_isFiltering)
+            {
+                _originalSource.Clear();
+            }
+            base.ClearItems();
+        }
+        /// <summary>
+        /// Remplace l'élément d'un index
+        /// </summary>
+        /// <param name="index"></param>
+        /// <param name="item"></param>
+        protected override void SetItem(int index, T item)
+        {
+            // Outside filtering the replacement is also made in the master copy.
+            if (!_isFiltering && _originalSource.Contains(this[index]))
+            {
+                _originalSource[_originalSource.IndexOf(this[index])] = item;
+            }
+            base.SetItem(index, item);
         }
         /// <summary>
         /// Retransmet les enregistrements d'une liste

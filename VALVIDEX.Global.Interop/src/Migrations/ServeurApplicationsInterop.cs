@@ -75,8 +75,7 @@ namespace VALVIDEX.Global.Interop.Migrations
                 }
                 
                 // With no application server contract, a database-side GED contract is enough for
-                // the check to pass: the state is forced to ModuleGedMetierPresent, which falls
-                // into the default branch below.
+                // the check to pass: the state is forced to ModuleGedMetierPresent.
                 if (instanceServiceServeurApplicationsMetier == null)
                 {
                     try
@@ -92,11 +91,14 @@ namespace VALVIDEX.Global.Interop.Migrations
                 }
                 else
                     etat = instanceServiceServeurApplicationsMetier.TesterServeurDemat(Environnement.InfoCabinet, versionWebserviceClient, out numVersionClient, out versionServeur);
-                // Only AJour can set ok to true. Every state not listed, including
-                // ModuleGedMetierPresent, takes the default branch and shows a message that the
-                // document server is newer.
+                // Only AJour and ModuleGedMetierPresent can set ok to true. Every state not listed
+                // takes the default branch and shows a message that the document server is newer.
                 switch (etat)
                 {
+                    // Base de données GED sans serveur d'applications
+                    case EtatTestServeurDematValeur.ModuleGedMetierPresent:
+                        ok = true;
+                        break;
                     // OK
                     case EtatTestServeurDematValeur.AJour:
                         // Only the firm workstation also compares against the OCR server; other
