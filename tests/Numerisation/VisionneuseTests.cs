@@ -17,6 +17,7 @@ using VALVIDEX.Global.Metier.Modeles.Ged;
 using VALVIDEX.Global.Metier.Modeles.Workflow;
 using VALVIDEX.Numerisation.ModuleDeScan;
 using VALVIDEX.Numerisation.Visionneuse;
+using VALVIDEX.Tests.Demat;
 using Xunit;
 
 namespace VALVIDEX.Tests.Numerisation
@@ -234,13 +235,7 @@ namespace VALVIDEX.Tests.Numerisation
         public void FermerVisionneuse_PendantLaLectureDUneZone_LaLectureSeTermineSansLaFenetre()
         {
             Dossier dossier = OutilsIhm.DossierCourant();
-            DocumentGedBase document = DocumentGedBase.Creer(NatureDocumentGedValeur.AutreDocument);
-            document.ReferenceTechnique = dossier.ReferenceTechnique;
-            document.TypeFlux = "tif";
-            using (FileStream flux = File.OpenRead(OutilsIhm.Tiff(OutilsIhm.Repertoire(), "doc.tif", new Size(1000, 2000))))
-            {
-                Assert.True(MetierFabrique.CreerContrat<IGedMetierContrat>().DeposerFlux(Environnement.InfoCabinet, Environnement.UtilisateurCourant, ref document, flux, null));
-            }
+            DocumentGedBase document = Contexte.Deposer(dossier);
             ManualResetEvent lectureCommencee = new ManualResetEvent(false), fenetreFermee = new ManualResetEvent(false);
 
             OutilsIhm.AvecReponses(f => false, () =>
